@@ -1,0 +1,8 @@
+using EnterpriseDT.Util;
+namespace BigIntegerWriters
+{
+    internal interface IBigIntegerWriter
+    {
+        void Write(BigInteger value);
+    }
+}

@@ -1,0 +1,9 @@
+using ClientSockets;
+using RemoteEndpoints;
+using CertificateChains;
+using CertificateEvents;
+using EnterpriseDT.Mentalis.Security.Certificates;
+namespace CertificateValidationCallbacks
+{
+    internal delegate void CertificateValidationCallback(ClientSocket socket, RemoteEndpoint remote, CertificateChain chain, CertificateEventInfo e, CertificateStatus certStat);
+}

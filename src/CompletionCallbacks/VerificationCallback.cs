@@ -1,0 +1,5 @@
+using System;
+namespace CompletionCallbacks
+{
+    internal delegate void VerificationCallback(bool success, Exception exception);
+}

@@ -1,0 +1,7 @@
+namespace EnterpriseDT.Util.Debug
+{
+    public interface CustomLogLevelAppender : Appender
+    {
+        Level CurrentLevel { get; set; }
+    }
+}

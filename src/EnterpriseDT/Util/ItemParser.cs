@@ -1,0 +1,4 @@
+namespace EnterpriseDT.Util
+{
+    public delegate T ItemParser<T>(string s);
+}

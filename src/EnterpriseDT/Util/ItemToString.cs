@@ -1,0 +1,4 @@
+namespace EnterpriseDT.Util
+{
+    public delegate string ItemToString<T>(T t);
+}

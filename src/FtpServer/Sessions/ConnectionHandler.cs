@@ -1,0 +1,139 @@
+using System;
+using System.Net;
+
+using EnterpriseDT.Net.FtpServer.Core;
+using EnterpriseDT.Util.Debug;
+using FtpMessages;
+using Listening;
+using ProtocolHandling;
+using SessionLogging;
+using UserSessions;
+
+namespace FtpServer.Sessions
+{
+	/// <summary>
+	/// Implements the common attributes of a connection handler.
+	/// </summary>
+	internal abstract class ConnectionHandler
+	{
+		public abstract string GetProtocolName();
+		internal abstract void Open();
+		internal abstract void Close();
+		internal abstract bool IsOpen();
+		internal abstract void Initialize();
+
+		protected Site site;							// the site
+		private ProtocolListener siteContext;			// the listener that accepted the connection
+		private BaseFtpSession session;					// session data
+		private ProtocolHandler protocolHandler;		// the protocol handler
+		protected IPEndPoint localEndPoint;			// the socket's local endpoint
+		protected IPEndPoint remoteEndPoint;			// the sockets remote endpoint
+		private DateTime created;						// when the session started
+		private bool closing;							// is the connection closing?
+		private bool secure;							// is the connection secure?
+		private SessionLogTag logTag;					// the log tag
+
+		/// <summary>
+		/// Creates the connection handler.
+		/// </summary>
+		/// <param name="site">The site.</param>
+		/// <param name="handler">the protocol handler</param>
+		internal ConnectionHandler(Site site, ProtocolHandler handler, bool secure, ILogTag tag)
+		{
+			created = DateTime.Now;
+			this.site = site;
+			protocolHandler = handler;
+			this.secure = secure;
+			logTag = (SessionLogTag)tag;
+		}
+
+		/// <returns></returns>
+		internal ProtocolHandler GetConnectionInfo()
+		{
+			return protocolHandler;
+		}
+
+		/// <returns></returns>
+		internal ProtocolListener GetSiteContext()
+		{
+			return siteContext;
+		}
+
+		/// <param name="value"></param>
+		internal void SetSiteContext(ProtocolListener value)
+		{
+			siteContext = value;
+		}
+
+		internal IPEndPoint GetLocalEndPoint()
+		{
+			return localEndPoint;
+		}
+
+		internal IPEndPoint GetRemoteEndPoint()
+		{
+			return remoteEndPoint;
+		}
+	
+		internal Site Site
+		{
+			get { return siteContext.Site; }
+		}
+
+		internal BaseFtpSession Session
+		{
+			get { return session; }
+			set 
+			{ 
+				session = value;
+				logTag.Session = value;
+			}
+		}
+
+		internal SessionLogTag GetLogTag()
+		{
+			return logTag;
+		}
+
+		internal FtpMessageCatalog GetServer()
+		{
+			return this.site.Server.GetMessageCatalog();
+		}
+
+		public DateTime GetCreated()
+		{
+			return created;
+		}
+
+		public bool IsClosing()
+		{
+			return closing;
+		}
+
+		public void SetClosing(bool value)
+		{
+			closing = value;
+		}
+
+		public bool IsSecure()
+		{
+			return secure;
+		}
+
+		/// <summary>
+		/// Indicate that this session is ended and remove it.
+		/// </summary>
+		internal virtual void ResetSession()
+		{
+			Session = null;
+		}
+
+		/// <summary>
+		/// Get a debug string.
+		/// </summary>
+		public override string ToString()
+		{
+			return String.Format("{0} on {1} from {2}", GetProtocolName(), GetLocalEndPoint(), GetRemoteEndPoint());
+		}
+	}
+}

@@ -1,0 +1,236 @@
+using System;
+using System.Net;
+using EnterpriseDT.Net.FtpServer.Core;
+using EnterpriseDT.Net.FtpServer.FileSystem;
+using EnterpriseDT.Util.Debug;
+using FtpServer.Sessions;
+using FtpUserAccounts;
+using Services;
+using UserAccounts;
+using UserManagement;
+using UserSessions;
+using VirtualFileSystem;
+namespace FtpSessionAdapter {
+	class SessionWrapper : CIZrlAb7ePa6PJRrpyJ.SessionBase, ISession, IObjectProvider, IPlugInProvider {
+		// fields:
+		BaseFtpSession session;
+		IFtpUserAccount account;
+
+		// constructor:
+		internal SessionWrapper( BaseFtpSession session, IFtpUserAccount account ) {
+			this.session = session;
+			this.account = account;
+		}
+
+		// methods:
+		public EffectivePermissions GetFilePermissions( string path ) {
+			return this.GetFilePermissions( this.session.ResolveVirtualDirectory( path ) );
+		}
+
+		public EffectivePermissions GetFilePermissions( Guid siteID, string path ) {
+			return this.GetFilePermissions( this.session.Site.GetServerManager().GetFileFromNode( this, siteID, path ) );
+		}
+
+		public EffectivePermissions GetFilePermissions( VirtualPath path ) {
+			EffectivePermissions userPermissions = this.session.User != null
+				? this.session.UserManager.GetEffectivePermissions( this.session.User, path, this, this.session.Site )
+				: new EffectivePermissions( PermissionBits.None );
+			EffectivePermissions accountPermissions = this.session.UserManager.GetEffectivePermissions( this.account, path, this, this.session.Site );
+			return ( userPermissions | accountPermissions );
+		}
+
+		public int SessionId() {
+			return this.session.GetId();
+		}
+
+		public System.Collections.Generic.Dictionary<string, object> Tags {
+			get { return this.session.Tags; }
+		}
+
+		public IPEndPoint RemoteEndPoint {
+			get { return this.session.RemoteEndPoint; }
+		}
+
+		public string FullHomePath {
+			get { return this.session.FullHomePath; }
+		}
+
+		public string SessionKey() {
+			return this.session.GetFullHomeRelativePath();
+		}
+
+		public string ExtHomePath {
+			get { return this.session.ExtHomePath; }
+		}
+
+		public string Password {
+			get { return this.session.Password; }
+			set { this.session.Password = value; }
+		}
+
+		public string[] Groups {
+			get { return this.session.Groups; }
+		}
+
+		public string GetUserRootRelativePath( string path ) {
+			return this.session.GetUserRootRelativePath( path );
+		}
+
+		public void LoadWindowsUserProfile() {
+			this.session.LoadWindowsUserProfile();
+		}
+
+		public bool IsWindowsUser {
+			get { return this.session.IsWindowsUser; }
+		}
+
+		public bool IsAnonymous {
+			get { return this.session.IsAnonymous; }
+		}
+
+		public bool IsHomeRoot {
+			get { return this.session.IsHomeRoot; }
+		}
+
+		public string UserName {
+			get { return this.session.UserName; }
+		}
+
+		public string DomainName {
+			get { return this.session.DomainName; }
+		}
+
+		public string DefaultHomePath {
+			get { return this.session.DefaultHomePath; }
+		}
+
+		public Guid HomeNodeID {
+			get { return this.session.HomeNodeID; }
+		}
+
+		public string GetAdapterFilePath( string path ) {
+			return this.session.GetAdapterFilePath( path );
+		}
+
+		public string SiteName {
+			get { return this.session.SiteName; }
+		}
+
+		public Guid SiteID {
+			get { return this.session.SiteID; }
+		}
+
+		public SessionToken SessionToken {
+			get { return this.session.SessionToken; }
+			set { this.session.SessionToken = value; }
+		}
+
+		public object GetObject( string key ) {
+			return this.session.GetObject( key );
+		}
+
+		public Site Site {
+			get { return this.session.Site; }
+		}
+
+		public VirtualFileSystemProvider CurrentRequest() {
+			return this.session.GetVirtualFileSystem();
+		}
+
+		public object UserData() {
+			return this.session.GetPlugInsDictionary();
+		}
+
+		public UserAccountBase User {
+			get { return this.session.User; }
+		}
+
+		public ILogTag LogTag {
+			get { return this.session.LogTag; }
+		}
+
+		public void AddPlugIn( string tag, IPlugIn plugin ) {
+			this.session.AddPlugIn( tag, plugin );
+		}
+
+		public VirtualPath GetFileObject( string path, bool allowStub ) {
+			return this.session.ResolvePath( path, allowStub );
+		}
+
+		public UserManager UserManager {
+			get { return this.session.UserManager; }
+		}
+
+		public ConnectionHandler PlugInHost() {
+			return this.session.GetConnection();
+		}
+
+		public IPEndPoint LocalEndPoint() {
+			return this.session.GetLocalEndPoint();
+		}
+
+		public VirtualPath HomeDirectory {
+			get { return this.session.HomeDirectory; }
+		}
+
+		public void LogTransfer( string src, long bytes, Exception e ) {
+			this.session.LogTransferFailure( src, bytes, e );
+		}
+
+		public void LogTransferComplete( string name, long bytes, Exception ex ) {
+			this.session.LogTransferComplete( name, bytes, ex );
+		}
+
+		public void LogWarning( string path, Exception ex ) {
+			this.session.LogError( path, ex );
+		}
+
+		public void LogError( string target, Exception ex ) {
+			this.session.LogWarning( target, ex );
+		}
+
+		public void LogCritical( string target, Exception e ) {
+			this.session.LogInformation( target, e );
+		}
+
+		public void LogCommandFailure( string src, string dest, Exception e ) {
+			this.session.LogCommandError( src, dest, e );
+		}
+
+		public void LogCommandError( string src, string dest, Exception e ) {
+			this.session.LogCommandWarning( src, dest, e );
+		}
+
+		public IPlugIn GetPlugIn( string tag ) {
+			return this.session.GetPlugIn( tag );
+		}
+
+		public IPlugIn GetPlugInEditor( string tag ) {
+			return this.session.GetPlugInEditor( tag );
+		}
+
+		public void AddPlugInEditor( string tag, IPlugIn plugin ) {
+			this.session.AddPlugInEditor( tag, plugin );
+		}
+
+		public bool FileExists( string path ) {
+			return this.session.FileExists( path );
+		}
+
+		public bool DirectoryExists( string path ) {
+			return this.session.DirectoryExists( path );
+		}
+
+		public System.IO.Stream GetReadStream( string path ) {
+			return this.session.GetReadStream( path );
+		}
+
+		public System.IO.Stream GetWriteStream( string path ) {
+			return this.session.GetWriteStream( path );
+		}
+
+		public string HomeRoot() {
+			return this.session.GetCurrentRelativePath();
+		}
+	}
+}

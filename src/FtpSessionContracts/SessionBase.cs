@@ -1,0 +1,65 @@
+/*
+ * Defines the session contract the FTP server works against, extending ISession, IObjectProvider
+ * and IPlugInProvider. It adds logging entry points graded by scope (session, transfer, command)
+ * and by severity, where transfer entries also take a long and command entries an extra string. It
+ * also adds accessors for the connection's port and addresses, path resolution, home directory,
+ * user, user manager, site and statistics. Implementations supply all behaviour.
+ */
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Xml.Serialization;
+using System.Security;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using EnterpriseDT.Net.FtpServer.Core;
+using FtpServer.Sessions;
+using Services;
+using UserAccounts;
+using UserManagement;
+using VirtualFileSystem;
+
+
+namespace FtpSessionContracts
+{
+    internal interface SessionBase : ISession, IObjectProvider, IPlugInProvider
+    {
+       void LogSessionError(string p0, Exception p1);
+
+        int ControlPort();
+
+        void LogTransferWarning(string p0, long p1, Exception p2);
+
+        void LogTransferError(string p0, long p1, Exception p2);
+
+        void LogSessionWarning(string p0, Exception p1);
+
+        void LogSessionFailure(string p0, Exception p1);
+
+        void LogCommandError(string p0, string p1, Exception p2);
+
+        void LogCommandWarning(string p0, string p1, Exception p2);
+
+        VirtualFileSystemProvider DataChannel();
+
+        object State();
+
+        IPEndPoint RemoteEndPoint();
+
+        VirtualPath ResolvePath(string p0, bool p1);
+
+        string ClientHost();
+
+        VirtualPath HomeDirectory { get; }
+
+        string LocalAddress();
+
+        UserManager UserManager { get; }
+
+        Site Site { get; }
+
+        UserAccountBase User { get; }
+
+        ConnectionHandler Statistics();
+    }
+}

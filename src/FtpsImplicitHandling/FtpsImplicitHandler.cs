@@ -1,0 +1,39 @@
+using System.Net.Sockets;
+
+using EnterpriseDT.Util.Debug;
+using EnterpriseDT.Net.FtpServer.Core;
+using FtpServer.Sessions;
+using ProtocolHandling;
+
+namespace FtpsImplicitHandling {
+	/// <summary>
+	/// FTPSImplicitProtocol interpretor used to interpret the native ftp protocol.
+	/// </summary>
+	internal class FtpsImplicitHandler : ProtocolHandler {
+        	
+		/// <summary>
+		/// Create a new session.
+		/// </summary>
+		/// <param name="site">The site which this interpretor is associated with.</param>
+		public override ConnectionHandler CreateSession(Site site, Socket socket, 
+								bool useSSL, ILogTag log) {
+		
+			site.GetSiteMonitor().IncrementCount(MonitorCounter.Connections,
+												  MonitorProtocol.FTP);			
+			
+			return new FtpsImplicitSession(site,
+										  (ProtocolHandler)MemberwiseClone(),
+										  socket,
+										  useSSL,
+										  log);
+		}
+		
+		/// <summary>
+		/// Getter which returns the MonitorProtocol enumerator for the 
+		/// specific interpretor.
+		/// </summary>
+		public override MonitorProtocol GetProtocol() {
+			return MonitorProtocol.FTPSImplicit;
+		}
+	}
+}

@@ -1,0 +1,60 @@
+/*
+ * Extends SshPacketWriter with writes for big integers and packet-type bytes, and reserves 10
+ * extra bytes beyond any capacity requested, so 100 becomes 110.
+ */
+namespace HnOoZreRZc9t9SyTbI8
+{
+    using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
+    using EnterpriseDT.Util;
+    using System.Runtime.CompilerServices;
+
+    internal class SshPacketBuilder : h2cqnQeJwtVHsdTKSkZ.SshPacketWriter
+    {
+        private const int ExtraCapacity = 10;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SshPacketBuilder()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SshPacketBuilder(int capacity) : base(capacity + 10)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Write(EnterpriseDT.Util.BigInteger value)
+        {
+            byte[] bytes = value.getBytes();
+            int position = bytes.Length;
+            // When the top bit of the first byte is set, the length given to trv5jkYkHs grows by
+            // one and a zero byte goes first. Bytes 80 01 become length 3, then 00 80 01; bytes 7F
+            // 01 stay length 2.
+            if (bytes[0] >= 0x80)
+            {
+                this.trv5jkYkHs(++position);
+                this.iYw5EZLmVt(0);
+            }
+            else
+            {
+                this.trv5jkYkHs(position);
+            }
+            this.RMT5UbcOk8(bytes);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void WriteMpIntBits(EnterpriseDT.Util.BigInteger value)
+        {
+            // This prefix is bitCount() and no zero byte is added, so the layout differs from
+            // Write.
+            this.trv5jkYkHs(value.bitCount());
+            this.RMT5UbcOk8(value.getBytes());
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void WritePacketType(PacketType type)
+        {
+            this.iYw5EZLmVt((byte) type);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System.Net.Sockets;
+
+using EnterpriseDT.Util.Debug;
+using EnterpriseDT.Net.FtpServer.Core;
+using FtpServer.Sessions;
+using HttpProtocol;
+using ProtocolHandling;
+
+namespace HttpsHandling {
+	/// <summary>
+	/// HTTPSProtocol interpretor used to interpret the native https protocol.  Here,
+	/// the interpretor itself should be an SSL stream.
+	/// </summary>
+	internal class HttpsHandler : ProtocolHandler {
+					
+		/// <summary>
+		/// Create a new session.
+		/// </summary>
+		/// <param name="site">The site which this interpretor is associated with.</param>
+		public override ConnectionHandler CreateSession(Site site, 
+								Socket socket, bool useSSL, ILogTag log) {
+		
+			site.GetSiteMonitor().IncrementCount(MonitorCounter.Connections,
+												  MonitorProtocol.HTTP);
+			
+			return new HttpSession(site,
+										  (ProtocolHandler)MemberwiseClone(),
+										  socket,
+										  true,
+										  useSSL,
+										  log);
+		}
+		
+		/// <summary>
+		/// Getter which returns the MonitorProtocol enumerator for the 
+		/// specific interpretor.
+		/// </summary>
+		public override MonitorProtocol GetProtocol() {
+			return MonitorProtocol.HTTP;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+namespace NativeCounterStructs
+{
+    internal struct NativeCounterInfo
+    {
+        public int Count;
+        public IntPtr Cursor;
+    }
+}

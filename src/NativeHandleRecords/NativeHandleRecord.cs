@@ -1,0 +1,11 @@
+using System;
+namespace NativeHandleRecords
+{
+    internal struct NativeHandleRecord
+    {
+        public IntPtr Handle;
+        public int Bits;
+        public int Mask;
+        public IntPtr Owner;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+namespace NativeLengthStructs
+{
+    internal struct NativeLengthInfo
+    {
+        public int Capacity;
+        public IntPtr Storage;
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+namespace NativeSocketStructs
+{
+    internal struct NativeSocketInfo
+    {
+        public IntPtr Descriptor;
+        public int Length;
+        public int Family;
+        public IntPtr Address;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+namespace NativeTokenStructs
+{
+    internal struct NativeTokenInfo
+    {
+        public int Token;
+        public IntPtr Reference;
+    }
+}

@@ -1,0 +1,4 @@
+namespace ObjectLookupDelegates
+{
+    internal delegate object ObjectNameLookup(string name);
+}

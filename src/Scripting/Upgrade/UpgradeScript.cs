@@ -1,0 +1,67 @@
+using System;
+using System.Text.RegularExpressions;
+
+namespace Scripting.Upgrade
+{
+	class UpgradeScript
+	{
+		private static Regex fileNamePattern;
+		private Versioning.SemanticVersion fromVersion;
+		private Versioning.SemanticVersion toVersion;
+		private string filePath;
+
+		static UpgradeScript()
+		{
+			fileNamePattern = new Regex(@"upgrade_(?<F1>[0-9]+)-(?<F2>[0-9]+)-(?<F3>[0-9]+)_to_(?<T1>[0-9]+)-(?<T2>[0-9]+)-(?<T3>[0-9]+)\.sql");
+		}
+
+		internal UpgradeScript(string path)
+		{
+			filePath = path;
+			if (System.IO.Path.GetFileName(path).ToLower() == "create_100.sql")
+			{
+				fromVersion = new Versioning.SemanticVersion(0, 0, 0);
+				toVersion = new Versioning.SemanticVersion(1, 0, 0);
+				return;
+			}
+			Match match = fileNamePattern.Match(System.IO.Path.GetFileName(path));
+			if (match.Success)
+			{
+				fromVersion = new Versioning.SemanticVersion(int.Parse(match.Groups["F1"].Value), int.Parse(match.Groups["F2"].Value), int.Parse(match.Groups["F3"].Value));
+				toVersion = new Versioning.SemanticVersion(int.Parse(match.Groups["T1"].Value), int.Parse(match.Groups["T2"].Value), int.Parse(match.Groups["T3"].Value));
+				return;
+			}
+			throw new System.ApplicationException("Invalid script-file name" + System.IO.Path.GetFileName(path));
+		}
+
+		internal string FilePath()
+		{
+			return filePath;
+		}
+
+		internal Versioning.SemanticVersion FromVersion()
+		{
+			return fromVersion;
+		}
+
+		internal Versioning.SemanticVersion ToVersion()
+		{
+			return toVersion;
+		}
+
+		internal string Content()
+		{
+			return System.IO.File.ReadAllText(filePath);
+		}
+
+		internal static bool IsScriptFile(string path)
+		{
+			return (System.IO.Path.GetFileName(path).ToLower() == "create_100.sql" || fileNamePattern.IsMatch(System.IO.Path.GetFileName(path)));
+		}
+
+		internal string Label()
+		{
+			return string.Format("{0}-{1}", fromVersion, toVersion);
+		}
+	}
+}

@@ -1,0 +1,4 @@
+namespace SenderEventCallbacks
+{
+    internal delegate void SenderEventCallback(object sender, Scripting.Events.ErrorEventArgs e);
+}

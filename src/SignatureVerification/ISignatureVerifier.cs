@@ -1,0 +1,7 @@
+namespace SignatureVerification
+{
+    internal interface ISignatureVerifier
+    {
+        void Verify(byte[] data, byte[] signature);
+    }
+}

@@ -1,0 +1,7 @@
+namespace SigningServices
+{
+    internal interface ISigner
+    {
+        byte[] Sign(byte[] data);
+    }
+}
