@@ -12,6 +12,11 @@ namespace EnterpriseDT.Net.FtpServer.Utility
 		{
 		}
 
+		public ImpersonationException(Exception innerException, string message, params object[] args)
+			: base(args == null || args.Length == 0 ? message : string.Format(message, args), innerException)
+		{
+		}
+
 		public ImpersonationException(string message)
 			: base(message)
 		{
