@@ -3,6 +3,8 @@ using EnterpriseDT.Net.FtpServer.Config;
 
 namespace EnterpriseDT.Net.FtpServer.Core
 {
+	public delegate void PlugInUpdateEventHandler(object sender, PlugInUpdateEventArgs e);
+
 	public class PlugInUpdateEventArgs : EventArgs
 	{
 		ConfigDataSet.PlugInRow plugInRow;
