@@ -321,14 +321,16 @@ namespace EnterpriseDT.Util
         {
             bool hasDetail = !string.IsNullOrEmpty(GetDetailText());
             bool showDetail = hasDetail && detailExpanded;
-            detailButton.Visible = hasDetail && detailButtonVisible;
+            bool showDetailButton = hasDetail && detailButtonVisible;
+            int buttonCount = GetButtonResults().Length;
+            detailButton.Visible = showDetailButton;
             detailButton.Text = detailExpanded ? "&Details <<" : "&Details >>";
             detailBox.Visible = showDetail;
 
             // icon and message side by side
             int x = Gap;
             int iconHeight = 0;
-            if (iconBox.Visible)
+            if (iconBox.Image != null)
             {
                 iconBox.SetBounds(Gap, Gap, 32, 32);
                 x += 32 + Gap;
@@ -341,7 +343,7 @@ namespace EnterpriseDT.Util
             int width = x + textSize.Width + 4 + Gap;
             int y = Gap + textHeight + Gap;
 
-            if (showAgainBox.Visible)
+            if (showAgainTag != null)
             {
                 Size boxSize = showAgainBox.PreferredSize;
                 showAgainBox.SetBounds(x, y, boxSize.Width, boxSize.Height);
@@ -352,15 +354,13 @@ namespace EnterpriseDT.Util
             // buttons on the right, the details button on the left
             int rowWidth = 0;
             int[] buttonWidths = new int[buttons.Length];
-            for (int i = 0; i < buttons.Length; i++)
+            for (int i = 0; i < buttonCount; i++)
             {
-                if (!buttons[i].Visible)
-                    continue;
                 buttonWidths[i] = GetButtonWidth(buttons[i]);
                 rowWidth += buttonWidths[i] + (rowWidth > 0 ? Gap / 2 : 0);
             }
             int detailButtonWidth = GetButtonWidth(detailButton);
-            if (detailButton.Visible)
+            if (showDetailButton)
                 rowWidth += detailButtonWidth + Gap;
             width = Math.Max(width, Gap + rowWidth + Gap);
             if (showDetail)
@@ -368,10 +368,8 @@ namespace EnterpriseDT.Util
 
             detailButton.SetBounds(Gap, y, detailButtonWidth, ButtonHeight);
             int right = width - Gap;
-            for (int i = buttons.Length - 1; i >= 0; i--)
+            for (int i = buttonCount - 1; i >= 0; i--)
             {
-                if (!buttons[i].Visible)
-                    continue;
                 buttons[i].SetBounds(right - buttonWidths[i], y, buttonWidths[i], ButtonHeight);
                 right -= buttonWidths[i] + Gap / 2;
             }
