@@ -54,6 +54,7 @@ namespace Bootstrap
                     Text = "Cannot start Complete FTP Bootstrapper.\n\nError: " + ex.Message,
                     Exception = ex
                 };
+                msgBox.ShowDialog();
                 return 2;
             }
         }
