@@ -750,5 +750,48 @@ namespace EnterpriseDT.Net.FtpServer.Config {
             }
             throw new ConfigException("No undeleted rows in RuntimeVariable table.");
         }
-    }
+
+        /// <summary>
+        /// A table and the tables it depends on (parents) and that depend
+        /// on it (children), used by OrderTables.
+        /// </summary>
+        private class TableDependency {
+            private DataTable table;
+            private List<TableDependency> parents = new List<TableDependency>();
+            private List<TableDependency> children = new List<TableDependency>();
+
+            public TableDependency(DataTable table) {
+                this.table = table;
+            }
+
+            public DataTable Table {
+                get { return table; }
+            }
+
+            public List<TableDependency> GetParents() {
+                return parents;
+            }
+
+            public List<TableDependency> GetChildren() {
+                return children;
+            }
+
+            /// <summary>
+            /// True if a relation from the given parent has a child column that
+            /// may not be null, i.e. a row of this table can't exist without it.
+            /// </summary>
+            public bool HasRequiredParent(TableDependency parent) {
+                foreach (DataRelation r in table.ParentRelations) {
+                    if (r.ParentTable == parent.Table) {
+                        foreach (DataColumn c in r.ChildColumns) {
+                            if (!c.AllowDBNull) {
+                                return true;
+                            }
+                        }
+                    }
+                }
+                return false;
+            }
+        }
+}
 }

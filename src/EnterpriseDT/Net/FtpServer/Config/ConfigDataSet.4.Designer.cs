@@ -144,7 +144,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 {
                     try
                     {
-                        return ((string)(this[this.userTable.FirstNameColumn]));
+                        return ((string)(this[this.userTable.FullNameColumn]));
                     }
                     catch (global::System.InvalidCastException e)
                     {
@@ -154,7 +154,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                 set
                 {
-                    this[this.userTable.FirstNameColumn] = value;
+                    this[this.userTable.FullNameColumn] = value;
                 }
             }
 
@@ -170,7 +170,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 {
                     try
                     {
-                        return ((string)(this[this.userTable.LastNameColumn]));
+                        return ((string)(this[this.userTable.DescriptionColumn]));
                     }
                     catch (global::System.InvalidCastException e)
                     {
@@ -180,7 +180,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                 set
                 {
-                    this[this.userTable.LastNameColumn] = value;
+                    this[this.userTable.DescriptionColumn] = value;
                 }
             }
 
@@ -941,6 +941,117 @@ namespace EnterpriseDT.Net.FtpServer.Config
             public override string ToString()
             {
                 return this.UserName;
+            }
+
+            /// <summary>
+            ///Indicates whether the user is the anonymous user of a site.
+            ///</summary>
+            public bool IsAnonymousUser
+            {
+                [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+                get
+                {
+                    return this.GetSiteRows().Length > 0;
+                }
+            }
+
+            private static Comparison<SiteUserRow> siteUserRowComparison;
+
+            private static Comparison<MembershipRow> membershipRowComparison;
+
+            private static int CompareSiteUsersBySiteName(SiteUserRow x, SiteUserRow y)
+            {
+                return string.Compare(x.SiteRow.Name, y.SiteRow.Name, StringComparison.CurrentCultureIgnoreCase);
+            }
+
+            private static int CompareMembershipsByGroupName(MembershipRow x, MembershipRow y)
+            {
+                return string.Compare(x.GroupRow.Name, y.GroupRow.Name, StringComparison.CurrentCultureIgnoreCase);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class ServerRow
+        {
+            /// <summary>
+            ///The server's IP addresses (the comma-separated IPAddresses field).
+            ///</summary>
+            public string[] IPAddressArray
+            {
+                [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+                get
+                {
+                    if (this.IsIPAddressesNull() || this.IPAddresses.Length == 0)
+                    {
+                        return new string[0];
+                    }
+                    return this.IPAddresses.Split(',');
+                }
+            }
+
+            /// <summary>
+            ///Sets the IPAddresses field to the addresses of this machine and returns them.
+            ///</summary>
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            public List<string> SetIPAddressesToLocal()
+            {
+                List<string> addresses = new List<string>();
+                foreach (global::System.Net.IPAddress address in global::System.Net.Dns.GetHostAddresses(global::System.Net.Dns.GetHostName()))
+                {
+                    addresses.Add(address.ToString());
+                }
+                string joined = string.Join(",", addresses.ToArray());
+                if (this.IsIPAddressesNull() || this.IPAddresses != joined)
+                {
+                    this.IPAddresses = joined;
+                }
+                return addresses;
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class SyncInfoRow
+        {
+            /// <summary>
+            ///The change-set last synchronized (no relation is declared between the two tables).
+            ///</summary>
+            public ChangeSetRow ChangeSetRow
+            {
+                [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+                get
+                {
+                    return ((ConfigDataSet)this.Table.DataSet).ChangeSet.FindByChangeSetID(this.ChangeSetID);
+                }
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class ChangeSetRow
+        {
+            /// <summary>
+            ///Indicates whether any row of another table refers to this change-set.
+            ///</summary>
+            public bool HasChildRows
+            {
+                [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+                get
+                {
+                    foreach (global::System.Data.DataRelation relation in this.Table.ChildRelations)
+                    {
+                        if (this.GetChildRows(relation).Length > 0)
+                        {
+                            return true;
+                        }
+                    }
+
+                    return false;
+                }
             }
         }
     }

@@ -114,7 +114,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class TrashHeap2Row : global::System.Data.DataRow {
+        public partial class TrashHeap2Row : global::System.Data.DataRow {
             private TrashHeap2DataTable trashHeap2Table;
 
             #region Constructor
@@ -237,7 +237,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class MimeTypeRow : global::System.Data.DataRow {
+        public partial class MimeTypeRow : global::System.Data.DataRow {
             private MimeTypeDataTable mimeTypeTable;
 
             #region Constructor
@@ -418,7 +418,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class SiteWebAppRow : global::System.Data.DataRow {
+        public partial class SiteWebAppRow : global::System.Data.DataRow {
             private SiteWebAppDataTable siteWebAppTable;
 
             #region Constructor

@@ -7,7 +7,6 @@ namespace EnterpriseDT.Net.FtpServer.Config {
     using System.Collections.Generic;
     using System.Text;
     using EnterpriseDT.Net.FtpServer.Core;
-    using EnterpriseDT.Net.FtpServer.Backend;
     using EnterpriseDT.Net.Ftp;
     using EnterpriseDT.Util.Debug;
     using System.Threading;
