@@ -24,7 +24,7 @@ internal class ConfigStore
 	   private string currentMachineID, dbFilename;
 	   private object lockObject = new object();
 	   private BackupManagement.BackupManager backupManager;
-    private ConfigDataSetTableAdapters.TableAdapterManager tableAdapterManager=new ConfigDataSetTableAdapters.TableAdapterManager();
+    private TableAdapterManager tableAdapterManager=new TableAdapterManager();
     #endregion
     #region constructors
     private ConfigStore()
