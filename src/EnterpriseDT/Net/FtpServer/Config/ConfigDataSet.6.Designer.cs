@@ -103,7 +103,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnModifiedTime);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnGroupID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_Group", new DataColumn[] { this.columnGroupID}, true));
                 this.columnGroupID.AllowDBNull = false;
                 this.columnSystem.DefaultValue = ((bool)(false));
             }
@@ -182,7 +182,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnGroupID);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnUserID, this.columnGroupID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_Membership", new DataColumn[] { this.columnUserID, this.columnGroupID}, true));
                 this.columnUserID.AllowDBNull = false;
                 this.columnGroupID.AllowDBNull = false;
             }
@@ -259,7 +259,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnName);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnLanguageID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_Language", new DataColumn[] { this.columnLanguageID}, true));
                 this.columnLanguageID.AllowDBNull = false;
             }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new LanguageRow(builder); }
@@ -332,7 +332,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnText);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnMessageID, this.columnLanguageID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_LanguageMessage", new DataColumn[] { this.columnMessageID, this.columnLanguageID}, true));
                 this.columnMessageID.AllowDBNull = false;
                 this.columnLanguageID.AllowDBNull = false;
             }
@@ -405,7 +405,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnMessageID);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnMessageID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_Message", new DataColumn[] { this.columnMessageID}, true));
                 this.columnMessageID.AllowDBNull = false;
             }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new MessageRow(builder); }
@@ -531,7 +531,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnModifiedTime);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnPlugInID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_PlugIn", new DataColumn[] { this.columnPlugInID}, true));
                 this.columnPlugInID.AllowDBNull = false;
                 this.columnSystem.DefaultValue = ((bool)(false));
             }
@@ -830,7 +830,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnSSHTerminalShell);
                 this.columnSSHAuthTypes = new DataColumn("SSHAuthTypes", typeof(int), null, MappingType.Element);
                 base.Columns.Add(this.columnSSHAuthTypes);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnUserID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_User", new DataColumn[] { this.columnUserID}, true));
                 this.columnUserID.AllowDBNull = false;
                 this.columnEnabled.DefaultValue = ((bool)(false));
                 this.columnSystem.DefaultValue = ((bool)(false));
@@ -946,7 +946,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnName);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnPlugInTypeID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_PlugInType", new DataColumn[] { this.columnPlugInTypeID}, true));
                 this.columnPlugInTypeID.AllowDBNull = false;
             }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new PlugInTypeRow(builder); }
@@ -1055,7 +1055,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnModifiedTime);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnNodeTypeID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_NodeType", new DataColumn[] { this.columnNodeTypeID}, true));
                 this.columnNodeTypeID.AllowDBNull = false;
                 this.columnCanHaveChildren.DefaultValue = ((bool)(false));
                 this.columnSystem.DefaultValue = ((bool)(false));
@@ -1207,7 +1207,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnModifiedTime);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnServerID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_Server", new DataColumn[] { this.columnServerID}, true));
                 this.columnServerID.AllowDBNull = false;
                 this.columnIsPrimary.DefaultValue = ((bool)(false));
                 this.columnSyncEnabled.DefaultValue = ((bool)(false));
@@ -1349,7 +1349,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnHTTPInterfaces);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnServerID, this.columnSiteID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_ServerSite", new DataColumn[] { this.columnServerID, this.columnSiteID}, true));
                 this.columnServerID.AllowDBNull = false;
                 this.columnSiteID.AllowDBNull = false;
                 this.columnEnabled.DefaultValue = ((bool)(false));
@@ -1456,7 +1456,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnEnabled);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnSiteID, this.columnUserID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_SiteUser", new DataColumn[] { this.columnSiteID, this.columnUserID}, true));
                 this.columnSiteID.AllowDBNull = false;
                 this.columnUserID.AllowDBNull = false;
                 this.columnEnabled.DefaultValue = ((bool)(false));
@@ -1784,7 +1784,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnPermissions);
                 this.columnShowHiddenFiles = new DataColumn("ShowHiddenFiles", typeof(bool), null, MappingType.Element);
                 base.Columns.Add(this.columnShowHiddenFiles);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnSiteID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_Site", new DataColumn[] { this.columnSiteID}, true));
                 this.columnSiteID.AllowDBNull = false;
                 this.columnEnabled.DefaultValue = ((bool)(false));
                 this.columnFTPSVerifyClient.DefaultValue = ((bool)(false));
@@ -2152,7 +2152,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnGroupID);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnNodeID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_Node", new DataColumn[] { this.columnNodeID}, true));
                 this.columnNodeID.AllowDBNull = false;
                 this.columnSystem.DefaultValue = ((bool)(false));
                 this.columnHidden.DefaultValue = ((bool)(false));
@@ -2368,7 +2368,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnAllowChangePassword);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnGlobalID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_Global", new DataColumn[] { this.columnGlobalID}, true));
                 this.columnGlobalID.AllowDBNull = false;
                 this.columnStorePasswords.DefaultValue = ((bool)(false));
                 this.columnPasswordMixedCase.DefaultValue = ((bool)(false));
@@ -2480,7 +2480,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnModifiedTime);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnIPFilterID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_IPFilter", new DataColumn[] { this.columnIPFilterID}, true));
                 this.columnIPFilterID.AllowDBNull = false;
                 this.columnIsDenyBeforeAllow.DefaultValue = ((bool)(false));
             }
@@ -2614,7 +2614,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnUserID);
                 this.columnSystem = new DataColumn("System", typeof(bool), null, MappingType.Element);
                 base.Columns.Add(this.columnSystem);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnIPFilterRuleID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_IPFilterRule", new DataColumn[] { this.columnIPFilterRuleID}, true));
                 this.columnIPFilterRuleID.AllowDBNull = false;
                 this.columnSystem.DefaultValue = ((bool)(false));
             }
@@ -2707,7 +2707,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnPlugInID);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnGroupID, this.columnPlugInID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_GroupPlugInPermission", new DataColumn[] { this.columnGroupID, this.columnPlugInID}, true));
                 this.columnGroupID.AllowDBNull = false;
                 this.columnPlugInID.AllowDBNull = false;
             }
@@ -2782,7 +2782,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnPlugInID);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnUserID, this.columnPlugInID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_UserPlugInPermission", new DataColumn[] { this.columnUserID, this.columnPlugInID}, true));
                 this.columnUserID.AllowDBNull = false;
                 this.columnPlugInID.AllowDBNull = false;
             }
@@ -2878,7 +2878,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnConfiguration);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnPlugInID, this.columnSiteID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_Authenticator", new DataColumn[] { this.columnPlugInID, this.columnSiteID}, true));
                 this.columnPlugInID.AllowDBNull = false;
                 this.columnSiteID.AllowDBNull = false;
                 this.columnEnabled.DefaultValue = ((bool)(false));
@@ -2989,7 +2989,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnDeletedTime);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnTableID, this.columnRowID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_TrashHeap1", new DataColumn[] { this.columnTableID, this.columnRowID}, true));
                 this.columnTableID.AllowDBNull = false;
                 this.columnRowID.AllowDBNull = false;
             }
@@ -3066,7 +3066,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnDeletedTime);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnTableID, this.columnRowID1, this.columnRowID2}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_TrashHeap2", new DataColumn[] { this.columnTableID, this.columnRowID1, this.columnRowID2}, true));
                 this.columnTableID.AllowDBNull = false;
                 this.columnRowID1.AllowDBNull = false;
                 this.columnRowID2.AllowDBNull = false;
@@ -3141,7 +3141,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnModifiedTime);
                 this.columnIsPrimary = new DataColumn("IsPrimary", typeof(bool), null, MappingType.Element);
                 base.Columns.Add(this.columnIsPrimary);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnChangeSetID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_ChangeSet", new DataColumn[] { this.columnChangeSetID}, true));
                 this.columnChangeSetID.AllowDBNull = false;
                 this.columnIsPrimary.DefaultValue = ((bool)(false));
             }
@@ -3248,7 +3248,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnMimeTypeID);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnMimeTypeID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_MimeType", new DataColumn[] { this.columnMimeTypeID}, true));
                 this.columnMimeTypeID.AllowDBNull = false;
             }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new MimeTypeRow(builder); }
@@ -3302,7 +3302,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnServerID);
                 this.columnChangeSetID = new DataColumn("ChangeSetID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnChangeSetID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnServerID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_SyncInfo", new DataColumn[] { this.columnServerID}, true));
                 this.columnServerID.AllowDBNull = false;
             }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new SyncInfoRow(builder); }
@@ -3367,7 +3367,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnNodeID);
                 this.columnPlugInID = new DataColumn("PlugInID", typeof(Guid), null, MappingType.Element);
                 base.Columns.Add(this.columnPlugInID);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnWebAppID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_WebApp", new DataColumn[] { this.columnWebAppID}, true));
                 this.columnWebAppID.AllowDBNull = false;
             }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new WebAppRow(builder); }
@@ -3441,7 +3441,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnEnabled);
                 this.columnPrecedence = new DataColumn("Precedence", typeof(int), null, MappingType.Element);
                 base.Columns.Add(this.columnPrecedence);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnSiteID, this.columnWebAppID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_SiteWebApp", new DataColumn[] { this.columnSiteID, this.columnWebAppID}, true));
                 this.columnSiteID.AllowDBNull = false;
                 this.columnWebAppID.AllowDBNull = false;
                 this.columnEnabled.DefaultValue = ((bool)(false));
@@ -3513,7 +3513,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 base.Columns.Add(this.columnChangeSetID);
                 this.columnCreatedTime = new DataColumn("CreatedTime", typeof(DateTime), null, MappingType.Element);
                 base.Columns.Add(this.columnCreatedTime);
-                this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnHttpHeaderID}, true));
+                this.Constraints.Add(new UniqueConstraint("PK_HttpHeader", new DataColumn[] { this.columnHttpHeaderID}, true));
                 this.columnHttpHeaderID.AllowDBNull = false;
             }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new HttpHeaderRow(builder); }
