@@ -1014,6 +1014,69 @@ namespace EnterpriseDT.Net.FtpServer.Config
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
+        public partial class SiteRow
+        {
+            /// <summary>
+            ///The ServerSite row of this site on the given server, or null.
+            ///</summary>
+            public ServerSiteRow this[System.Guid serverID]
+            {
+                [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+                get
+                {
+                    foreach (ServerSiteRow row in GetServerSiteRows())
+                    {
+                        if (row.ServerID == serverID)
+                        {
+                            return row;
+                        }
+                    }
+
+                    return null;
+                }
+            }
+
+            /// <summary>
+            ///Interfaces FTP and FTPS listen on this machine, or null for all.
+            ///</summary>
+            public string[] FTPInterfaces
+            {
+                [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+                get { return GetInterfaces("FTPInterfaces"); }
+            }
+
+            /// <summary>
+            ///Interfaces SFTP listens on this machine, or null for all.
+            ///</summary>
+            public string[] SFTPInterfaces
+            {
+                [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+                get { return GetInterfaces("SFTPInterfaces"); }
+            }
+
+            /// <summary>
+            ///Interfaces HTTP and HTTPS listen on this machine, or null for all.
+            ///</summary>
+            public string[] HTTPInterfaces
+            {
+                [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+                get { return GetInterfaces("HTTPInterfaces"); }
+            }
+
+            private string[] GetInterfaces(string columnName)
+            {
+                ServerSiteRow serverSiteRow = this[((ConfigDataSet)this.Table.DataSet).ServerID];
+                if (serverSiteRow == null || serverSiteRow.IsNull(columnName))
+                {
+                    return null;
+                }
+                return ((string)serverSiteRow[columnName]).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
         public partial class SyncInfoRow
         {
             /// <summary>
