@@ -1,3 +1,8 @@
+/*
+ * Stand-in for the FTP client library's connection class, which the cluster code uses to reach
+ * other servers and which can't be had here. Only the credentials that the config data set reads
+ * are declared.
+ */
 using System;
 
 namespace EnterpriseDT.Net.Ftp
