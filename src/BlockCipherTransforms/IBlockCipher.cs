@@ -1,6 +1,4 @@
 using System.Security.Cryptography;
-using ClientSockets;
-using CertificateChains;
 namespace BlockCipherTransforms
 {
     internal interface IBlockCipher

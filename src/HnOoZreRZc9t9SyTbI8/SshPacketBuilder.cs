@@ -27,19 +27,19 @@ namespace HnOoZreRZc9t9SyTbI8
         {
             byte[] bytes = value.getBytes();
             int position = bytes.Length;
-            // When the top bit of the first byte is set, the length given to trv5jkYkHs grows by
+            // When the top bit of the first byte is set, the length given to WriteUInt32 grows by
             // one and a zero byte goes first. Bytes 80 01 become length 3, then 00 80 01; bytes 7F
-            // 01 stay length 2.
-            if (bytes[0] >= 0x80)
+            // 01 stay length 2. Zero has no bytes and is written as length 0.
+            if (bytes.Length > 0 && bytes[0] >= 0x80)
             {
-                this.trv5jkYkHs(++position);
-                this.iYw5EZLmVt(0);
+                this.WriteUInt32(++position);
+                this.WriteByte(0);
             }
             else
             {
-                this.trv5jkYkHs(position);
+                this.WriteUInt32(position);
             }
-            this.RMT5UbcOk8(bytes);
+            this.WriteBytes(bytes);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -47,14 +47,14 @@ namespace HnOoZreRZc9t9SyTbI8
         {
             // This prefix is bitCount() and no zero byte is added, so the layout differs from
             // Write.
-            this.trv5jkYkHs(value.bitCount());
-            this.RMT5UbcOk8(value.getBytes());
+            this.WriteUInt32(value.bitCount());
+            this.WriteBytes(value.getBytes());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void WritePacketType(PacketType type)
         {
-            this.iYw5EZLmVt((byte) type);
+            this.WriteByte((byte) type);
         }
     }
 }

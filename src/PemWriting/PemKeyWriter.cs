@@ -32,7 +32,7 @@ namespace PemWriting {
 							if(seekPos+64>=val.Length) {
 								sw.WriteLine(val.Substring(seekPos));
 							} else {
-								sw.WriteLine(val.Substring(seekPos, seekPos+64)+"\\");
+								sw.WriteLine(val.Substring(seekPos, 64)+"\\");
 							}
 							seekPos+=64;
 						}

@@ -2,7 +2,7 @@
  * Recognises and unwraps the SSH2 public key file layout. IsValid only checks that both marker
  * lines appear somewhere in the ASCII text. Transform reads line by line: it skips to the BEGIN
  * marker, moves past the header lines, then joins the body lines up to the END marker and passes
- * them to Base64Codec.ipGNqPYhkd. A missing marker or body is logged and then throws
+ * them to Base64Codec.Decode. A missing marker or body is logged and then throws
  * SFTPException.
  */
 using System;
@@ -92,7 +92,7 @@ namespace Ssh2KeyFileFormats
 					}
 				}
 				while (!text.EndsWith("---- END SSH2 PUBLIC KEY ----"));
-				return Base64Codec.ipGNqPYhkd(Encoding.ASCII.GetBytes(body));
+				return Base64Codec.Decode(Encoding.ASCII.GetBytes(body));
 			}
 			finally
 			{

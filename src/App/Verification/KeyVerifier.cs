@@ -9,7 +9,6 @@ namespace App.Verification
     using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
     using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
     using EnterpriseDT.Util.Debug;
-    using B4cp91d1KKo0e9OY6lD;
     using jTCjuHwqnN9BrIF1pG1;
     using X9pJpjdkRx5D78RkA0R;
 
@@ -64,7 +63,7 @@ namespace App.Verification
             {
                 try
                 {
-                    key.keplsTMnVl(signature, new SHA1CryptoServiceProvider().ComputeHash(data));
+                    key.Verify(signature, new SHA1CryptoServiceProvider().ComputeHash(data));
                     verified = true;
                     break;
                 }
@@ -82,7 +81,7 @@ namespace App.Verification
         internal static void VerifyRsa(RsaPublicKey key, byte[] data, byte[] signature)
         {
             signature = UnwrapSignature(signature, PublicKeyAlgorithm.RSA, 128);
-            key.keplsTMnVl(signature, new SHA1CryptoServiceProvider().ComputeHash(data));
+            key.Verify(signature, new SHA1CryptoServiceProvider().ComputeHash(data));
         }
 
         private static byte[] UnwrapSignature(byte[] signature, PublicKeyAlgorithm algorithm, int rawLength)
@@ -91,7 +90,7 @@ namespace App.Verification
             {
                 SSH2DataReader reader = new SSH2DataReader(signature);
                 string algorithmName = Encoding.ASCII.GetString(reader.ReadString());
-                if (KeyAlgorithmParser.YLpqVb7TbX(algorithmName) != algorithm)
+                if (KeyAlgorithmParser.ParsePublicKeyAlg(algorithmName) != algorithm)
                 {
                     throw new VerifyException("Algorithm mismatch (expected " + algorithm.ToString() + ")");
                 }

@@ -3,7 +3,7 @@
  * primes and derives the exponents, or from raw numbers or RSAParameters. ToRsaParameters converts
  * back and recomputes DP and DQ. SignSha1Digest hashes the data, prefixes and block-pads the hash,
  * then hands it to Sign. Sign raises the value to the private exponent through the CRT path in
- * ModPowCrt and left-pads the result to the byte length of publicKey.f5FvyY2DlC. Verification is
+ * ModPowCrt and left-pads the result to the byte length of publicKey.Modulus(). Verification is
  * passed straight to the public key.
  */
 using System;
@@ -121,9 +121,9 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 			EnterpriseDT.Util.BigInteger dq = RSAKeyPair.ReduceModMinusOne(this.privateExponent, this.primeQ);
 			EnterpriseDT.Util.BigInteger signature = this.ModPowCrt(new EnterpriseDT.Util.BigInteger(data), dp, dq);
 			byte[] result = signature.getBytes();
-			// Byte length is the bit count of publicKey.f5FvyY2DlC rounded up to whole bytes: 2048
+			// Byte length is the bit count of publicKey.Modulus() rounded up to whole bytes: 2048
 			// bits gives 256, and 2047 bits also gives 256.
-			int modulusLength = (this.publicKey.f5FvyY2DlC.bitCount() + 7) / 8;
+			int modulusLength = (this.publicKey.Modulus().bitCount() + 7) / 8;
 			// A shorter result is left-padded with zero bytes so every signature has exactly that
 			// length; for example, a 254-byte result gets two leading zeros. A result that is
 			// already long enough is returned unchanged.
@@ -157,7 +157,7 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 			Array.Copy(PemLineWriter.RsaAlgorithmIdentifier, 0, digestInfo, 0, PemLineWriter.RsaAlgorithmIdentifier.Length);
 			Array.Copy(hash, 0, digestInfo, PemLineWriter.RsaAlgorithmIdentifier.Length, hash.Length);
 			EnterpriseDT.Util.BigInteger bigInteger = new EnterpriseDT.Util.BigInteger(digestInfo);
-			int modulusLength = (this.publicKey.f5FvyY2DlC.bitCount() + 7) / 8;
+			int modulusLength = (this.publicKey.Modulus().bitCount() + 7) / 8;
 			// PadSignatureBlock fills the prefixed hash out to the full byte length, so the value
 			// handed to Sign spans the whole block.
 			bigInteger = Pkcs1Padding.PadSignatureBlock(bigInteger, modulusLength);
@@ -218,8 +218,8 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 		{
 			RSAParameters result = default(RSAParameters);
 			result.D = this.privateExponent.getBytes();
-			result.Exponent = this.publicKey.yFMlYFY1PA().getBytes();
-			result.Modulus = this.publicKey.OS3l6gAe3Y().getBytes();
+			result.Exponent = this.publicKey.Exponent().getBytes();
+			result.Modulus = this.publicKey.Modulus().getBytes();
 			result.P = this.primeP.getBytes();
 			result.Q = this.primeQ.getBytes();
 			// DP and DQ are not stored, so they are derived here the same way Sign derives them.

@@ -1,0 +1,8 @@
+namespace EnterpriseDT.Net.Ssh.Tallelio.SSHC
+{
+	public enum PublicKeyAlgorithm
+	{
+		DSA,
+		RSA
+	}
+}
