@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using App.Verification;
+using EnterpriseDT.Net.Ftp.Ssh;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
+using PemReading;
+using PemWriting;
+using X9pJpjdkRx5D78RkA0R;
+using Xunit;
+
+namespace Security.Tests
+{
+    public class SshKeyTests
+    {
+        private static void WriteString(MemoryStream ms, byte[] data)
+        {
+            ms.WriteByte((byte)(data.Length >> 24));
+            ms.WriteByte((byte)(data.Length >> 16));
+            ms.WriteByte((byte)(data.Length >> 8));
+            ms.WriteByte((byte)data.Length);
+            ms.Write(data, 0, data.Length);
+        }
+
+        private static void WriteMpInt(MemoryStream ms, byte[] magnitude)
+        {
+            if ((magnitude[0] & 0x80) != 0)
+            {
+                byte[] withSign = new byte[magnitude.Length + 1];
+                Array.Copy(magnitude, 0, withSign, 1, magnitude.Length);
+                magnitude = withSign;
+            }
+            WriteString(ms, magnitude);
+        }
+
+        [Fact]
+        public void OpenSshPublicKeyLineVerifiesSignatureOfMatchingRsaPrivateKey()
+        {
+            using (var rsa = new RSACryptoServiceProvider(2048))
+            {
+                RSAParameters p = rsa.ExportParameters(false);
+                var blob = new MemoryStream();
+                WriteString(blob, Encoding.ASCII.GetBytes("ssh-rsa"));
+                WriteMpInt(blob, p.Exponent);
+                WriteMpInt(blob, p.Modulus);
+                string line = "ssh-rsa " + Convert.ToBase64String(blob.ToArray()) + " user@host\n";
+
+                PublicKey key = new PublicKeyFactory().GeneratePublicKey(Encoding.ASCII.GetBytes(line));
+                var rsaKey = Assert.IsType<RsaPublicKey>(key);
+
+                byte[] data = Encoding.ASCII.GetBytes("session id and userauth request");
+                var sig = new MemoryStream();
+                WriteString(sig, Encoding.ASCII.GetBytes("ssh-rsa"));
+                WriteString(sig, rsa.SignData(data, new SHA1CryptoServiceProvider()));
+                byte[] signature = sig.ToArray();
+
+                KeyVerifier.VerifyRsa(rsaKey, data, signature);
+                data[0] ^= 1;
+                Assert.Throws<VerifyException>(() => KeyVerifier.VerifyRsa(rsaKey, data, signature));
+
+                // Written back as an OpenSSH line, the key keeps the same blob.
+                Assert.Equal(line.Trim(), Encoding.ASCII.GetString(key.ToByteArrayOpenSSH("user@host")));
+            }
+        }
+
+        [Fact]
+        public void EncryptedPemWrittenByWriterIsDecryptedByReader()
+        {
+            byte[] key = new byte[100];
+            new Random(7).NextBytes(key);
+            var writer = new PemKeyWriter();
+            writer.SetLabel("RSA PRIVATE KEY");
+            writer.EncryptKey(key, "secret");
+            var ms = new MemoryStream();
+            using (var sw = new StreamWriter(ms))
+            {
+                writer.WritePem(sw);
+            }
+            byte[] pem = ms.ToArray();
+
+            var reader = new PemKeyReader(pem, "secret");
+            Assert.Equal("RSA PRIVATE KEY", reader.GetLabel());
+            // The reader decrypts without removing the block padding the writer added.
+            Assert.Equal(key, Prefix(reader.GetDecryptedKey(), key.Length));
+            Assert.NotEqual(key, Prefix(new PemKeyReader(pem, "wrong").GetDecryptedKey(), key.Length));
+        }
+
+        private static byte[] Prefix(byte[] data, int length)
+        {
+            byte[] head = new byte[length];
+            Array.Copy(data, head, length);
+            return head;
+        }
+    }
+}
