@@ -86,6 +86,62 @@ namespace Security.Tests
             Assert.NotEqual(key, Prefix(new PemKeyReader(pem, "wrong").GetDecryptedKey(), key.Length));
         }
 
+        private static byte[] DerInteger(byte[] magnitude)
+        {
+            var body = new MemoryStream();
+            if ((magnitude[0] & 0x80) != 0)
+            {
+                body.WriteByte(0);
+            }
+            body.Write(magnitude, 0, magnitude.Length);
+            return DerTagged(0x02, body.ToArray());
+        }
+
+        private static byte[] DerTagged(byte tag, byte[] body)
+        {
+            var ms = new MemoryStream();
+            ms.WriteByte(tag);
+            if (body.Length < 0x80)
+            {
+                ms.WriteByte((byte)body.Length);
+            }
+            else
+            {
+                ms.WriteByte(0x82);
+                ms.WriteByte((byte)(body.Length >> 8));
+                ms.WriteByte((byte)body.Length);
+            }
+            ms.Write(body, 0, body.Length);
+            return ms.ToArray();
+        }
+
+        [Fact]
+        public void EncryptedOpenSshRsaPrivateKeySignsWhatTheFrameworkVerifies()
+        {
+            using (var rsa = new RSACryptoServiceProvider(1024))
+            {
+                RSAParameters p = rsa.ExportParameters(true);
+                var seq = new MemoryStream();
+                foreach (byte[] part in new[] { new byte[] { 0 }, p.Modulus, p.Exponent, p.D, p.P, p.Q, p.DP, p.DQ, p.InverseQ })
+                {
+                    byte[] der = DerInteger(part);
+                    seq.Write(der, 0, der.Length);
+                }
+                var writer = new PemKeyWriter();
+                writer.SetLabel("RSA PRIVATE KEY");
+                writer.EncryptKey(DerTagged(0x30, seq.ToArray()), "pass phrase");
+                var ms = new MemoryStream();
+                using (var sw = new StreamWriter(ms))
+                {
+                    writer.WritePem(sw);
+                }
+
+                var pair = Assert.IsType<RSAKeyPair>(new PrivateKeys.PrivateKeyFactory().ParseKeyPair(ms.ToArray(), "pass phrase"));
+                byte[] data = Encoding.ASCII.GetBytes("data to sign");
+                Assert.True(rsa.VerifyData(data, new SHA1CryptoServiceProvider(), pair.SignSha1Digest(data)));
+            }
+        }
+
         private static byte[] Prefix(byte[] data, int length)
         {
             byte[] head = new byte[length];

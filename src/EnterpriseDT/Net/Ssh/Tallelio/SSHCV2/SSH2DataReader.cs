@@ -34,6 +34,16 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.SSHCV2
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public byte ReadByte()
+		{
+			if (this.offset >= this.data.Length)
+			{
+				throw new SSHException("Unexpected end of SSH data");
+			}
+			return this.data[this.offset++];
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public byte[] ReadString()
 		{
 			int length = this.ReadInt32();
