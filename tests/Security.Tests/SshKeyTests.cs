@@ -139,6 +139,10 @@ namespace Security.Tests
                 var pair = Assert.IsType<RSAKeyPair>(new PrivateKeys.PrivateKeyFactory().ParseKeyPair(ms.ToArray(), "pass phrase"));
                 byte[] data = Encoding.ASCII.GetBytes("data to sign");
                 Assert.True(rsa.VerifyData(data, new SHA1CryptoServiceProvider(), pair.SignSha1Digest(data)));
+
+                // The same key taken from RSAParameters signs alike.
+                var fromParameters = new RSAKeyPair(p);
+                Assert.True(rsa.VerifyData(data, new SHA1CryptoServiceProvider(), fromParameters.SignSha1Digest(data)));
             }
         }
 

@@ -74,9 +74,11 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 		{
 			this.publicKey = new RsaPublicKey(new EnterpriseDT.Util.BigInteger(p.Exponent), new EnterpriseDT.Util.BigInteger(p.Modulus));
 			this.privateExponent = new EnterpriseDT.Util.BigInteger(p.D);
-			this.inverseQ = new EnterpriseDT.Util.BigInteger(p.InverseQ);
 			this.primeP = new EnterpriseDT.Util.BigInteger(p.P);
 			this.primeQ = new EnterpriseDT.Util.BigInteger(p.Q);
+			// RSAParameters.InverseQ is q's inverse modulo p, but ModPowCrt needs p's inverse
+			// modulo q, so it is derived from the primes.
+			this.inverseQ = this.primeP.modInverse(this.primeQ);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -227,7 +229,8 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 			EnterpriseDT.Util.BigInteger dq = RSAKeyPair.ReduceModMinusOne(this.privateExponent, this.primeQ);
 			result.DP = dp.getBytes();
 			result.DQ = dq.getBytes();
-			result.InverseQ = this.inverseQ.getBytes();
+			// The framework's InverseQ is q's inverse modulo p, not the stored p's inverse modulo q.
+			result.InverseQ = this.primeQ.modInverse(this.primeP).getBytes();
 			return result;
 		}
 
