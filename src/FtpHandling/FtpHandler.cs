@@ -10,6 +10,9 @@ namespace FtpHandling {
 	/// FTPProtocol interpretor used to interpret the native ftp protocol.
 	/// </summary>
 	internal class FtpHandler : ProtocolHandler {
+		public FtpHandler(int port) : base(ProtocolHandler.PlainName, port) {
+		}
+
 		/// <summary>
 		/// Switch the protocol name between FTP and FTPS.
 		/// </summary>
@@ -29,7 +32,7 @@ namespace FtpHandling {
 		public override ConnectionHandler CreateSession(Site site, Socket socket, 
 								bool useSSL, ILogTag log) {
 			
-			site.GetSiteMonitor().IncrementCount(MonitorCounter.Connections,
+			site.GetSiteMonitor().Increment(MonitorCounter.Connections,
 												  MonitorProtocol.FTP);	
 			return new FtpSession(site,
 										  (ProtocolHandler)MemberwiseClone(),

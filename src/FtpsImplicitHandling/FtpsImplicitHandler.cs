@@ -10,6 +10,9 @@ namespace FtpsImplicitHandling {
 	/// FTPSImplicitProtocol interpretor used to interpret the native ftp protocol.
 	/// </summary>
 	internal class FtpsImplicitHandler : ProtocolHandler {
+		public FtpsImplicitHandler(int port) : base(ProtocolHandler.ExplicitName, port) {
+		}
+
         	
 		/// <summary>
 		/// Create a new session.
@@ -18,8 +21,8 @@ namespace FtpsImplicitHandling {
 		public override ConnectionHandler CreateSession(Site site, Socket socket, 
 								bool useSSL, ILogTag log) {
 		
-			site.GetSiteMonitor().IncrementCount(MonitorCounter.Connections,
-												  MonitorProtocol.FTP);			
+			site.GetSiteMonitor().Increment(MonitorCounter.Connections,
+												  MonitorProtocol.FTPSImplicit);			
 			
 			return new FtpsImplicitSession(site,
 										  (ProtocolHandler)MemberwiseClone(),

@@ -11,6 +11,9 @@ namespace HttpHandling {
 	/// HTTP interpretor used to interpret the native http protocol.
 	/// </summary>
 	internal class HttpHandler : ProtocolHandler {
+		public HttpHandler(int port) : base(ProtocolHandler.DefaultName, port) {
+		}
+
 					
 		/// <summary>
 		/// Create a new session.
@@ -19,7 +22,7 @@ namespace HttpHandling {
 		public override ConnectionHandler CreateSession(Site site, 
 											Socket socket, bool useSSL, ILogTag log) {
 			
-			site.GetSiteMonitor().IncrementCount(MonitorCounter.Connections,
+			site.GetSiteMonitor().Increment(MonitorCounter.Connections,
 												  MonitorProtocol.HTTP);
 			
 			return new HttpSession(site,

@@ -12,6 +12,9 @@ namespace HttpsHandling {
 	/// the interpretor itself should be an SSL stream.
 	/// </summary>
 	internal class HttpsHandler : ProtocolHandler {
+		public HttpsHandler(int port) : base(ProtocolHandler.ImplicitName, port) {
+		}
+
 					
 		/// <summary>
 		/// Create a new session.
@@ -20,7 +23,7 @@ namespace HttpsHandling {
 		public override ConnectionHandler CreateSession(Site site, 
 								Socket socket, bool useSSL, ILogTag log) {
 		
-			site.GetSiteMonitor().IncrementCount(MonitorCounter.Connections,
+			site.GetSiteMonitor().Increment(MonitorCounter.Connections,
 												  MonitorProtocol.HTTP);
 			
 			return new HttpSession(site,

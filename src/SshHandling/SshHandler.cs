@@ -10,6 +10,9 @@ namespace SshHandling {
 	/// SSH interpretor used to interpret the native SSH2 protocol.
 	/// </summary>
 	internal class SshHandler : ProtocolHandler {
+		public SshHandler(int port) : base(ProtocolHandler.LegacyName, port) {
+		}
+
 					
 		/// <summary>
 		/// Create a new session.
@@ -19,7 +22,7 @@ namespace SshHandling {
 		public override ConnectionHandler CreateSession(Site site, Socket socket, 
 								bool useSSL, ILogTag log) {
 			
-			site.GetSiteMonitor().IncrementCount(MonitorCounter.Connections,
+			site.GetSiteMonitor().Increment(MonitorCounter.Connections,
 												  MonitorProtocol.SSH);
 			
 			return new SshSession(site,
