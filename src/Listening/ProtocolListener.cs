@@ -155,7 +155,7 @@ namespace Listening
         /// </summary>
         /// <exception cref="ServerException"></exception>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal override void Bind()
+        internal override void Start()
         {
             status.Clear();
              List<string> errors = new List<string>();

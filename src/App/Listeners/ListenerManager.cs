@@ -75,7 +75,7 @@ namespace App.Listeners
                     {
                         log.Info("Starting listener: {0}",
                                  listener.Description);
-                        listener.JoPPerkYS25();
+                        listener.Start();
                     }
                     else
                     {

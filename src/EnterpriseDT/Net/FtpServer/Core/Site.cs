@@ -789,7 +789,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		{
 			isRunning = false;
 			protocolListeners.StopAll();
-			protocolListeners.Dispose();
+			protocolListeners.RemoveAll();
 			if (isForced == true)
 			{
 				server.GetFirewall().RemoveBannedAddressesForSite(Name);
