@@ -141,17 +141,17 @@ namespace FtpMessages
  
  internal bool IsLanguageSupported(System.Globalization.CultureInfo culture)
  {
- return server.XSkvtXKsOa().Language.FindByLanguageID(culture.Name) != null;
+ return server.GetConfig().Language.FindByLanguageID(culture.Name) != null;
  }
  
  internal string LookupServerMessage(System.Globalization.CultureInfo culture, string messageName)
  {
- return server.XSkvtXKsOa().GetMessage(culture.Name, messageName);
+ return server.GetConfig().GetMessage(culture.Name, messageName);
  }
  
  internal string GetLanguageName(System.Globalization.CultureInfo culture)
  {
- return server.XSkvtXKsOa().Language.FindByLanguageID(culture.Name).Name;
+ return server.GetConfig().Language.FindByLanguageID(culture.Name).Name;
  }
  }
 }

@@ -41,7 +41,7 @@ namespace UserManagement
 		public ServerUser[] GetAllUsers()
 		{
 			List<ServerUser> users = new List<ServerUser>();
-			foreach (ConfigUserNode cfgUser in server.GetServerConfigDataSet().User)
+			foreach (ConfigUserNode cfgUser in server.GetConfig().User)
 			{
 				users.Add(GetUserAccount(cfgUser.UserID));
 			}
@@ -62,13 +62,13 @@ namespace UserManagement
             UserAccountBase result = null;
             if ((result = GetSpecifiedUser(site, user)) != null)
             {
-                if (result.IsAnonymous() && site.Server.GetServerConfigDataSet().ConfigEdition == ConfigEdition.Free)
+                if (result.IsAnonymous() && site.Server.GetConfig().ConfigEdition == ConfigEdition.Free)
                 {
                     throw new ConfigException("User, {0}, is a Windows user, which is not supported in CompleteFTP Free Edition", result.UserName);
                 }
                 return result;
             }
-            if (site.Server.GetServerConfigDataSet().ConfigEdition == ConfigEdition.Free)
+            if (site.Server.GetConfig().ConfigEdition == ConfigEdition.Free)
             {
                 return null;
             }
@@ -88,7 +88,7 @@ namespace UserManagement
 
         public string GetUserName(Guid userID)
         {
-            ConfigUserNode cfgUser = server.GetServerConfigDataSet().User.FindByUserID(userID);
+            ConfigUserNode cfgUser = server.GetConfig().User.FindByUserID(userID);
             if (cfgUser == null)
             {
                 return null;
@@ -98,7 +98,7 @@ namespace UserManagement
 
         public string GetGroupName(Guid groupID)
         {
-            ConfigGroupNode cfgGroup = server.GetServerConfigDataSet().Group.FindByGroupID(groupID);
+            ConfigGroupNode cfgGroup = server.GetConfig().Group.FindByGroupID(groupID);
             if (cfgGroup == null)
             {
                 return null;
@@ -114,7 +114,7 @@ namespace UserManagement
         /// user with the given user ID</returns>
         public ServerUser GetUserAccount(Guid userID)
         {
-            ConfigUserNode cfgUser = server.GetServerConfigDataSet().User.FindByUserID(userID);
+            ConfigUserNode cfgUser = server.GetConfig().User.FindByUserID(userID);
             if (cfgUser == null)
             {
                 return null;
@@ -134,7 +134,7 @@ namespace UserManagement
                 return null;
             }
             logger.Debug("GetUserConfig: user={0}", user);
-            ConfigUserNode[] cfgUsers = (ConfigUserNode[]) server.GetServerConfigDataSet().User.Select("UserName='"+ConfigDataSet.Escape(user)+"'");
+            ConfigUserNode[] cfgUsers = (ConfigUserNode[]) server.GetConfig().User.Select("UserName='"+ConfigDataSet.Escape(user)+"'");
             if (cfgUsers.Length > 1)
             {
                 throw new ConfigException("There are multiple users with the user-name, {0}.", user);
@@ -172,7 +172,7 @@ namespace UserManagement
 		{
             UserAccountBase result;
 			logger.Debug("GetSpecifiedUser: user={0}", user);
-			ConfigUserNode[] cfgUsers = (ConfigUserNode[]) server.GetServerConfigDataSet().User.Select("UserName='"+ConfigDataSet.Escape(user)+"'");
+			ConfigUserNode[] cfgUsers = (ConfigUserNode[]) server.GetConfig().User.Select("UserName='"+ConfigDataSet.Escape(user)+"'");
 			if (cfgUsers.Length > 1) 
 			{
 				throw new ConfigException("There are multiple users with the user-name, {0}.", user);
@@ -184,7 +184,7 @@ namespace UserManagement
                 string unqualifiedUser = user;
                 user = site.Configuration.DefaultDomain + "\\" + user;
                 logger.Debug("'{0}' not found - trying default Windows domain '{1}'", unqualifiedUser, user);
-                cfgUsers = (ConfigUserNode[])server.GetServerConfigDataSet().User.Select("UserName='" + ConfigDataSet.Escape(user) + "'");
+                cfgUsers = (ConfigUserNode[])server.GetConfig().User.Select("UserName='" + ConfigDataSet.Escape(user) + "'");
             }
             if (cfgUsers.Length == 1)
             {
@@ -222,7 +222,7 @@ namespace UserManagement
 				if (!site.GetItemMap().ContainsKey(userIDString))
 				{
 					logger.Debug("Creating new SpecifiedUser: {0}", userIDString);
-					ConfigUserNode cfgUser = server.GetServerConfigDataSet().User.FindByUserID(userID);
+					ConfigUserNode cfgUser = server.GetConfig().User.FindByUserID(userID);
 					if (cfgUser == null)
 						return null;
 					UserAccountBase specifiedUser = new UserDelegation.DelegatingUser(this, new ServerUser(cfgUser), userIDString);
@@ -368,7 +368,7 @@ namespace UserManagement
 
         public bool IsRecordExpired(IFtpUserAccount user)
         {
-            return server.GetServerConfigDataSet().ConfigEdition != ConfigEdition.Free && user.ExpiryDate < DateTime.UtcNow;
+            return server.GetConfig().ConfigEdition != ConfigEdition.Free && user.ExpiryDate < DateTime.UtcNow;
         }
 
 		/// <summary>
@@ -421,7 +421,7 @@ namespace UserManagement
         /// group with the given group name</returns>
         public FtpAccessRequest FindGroupByName(string group)
         {
-            ConfigGroupNode[] cfgGroups = (ConfigGroupNode[])server.GetServerConfigDataSet().Group.Select("Name='" + ConfigDataSet.Escape(group) + "'");
+            ConfigGroupNode[] cfgGroups = (ConfigGroupNode[])server.GetConfig().Group.Select("Name='" + ConfigDataSet.Escape(group) + "'");
             if (cfgGroups.Length == 1)
             {
                 return FindGroupById(cfgGroups[0].GroupID);
@@ -443,7 +443,7 @@ namespace UserManagement
         /// group with the given group ID</returns>
         public FtpAccessRequest FindGroupById(Guid groupID)
         {
-            ConfigGroupNode cfgGroup = server.GetServerConfigDataSet().Group.FindByGroupID(groupID);
+            ConfigGroupNode cfgGroup = server.GetConfig().Group.FindByGroupID(groupID);
             if (cfgGroup == null)
             {
                 return null;
@@ -453,11 +453,11 @@ namespace UserManagement
 
         public FtpAccessRequest[] GetAllGroups()
         {
-            int count = server.GetServerConfigDataSet().Group.Count;
+            int count = server.GetConfig().Group.Count;
             FtpAccessRequest[] groups = new FtpAccessRequest[count];
             for (int i = 0; i < count; i++)
             {
-                ConfigGroupNode cfgGroup = server.GetServerConfigDataSet().Group[i];
+                ConfigGroupNode cfgGroup = server.GetConfig().Group[i];
                 groups[i] = new FtpAccessRequest(cfgGroup);
             }
             return groups;

@@ -212,7 +212,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         }
         set
         {
-            lock (this.site.Server.XSkvtXKsOa())
+            lock (this.site.Server.GetConfig())
             {
                 this.user.SetPassword(this, this.password, value);
                 this.site.Server.ConfigStore.aykUTF3x04(true);
@@ -245,7 +245,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
 
     public Guid SiteID { get { return this.site.SiteID; } }
 
-    internal FtpMessageCatalog GetServerConfig() { return this.site.Server.gytv7iPZ2Q(); }
+    internal FtpMessageCatalog GetServerConfig() { return this.site.Server.GetMessageStore(); }
 
     public Object GetPlugInsDictionary() { return this.plugIns; }
 
@@ -557,14 +557,14 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         if (timeout > 0)
         {
             this.log.Log(Level.ALL, "Launching idle timeout ({0} ms): {1}", new object[] { timeout, this.Name });
-            this.site.Server.uELvCoUcSK().Vn4MA4AiXT(timeout, this.GetIdleTimeoutKey(), new Runner(this.OnIdleTimeout));
+            this.site.Server.GetTimeoutThread().AddTask(timeout, this.GetIdleTimeoutKey(), new Runner(this.OnIdleTimeout));
         }
     }
 
     internal void CancelIdleTimeout()
     {
         this.log.Log(Level.ALL, "Cancelling idle timeout for {0}", new object[] { this.Name });
-        this.site.Server.uELvCoUcSK().ltRMIdLSSL(this.GetIdleTimeoutKey());
+        this.site.Server.GetTimeoutThread().RemoveTasks(this.GetIdleTimeoutKey());
     }
 
     private String GetIdleTimeoutKey()
@@ -577,7 +577,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     internal void CancelLoginTimeout()
     {
         this.log.Log(Level.ALL, "Cancelling login timeout for {0}", new object[] { this.Name });
-        this.site.Server.uELvCoUcSK().ltRMIdLSSL(this.GetLoginTimeoutKey());
+        this.site.Server.GetTimeoutThread().RemoveTasks(this.GetLoginTimeoutKey());
     }
 
     internal String GetLoginTimeoutKey()

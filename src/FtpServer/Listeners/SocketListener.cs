@@ -99,7 +99,7 @@ namespace FtpServer.Listeners
 				{
 					try
 					{
-						ActivationKeyReader key = site.Server.GetConfiguration().MachineServerRow.GetActivationKey(site.Server.GetConfiguration().MachineID);
+						ActivationKeyReader key = site.Server.GetConfig().MachineServerRow.GetActivationKey(site.Server.GetConfig().MachineID);
 						String pr = "";
 						if (key == null || !key.IsValid())
 							pr = "developer";

@@ -97,7 +97,7 @@ namespace FtpServer.Sessions
 
 		internal FtpMessageCatalog GetServer()
 		{
-			return this.site.Server.GetMessageCatalog();
+			return this.site.Server.GetMessageStore();
 		}
 
 		public DateTime GetCreated()

@@ -99,7 +99,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
                 info.ObjectProvider.GetObject("server");
             Site site = (Site)
                 info.ObjectProvider.GetObject("site");
-            config = server.Config;
+            config = server.GetConfig();
             siteRow = config.Site[site.SiteID];
             resolver = (NameResolver)
                 info.ObjectProvider.GetObject("resolver");

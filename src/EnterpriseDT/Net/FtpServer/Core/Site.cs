@@ -86,7 +86,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			this.logTag = new SiteLogTag(this);
 
 			this.siteSettings =
-				new ServerConfiguration.SiteSettings(server.GetConfigDataSet(), siteRow);
+				new ServerConfiguration.SiteSettings(server.GetConfig(), siteRow);
 
 			// Create managers first
 			this.ftpSettings =
@@ -99,15 +99,15 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				new ProtocolFlags.ProtocolSettings2(siteRow);
 			
 			this.ipFilterManager =
-				new IpFilterManager(server.GetConfigDataSet(), siteRow, server.PlugInManager,this);
+				new IpFilterManager(server.GetConfig(), siteRow, server.PlugInManager,this);
 
 			this.autoBanner =
-				new AutoBanManager(server.GetConfigDataSet(), siteRow);
+				new AutoBanManager(server.GetConfig(), siteRow);
 			this.autoBanner.onAutobannedAddress(new AutoBanEventHandler(HandleAutoBan));
 
 			this.siteMonitor =
 				new SiteMonitor(siteRow.SiteID);
-			server.ServerMonitor.Add(siteMonitor);
+			server.ServerMonitor.AddMonitor(siteMonitor);
 
 			this.siteWorker =
 				new SiteSessions.SiteSession(this);
@@ -135,7 +135,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		internal void DetachMonitor()
 		{
 			siteWorker.ResetState();
-			this.server.ServerMonitor.Remove(siteMonitor);
+			this.server.ServerMonitor.RemoveMonitor(siteMonitor);
 		}
 
 		#region Internal properties
@@ -327,7 +327,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		/// </summary>
 		internal VirtualFileSystemProvider GetServerManager()
 		{
-			return server.GetFileSystemProvider();
+			return server.GetVirtualRootMap();
 		}
 
 		/// <summary>
@@ -492,7 +492,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
         /// <returns>The home directory node</returns>
 		internal FileSystemNode GetHomeDirectory(ISession session)
 		{
-		    return server.GetFileSystemProvider().GetNode(session, siteRow.DefaultHomeDirID);
+		    return server.GetVirtualRootMap().GetNode(session, siteRow.DefaultHomeDirID);
 		}
 
 		/// <summary>
@@ -538,21 +538,21 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				return;
 			}
 
-			bool isStandardEdition = server.GetConfigDataSet().ConfigEdition >= ConfigEdition.Standard;
+			bool isStandardEdition = server.GetConfig().ConfigEdition >= ConfigEdition.Standard;
 			bool professionalFeaturesAvailable =
-				server.GetConfigDataSet().ConfigEdition >= ConfigEdition.Professional;
+				server.GetConfig().ConfigEdition >= ConfigEdition.Professional;
 
 			bool scpEnabled = (GetSftpSettings().SCPEnabled && professionalFeaturesAvailable);
-			bool sshTerminalEnabled = (ProtocolFlags.ProtocolSettings2.SSHTerminalEnabled && professionalFeaturesAvailable);
+			bool sshTerminalEnabled = (GetSftpSettings().SSHTerminalEnabled && professionalFeaturesAvailable);
 
-			List<string> systemInterfaces = new List<string>(this.server.GetConfigDataSet().MachineServerRow.IPAddressArray);
+			List<string> systemInterfaces = new List<string>(this.server.GetConfig().MachineServerRow.IPAddressArray);
 
 			// Configure FTP
 			UpdateProtocolListener(
 				typeof(FtpHandler),
-				FtpSettings.FTPEnabled || 
-				FtpSettings.FTPSEnabled,
-				FtpSettings.GetFtpPort(),
+				GetFtpSettings().FTPEnabled || 
+				GetFtpSettings().FTPSEnabled,
+				GetFtpSettings().GetFtpPort(),
 				FTPInterfaces,
 				systemInterfaces,
 				"FTP/FTPS");
@@ -560,8 +560,8 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			// Configure SFTP
 			UpdateProtocolListener(
 				typeof(SshHandler),
-				(ProtocolFlags.ProtocolSettings2.SFTPEnabled || scpEnabled || sshTerminalEnabled) && (isStandardEdition || IsSystemSite()),
-				ProtocolFlags.ProtocolSettings2.GetSessionLimit(),
+				(GetSftpSettings().SFTPEnabled || scpEnabled || sshTerminalEnabled) && (isStandardEdition || IsSystemSite()),
+				siteRow.PortSFTP,
 				SFTPInterfaces,
 				systemInterfaces,
 				"SFTP/SCP/SSH");
@@ -569,8 +569,8 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			// Configure FTPS Implicit
 			UpdateProtocolListener(
 				typeof(FtpsImplicitHandler),
-				FtpSettings.FTPSImplicitEnabled,
-				FtpSettings.GetFtpsPort(),
+				GetFtpSettings().FTPSImplicitEnabled,
+				GetFtpSettings().GetFtpsPort(),
 				FTPInterfaces,
 				systemInterfaces,
 				"FTPS-implicit");
@@ -578,8 +578,8 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			// Configure HTTP
 			UpdateProtocolListener(
 				typeof(HttpHandler),
-				WebProtocols.WebProtocolSettings.HTTPEnabled && professionalFeaturesAvailable,
-				WebProtocols.WebProtocolSettings.GetHttpPort(),
+				GetHttpSettings().HTTPEnabled && professionalFeaturesAvailable,
+				GetHttpSettings().GetHttpPort(),
 				HTTPInterfaces,
 				systemInterfaces,
 				"HTTP");
@@ -587,8 +587,8 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			// Configure HTTPS
 			UpdateProtocolListener(
 				typeof(HttpsHandler),
-				WebProtocols.WebProtocolSettings.HTTPSEnabled && professionalFeaturesAvailable,
-				WebProtocols.WebProtocolSettings.GetHttpsPort(),
+				GetHttpSettings().HTTPSEnabled && professionalFeaturesAvailable,
+				GetHttpSettings().GetHttpsPort(),
 				HTTPInterfaces,
 				systemInterfaces,
 				"HTTPS");
