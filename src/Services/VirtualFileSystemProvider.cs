@@ -147,7 +147,7 @@ namespace Services
                 {
                     if (!(data is VirtualFileInfo)) { return null; }
                     VirtualFileInfo info = (VirtualFileInfo)data;
-                    ConfigDataSet.GroupRow rowGroup = this.GetConfigData().Group.FindByGroupID(info.OwnerID);
+                    ConfigDataSet.GroupRow rowGroup = this.GetConfigData().Group.FindByGroupID(info.GroupID);
                     return rowGroup.Name;
                 });
             format.RegisterFormatter("%FileLength%", delegate(string formatString, object data, object value)

@@ -50,7 +50,7 @@ namespace EnterpriseDT.Net.FtpServer.Config
 		/// <summary>
 		/// Javascript/JSON MIME type as served normally by web servers.
 		/// </summary>
-		public const string JSON_MIME_TYPE = "text/html";
+		public const string JSON_MIME_TYPE = "application/json";
 
 		/// <summary>
 		/// Text encoding used for strings going to and from the config file.

@@ -890,7 +890,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				foreach (ConnectionHandler session in protocolServer.GetConnections())
 				{
 					if (session.Session != null && session.Session.User != null
-						&& session.Session.User.HomePath() == username)
+						&& session.Session.User.UserName == username)
 					{
 						count++;
 					}
