@@ -46,6 +46,19 @@ namespace Listening
         private ProtocolStatus status; 
 
         /// <summary>
+        /// Creates a listener for the handler's protocol and port on the given interfaces
+        /// </summary>
+        internal ProtocolListener(Site site, ProtocolHandler server, IPAddress[] interfaces) : base(site, DefaultBacklog)
+        {
+            this.server = server;
+            this.allowedInterfaces = interfaces;
+            this.port = server.GetPort();
+            this.listeningSockets = new Dictionary<IPAddress, Socket>();
+            this.connections = new List<ConnectionHandler>();
+            this.status = new ProtocolStatus(server.Name, server.GetPort());
+        }
+
+        /// <summary>
         /// Returns the protocol handler that created this listener
         /// </summary>
         /// <returns></returns>
