@@ -1117,6 +1117,86 @@ namespace EnterpriseDT.Net.FtpServer.Config
                 }
             }
         }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class UserRow
+        {
+            /// <summary>
+            ///Indicates whether the user is the extension user of a site.
+            ///No column or relation of the configuration names an extension user,
+            ///so no user is one.
+            ///</summary>
+            public bool IsExtensionUser
+            {
+                [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+                get
+                {
+                    return false;
+                }
+            }
+
+            /// <summary>
+            ///Called by the data set when a SiteUserRow of this user changes.
+            ///The User table has no RunAsDefault column, so there is nothing to update.
+            ///</summary>
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal void RunAsDefaultChanged(object sender, global::System.Data.DataRowChangeEventArgs e)
+            {
+            }
+
+            /// <summary>
+            ///Called by the data set after a change to this row has been committed.
+            ///Checks on the new values are made before the change (OnUserRowChanging),
+            ///so nothing remains to be done here.
+            ///</summary>
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal void OnRowChanged(object sender, global::System.Data.DataRowChangeEventArgs e)
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class ServerRow
+        {
+            /// <summary>
+            ///Called by the data set after a change to this row has been committed.
+            ///Nothing is derived from a server row's values, so nothing remains to be done here.
+            ///</summary>
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal void OnChanged(object sender, global::System.Data.DataRowChangeEventArgs e)
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class NodeRow
+        {
+            /// <summary>
+            ///Raised after a change to this row.
+            ///</summary>
+            public event global::System.Data.DataRowChangeEventHandler RowChanged;
+
+            /// <summary>
+            ///Called by the data set after a change to this row; passes the change on
+            ///to the listeners of this row. The Node table has no prototype or
+            ///read-only inheritance columns, so nothing is propagated to sub-nodes.
+            ///</summary>
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal void PrototypeChanged(object sender, global::System.Data.DataRowChangeEventArgs e)
+            {
+                global::System.Data.DataRowChangeEventHandler handler = this.RowChanged;
+                if (handler != null)
+                {
+                    handler(sender, e);
+                }
+            }
+        }
     }
 }
 #endregion

@@ -97,13 +97,6 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 return (ServerRow)(foundServerRows[0]);
             }
         }
-        /// <summary>
-        /// Returns true if this is a trial configuration.
-        /// </summary>
-        public bool IsTrial {
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return (MachineServerRow.GetCurrentLicense()).IsTrial(); }
-        }
         internal string VersionString {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return string.Format("{0}.{1}.{2}", VersionMajor, VersionMiddle, VersionMinor); }

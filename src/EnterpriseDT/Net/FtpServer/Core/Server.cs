@@ -191,7 +191,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				bool licenseBad = false;
 				try
 				{
-					ActivationKeyReader license = machineServerRow.LoadLicense(
+					ActivationKeyReader license = machineServerRow.GetActivationKey(
 						GetConfig().MachineID );
 					
 					if ( license == null )
@@ -584,7 +584,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		public void AddNewSites( ConfigDataSet config, bool startListenersOfNewSites )
 		{
 			ConfigDataSet.ServerRow machineServerRow = config.MachineServerRow;
-			ActivationKeyReader license = machineServerRow.LoadLicense( GetConfig().MachineID );
+			ActivationKeyReader license = machineServerRow.GetActivationKey( GetConfig().MachineID );
 			bool licenseBad = license != null && license.Edition < config.ConfigEdition;
 
 			lock ( sites )
@@ -730,7 +730,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			try
 			{
 				// Check license
-				ActivationKeyReader license = GetConfig().MachineServerRow.LoadLicense(
+				ActivationKeyReader license = GetConfig().MachineServerRow.GetActivationKey(
 					GetConfig().MachineID );
 
 				if ( license != null )
