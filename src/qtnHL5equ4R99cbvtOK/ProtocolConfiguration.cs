@@ -44,9 +44,9 @@ namespace qtnHL5equ4R99cbvtOK
         [MethodImpl(MethodImplOptions.NoInlining), SpecialName]
         internal static string GetDecodedText()
         {
-            // Runs EncodedText through lOmw3l4QD5ZRQPyS0PB.StringDecoder.qSrLftmXlD on every call,
+            // Runs EncodedText through SecretCodec.StringCipher.DecryptString on every call,
             // with no caching.
-            return lOmw3l4QD5ZRQPyS0PB.StringDecoder.qSrLftmXlD(EncodedText);
+            return SecretCodec.StringCipher.DecryptString(EncodedText);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), SpecialName]
