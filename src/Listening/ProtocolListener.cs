@@ -222,7 +222,16 @@ namespace Listening
                                 else if (e.ErrorCode == 10048 || e.ErrorCode == 10013) // 10048 == WSAEADDRINUSE -- 10013 == WSAEACCES
                                 {
                                     if (tcpTable == null)
-                                        tcpTable = NetStat.GetExtendedTcpTable(true);
+                                    {
+                                        try
+                                        {
+                                            tcpTable = NetStat.GetExtendedTcpTable(true);
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            log.Debug("Cannot list TCP connections: {0}", ex.Message);
+                                        }
+                                    }
 
                                     int pid = GetPidUsingArea(tcpTable, ep, processID);
                                     string message = null;
