@@ -75,6 +75,7 @@ namespace Scheduling
  }
  tasks.RemoveAll(due.Contains);
  }
+ due.Sort((a, b) => a.DueTime.CompareTo(b.DueTime));
  foreach (var task in due)
  {
  try
