@@ -153,7 +153,7 @@ namespace PlugInManagement
             else
             {
                 // Custom assembly - check edition
-                if (oConfig.ConfigEdition < Edition.EnterpriseEdition)
+                if (oConfig.ConfigEdition < EnterpriseDT.Util.License.Edition.Enterprise)
                 {
                     throw new ConfigException("Custom plug-ins are only available in Enterprise edition");
                 }

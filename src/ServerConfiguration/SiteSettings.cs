@@ -228,7 +228,7 @@ namespace ServerConfiguration
 			//
 			// All file names are allowed for the lowest edition
 			//
-			if (this.dataset.ConfigEdition < ConfigEdition.Professional)
+			if (this.dataset.ConfigEdition < EnterpriseDT.Util.License.Edition.Professional)
 				return true;
 
 			return FilenameFilterValue ().IsFileAllowed (fileName);

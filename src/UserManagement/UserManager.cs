@@ -62,13 +62,13 @@ namespace UserManagement
             UserAccountBase result = null;
             if ((result = GetSpecifiedUser(site, user)) != null)
             {
-                if (result.IsAnonymous() && site.Server.GetConfig().ConfigEdition == ConfigEdition.Free)
+                if (result.IsAnonymous() && site.Server.GetConfig().ConfigEdition == EnterpriseDT.Util.License.Edition.Free)
                 {
                     throw new ConfigException("User, {0}, is a Windows user, which is not supported in CompleteFTP Free Edition", result.UserName);
                 }
                 return result;
             }
-            if (site.Server.GetConfig().ConfigEdition == ConfigEdition.Free)
+            if (site.Server.GetConfig().ConfigEdition == EnterpriseDT.Util.License.Edition.Free)
             {
                 return null;
             }
@@ -368,7 +368,7 @@ namespace UserManagement
 
         public bool IsRecordExpired(IFtpUserAccount user)
         {
-            return server.GetConfig().ConfigEdition != ConfigEdition.Free && user.ExpiryDate < DateTime.UtcNow;
+            return server.GetConfig().ConfigEdition != EnterpriseDT.Util.License.Edition.Free && user.ExpiryDate < DateTime.UtcNow;
         }
 
 		/// <summary>

@@ -738,7 +738,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 					if ( license.IsValid() )
 					{
 						return ( license.IsTrial() || ( GetDeactivated()
-							&& license.Edition > FTPServerEdition.Standard ) )
+							&& license.Edition > EnterpriseDT.Util.License.Edition.Standard ) )
 							? ServerMode.TrialMode : ServerMode.FullMode;
 					}
 					else

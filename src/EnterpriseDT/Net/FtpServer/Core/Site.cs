@@ -538,9 +538,9 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				return;
 			}
 
-			bool isStandardEdition = server.GetConfig().ConfigEdition >= ConfigEdition.Standard;
+			bool isStandardEdition = server.GetConfig().ConfigEdition >= EnterpriseDT.Util.License.Edition.Standard;
 			bool professionalFeaturesAvailable =
-				server.GetConfig().ConfigEdition >= ConfigEdition.Professional;
+				server.GetConfig().ConfigEdition >= EnterpriseDT.Util.License.Edition.Professional;
 
 			bool scpEnabled = (GetSftpSettings().SCPEnabled && professionalFeaturesAvailable);
 			bool sshTerminalEnabled = (GetSftpSettings().SSHTerminalEnabled && professionalFeaturesAvailable);
