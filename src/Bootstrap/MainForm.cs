@@ -54,7 +54,7 @@ namespace Bootstrap
 			sequence.Trace += ShowProgress;
 			sequence.WhenError(delegate(Exception error)
 			{
-				MsgBox.ShowAndLog(this, error, log);
+				MsgBox.Show(this, error);
 				Close();
 			});
 			sequence.WhenFinished(delegate
@@ -97,9 +97,9 @@ namespace Bootstrap
 
 		private void ShowProgress(string message)
 		{
+			log.Info(message);
 			AsyncRunner.RunGUI(delegate
 			{
-				log.Info(message);
 				progressList.Items.Add(message);
 				if (progressBar.Value < progressBar.Maximum)
 					progressBar.Value++;

@@ -40,7 +40,7 @@ namespace LicenseChecks
 				if (valid)
 					checkLog.Info("Valid trial licence, expires {0:yyyy-MM-dd}", key.ExpiryDate);
 				else
-					checkLog.Error("No valid trial licence: {0}", key == null ? "No activation key" : (key.IsTrial() ? key.GetErrorMessage() : "Not a trial key"));
+					checkLog.Error("No valid trial licence: {0}", key == null ? "No activation key" : (key.GetErrorMessage() ?? "Not a trial key"));
 			}
 			return valid;
 		}
