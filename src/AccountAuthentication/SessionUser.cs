@@ -6,7 +6,6 @@ using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Net.FtpServer.Core;
 using LoginSessions;
 using M0FOWF8o4v1rQ9IyiH;
-using pgM3wLJJmYpjerTd8aq;
 using T4bCrjbu3PHNvBPwwP6;
 using UserAccounts;
 using UserAccounts2;
@@ -104,14 +103,14 @@ namespace AccountAuthentication
 			{
 				salt = session.Authenticator.LoadedUserInfo.PasswordSalt;
 			}
-			passwordHash = PasswordHasher.AlPt8ysFt4(salt, password);
+			passwordHash = PasswordHasher.HashToString(salt, password);
 			AvetA2ZyN8Ia7sSH6h request = new AvetA2ZyN8Ia7sSH6h(session, userName, password, session.Site.Configuration.DefaultDomain);
 			session.Authenticator.Authenticate(request);
 			if (session.Authenticator.LoadedUserInfo != null)
 			{
 				homePath = session.Authenticator.LoadedUserInfo.HomeDirectory;
 				groups = session.Authenticator.LoadedUserInfo.Groups;
-				if (request.Tags != null)
+				if (session.Authenticator.LoadedUserInfo.Tags != null)
 				{
 					session.Tags = session.Authenticator.LoadedUserInfo.Tags;
 				}
@@ -154,7 +153,7 @@ namespace AccountAuthentication
 			{
 				homePath = session.Authenticator.LoadedUserInfo.HomeDirectory;
 				groups = session.Authenticator.LoadedUserInfo.Groups;
-				if (request.Tags != null)
+				if (session.Authenticator.LoadedUserInfo.Tags != null)
 				{
 					session.Tags = session.Authenticator.LoadedUserInfo.Tags;
 				}

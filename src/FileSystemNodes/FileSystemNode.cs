@@ -12,6 +12,7 @@ using Services;
 using VirtualFileSystem;
 using NodeTypes;
 using ProcessIdentity;
+using CIZrlAb7ePa6PJRrpyJ;
 
 namespace FileSystemNodes
 {
@@ -428,7 +429,7 @@ namespace FileSystemNodes
         {
             using (ProcessUser.GetInstance().Impersonate())
             {
-                this.Provider.ConfigStore.SaveFileSystem(true);
+                this.Provider.ConfigStore.SaveConfig(true);
             }
         }
 

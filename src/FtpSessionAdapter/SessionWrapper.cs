@@ -39,7 +39,7 @@ namespace FtpSessionAdapter {
 			return ( userPermissions | accountPermissions );
 		}
 
-		public int SessionId() {
+		public int GetId() {
 			return this.session.GetId();
 		}
 
@@ -55,7 +55,7 @@ namespace FtpSessionAdapter {
 			get { return this.session.FullHomePath; }
 		}
 
-		public string SessionKey() {
+		public string GetFullHomeRelativePath() {
 			return this.session.GetFullHomeRelativePath();
 		}
 
@@ -133,11 +133,11 @@ namespace FtpSessionAdapter {
 			get { return this.session.Site; }
 		}
 
-		public VirtualFileSystemProvider CurrentRequest() {
+		public VirtualFileSystemProvider GetVirtualFileSystem() {
 			return this.session.GetVirtualFileSystem();
 		}
 
-		public object UserData() {
+		public object GetPlugInsDictionary() {
 			return this.session.GetPlugInsDictionary();
 		}
 
@@ -153,7 +153,7 @@ namespace FtpSessionAdapter {
 			this.session.AddPlugIn( tag, plugin );
 		}
 
-		public VirtualPath GetFileObject( string path, bool allowStub ) {
+		public VirtualPath ResolvePath( string path, bool allowStub ) {
 			return this.session.ResolvePath( path, allowStub );
 		}
 
@@ -161,11 +161,11 @@ namespace FtpSessionAdapter {
 			get { return this.session.UserManager; }
 		}
 
-		public ConnectionHandler PlugInHost() {
+		public ConnectionHandler GetConnection() {
 			return this.session.GetConnection();
 		}
 
-		public IPEndPoint LocalEndPoint() {
+		public IPEndPoint GetLocalEndPoint() {
 			return this.session.GetLocalEndPoint();
 		}
 
@@ -173,7 +173,7 @@ namespace FtpSessionAdapter {
 			get { return this.session.HomeDirectory; }
 		}
 
-		public void LogTransfer( string src, long bytes, Exception e ) {
+		public void LogTransferFailure( string src, long bytes, Exception e ) {
 			this.session.LogTransferFailure( src, bytes, e );
 		}
 
@@ -181,23 +181,23 @@ namespace FtpSessionAdapter {
 			this.session.LogTransferComplete( name, bytes, ex );
 		}
 
-		public void LogWarning( string path, Exception ex ) {
+		public void LogError( string path, Exception ex ) {
 			this.session.LogError( path, ex );
 		}
 
-		public void LogError( string target, Exception ex ) {
+		public void LogWarning( string target, Exception ex ) {
 			this.session.LogWarning( target, ex );
 		}
 
-		public void LogCritical( string target, Exception e ) {
+		public void LogInformation( string target, Exception e ) {
 			this.session.LogInformation( target, e );
 		}
 
-		public void LogCommandFailure( string src, string dest, Exception e ) {
+		public void LogCommandError( string src, string dest, Exception e ) {
 			this.session.LogCommandError( src, dest, e );
 		}
 
-		public void LogCommandError( string src, string dest, Exception e ) {
+		public void LogCommandWarning( string src, string dest, Exception e ) {
 			this.session.LogCommandWarning( src, dest, e );
 		}
 
@@ -229,7 +229,7 @@ namespace FtpSessionAdapter {
 			return this.session.GetWriteStream( path );
 		}
 
-		public string HomeRoot() {
+		public string GetCurrentRelativePath() {
 			return this.session.GetCurrentRelativePath();
 		}
 	}

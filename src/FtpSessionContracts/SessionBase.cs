@@ -20,39 +20,39 @@ using UserManagement;
 using VirtualFileSystem;
 
 
-namespace FtpSessionContracts
+namespace CIZrlAb7ePa6PJRrpyJ
 {
     internal interface SessionBase : ISession, IObjectProvider, IPlugInProvider
     {
-       void LogSessionError(string p0, Exception p1);
+       void LogError(string p0, Exception p1);
 
-        int ControlPort();
+        int GetId();
 
-        void LogTransferWarning(string p0, long p1, Exception p2);
+        void LogTransferFailure(string p0, long p1, Exception p2);
 
-        void LogTransferError(string p0, long p1, Exception p2);
+        void LogTransferComplete(string p0, long p1, Exception p2);
 
-        void LogSessionWarning(string p0, Exception p1);
+        void LogWarning(string p0, Exception p1);
 
-        void LogSessionFailure(string p0, Exception p1);
+        void LogInformation(string p0, Exception p1);
 
         void LogCommandError(string p0, string p1, Exception p2);
 
         void LogCommandWarning(string p0, string p1, Exception p2);
 
-        VirtualFileSystemProvider DataChannel();
+        VirtualFileSystemProvider GetVirtualFileSystem();
 
-        object State();
+        object GetPlugInsDictionary();
 
-        IPEndPoint RemoteEndPoint();
+        IPEndPoint GetLocalEndPoint();
 
         VirtualPath ResolvePath(string p0, bool p1);
 
-        string ClientHost();
+        string GetFullHomeRelativePath();
 
         VirtualPath HomeDirectory { get; }
 
-        string LocalAddress();
+        string GetCurrentRelativePath();
 
         UserManager UserManager { get; }
 
@@ -60,6 +60,6 @@ namespace FtpSessionContracts
 
         UserAccountBase User { get; }
 
-        ConnectionHandler Statistics();
+        ConnectionHandler GetConnection();
     }
 }

@@ -1,11 +1,11 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
-using RsaKeys;
+using X9pJpjdkRx5D78RkA0R;
 using EnterpriseDT.Net.Ssh;
-using DsaKeys;
+using jTCjuHwqnN9BrIF1pG1;
 using FileSystemNodes;
-using Sessions;
-using FtpAccess;
+using CIZrlAb7ePa6PJRrpyJ;
+using T4bCrjbu3PHNvBPwwP6;
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 namespace FtpUserAccounts

@@ -13,6 +13,8 @@ namespace Services
     using PlugInManagement;
     using ServerConfig;
     using VirtualFileSystem;
+    using VirtualFileSystem2;
+    using CIZrlAb7ePa6PJRrpyJ;
 
     /// <summary>
     /// A virtual file system that offers virtual folders and mount points. Commands are 
@@ -301,12 +303,12 @@ namespace Services
         /// <returns>The plug-in</returns>
         public FileSystemAdapter GetFileSystemAdapter(ISession session, NodeTypeInfo nodeType)
         {
-            lock (((SessionBase)session).GetSyncRoot())
+            lock (((SessionBase)session).GetPlugInsDictionary())
             {
                 IPlugIn plugIn = ((IPlugInProvider)session).GetPlugIn(nodeType.PlugInName);
                 if (plugIn == null)
                 {
-                    plugIn = this.plugInManager.CreatePlugIn(session, nodeType.PlugInName, false);
+                    plugIn = this.plugInManager.CreatePlugIn((IObjectProvider)session, nodeType.PlugInName, false);
                     ((IPlugInProvider)session).AddPlugIn(nodeType.PlugInName, plugIn);
                 }
                 return (FileSystemAdapter)plugIn;
@@ -322,12 +324,12 @@ namespace Services
         /// <returns>The plug-in</returns>
         public FileSystemAdapter GetFileSystemEditorAdapter(ISession session, NodeTypeInfo nodeType)
         {
-            lock (((SessionBase)session).GetSyncRoot())
+            lock (((SessionBase)session).GetPlugInsDictionary())
             {
                 IPlugIn plugIn = ((IPlugInProvider)session).GetPlugInEditor(nodeType.PlugInName);
                 if (plugIn == null)
                 {
-                    plugIn = this.plugInManager.CreatePlugIn(session, nodeType.PlugInName, true);
+                    plugIn = this.plugInManager.CreatePlugIn((IObjectProvider)session, nodeType.PlugInName, true);
                     ((IPlugInProvider)session).AddPlugInEditor(nodeType.PlugInName, plugIn);
                 }
                 return (FileSystemAdapter)plugIn;

@@ -11,6 +11,10 @@ using EnterpriseDT.Net.FtpServer.FileSystem;
 using FtpUserAccounts;
 using FileSystemNodes;
 using SecretCodec;
+using CIZrlAb7ePa6PJRrpyJ;
+using jTCjuHwqnN9BrIF1pG1;
+using T4bCrjbu3PHNvBPwwP6;
+using X9pJpjdkRx5D78RkA0R;
 
 namespace UserAccounts2
 {
@@ -491,12 +495,12 @@ namespace UserAccounts2
 		{
 			List<FileSystemNode> nodes = new List<FileSystemNode>();
 			foreach (ConfigDataSet.NodeRow nodeRow in this.root.GetNodeRows ()) {
-				FileSystemNode node = session.GetFileSystemEngine ().GetOrderedNode (session, nodeRow.NodeID);
+				FileSystemNode node = session.GetVirtualFileSystem ().GetNode (session, nodeRow.NodeID);
 				nodes.Add(node);
 
 				foreach (ConfigDataSet.NodeRow subNode in nodeRow.GetInheritingSubNodes())
 				{
-					nodes.Add(session.GetFileSystemEngine ().GetOrderedNode(session, subNode.NodeID));
+					nodes.Add(session.GetVirtualFileSystem ().GetNode(session, subNode.NodeID));
 				}
 			}
 
@@ -515,7 +519,7 @@ namespace UserAccounts2
 			if (!siteUserRow.Enabled)
 				throw new ServerException ("User {0} is not enabled on site {1}", this.UserName, site.Name);
 
-			return session.GetFileSystemEngine ().GetOrderedNode (session, siteUserRow.NodeID);
+			return session.GetVirtualFileSystem ().GetNode (session, siteUserRow.NodeID);
 		}
 
 		/// <summary>
@@ -530,7 +534,7 @@ namespace UserAccounts2
 			if (!siteUserRow.Enabled)
 				throw new ServerException ("User {0} is not enabled on site {1}", this.UserName, session.Site.Name);
 
-			return session.GetFileSystemEngine ().GetOrderedNode (session, siteUserRow.NodeID);
+			return session.GetVirtualFileSystem ().GetNode (session, siteUserRow.NodeID);
 		}
 
 		/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Security;
 
 using System.Collections.Generic;
-using EnterpriseDT.Net.FtpServer.Storage;
 using System.Diagnostics;
 using EnterpriseDT.Net.FtpServer.Config;
 using EnterpriseDT.Net.FtpServer.Core;
@@ -16,7 +15,7 @@ using FtpUserAccounts;
 using VirtualFileSystem;
 using FtpAccessRequest = T4bCrjbu3PHNvBPwwP6.FtpAccessRequest;
 using UserNameValidation = M0FOWF8o4v1rQ9IyiH.UserNameValidation;
-using NameParser = VFUk1ZQ1Ussx6vEVTvu.NameParser;
+using NameParser = WindowsAccountTools.NameParser;
 
 using EnterpriseDT.Util.Debug;
 
@@ -179,7 +178,7 @@ namespace UserManagement
 			}
 
             // Windows users are referenceable by their unqualified IDs
-            if (cfgUsers.Length == 0 && NameParser.GetDomain(user) == null && !string.IsNullOrEmpty(site.Configuration.DefaultDomain))
+            if (cfgUsers.Length == 0 && NameParser.GetDomainPart(user) == null && !string.IsNullOrEmpty(site.Configuration.DefaultDomain))
             {
                 string unqualifiedUser = user;
                 user = site.Configuration.DefaultDomain + "\\" + user;
@@ -255,7 +254,7 @@ namespace UserManagement
         {
             logger.Debug("GetExtensionUser: user={0}", user);
             string[] plugins = site.Server.PlugInManager.
-                GetPluginNamesOfType(PlugInType.Authenticator);
+                GetPlugInNamesByType((int)PlugInType.Authenticator);
             foreach (string plugin in plugins)
             {
                 try
@@ -269,7 +268,7 @@ namespace UserManagement
 						if ( authenticator == null )
 						{
 							authenticator = (Authenticator)
-								site.Server.PlugInManager.LoadPlugin(session, 
+								site.Server.PlugInManager.CreateAuthenticator(session, 
 								 session.SiteID, plugin, false);
 							if (authenticator == null)
 							{

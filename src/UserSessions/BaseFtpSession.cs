@@ -17,7 +17,7 @@ using Platform;
 using Services;
 using UserAccounts;
 using UserManagement;
-using VFUk1ZQ1Ussx6vEVTvu;
+using NameParser = WindowsAccountTools.NameParser;
 using VirtualFileSystem;
 
 namespace UserSessions
@@ -98,7 +98,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
             this.SetLoginTime(DateTime.Now);
             this.SetLastCommandTime(DateTime.Now);
             this.user.RegisterSession(this);
-            this.Site.Server.IUCvQUNjSl().dcG0PHynZr(this);
+            this.Site.Server.GetTriggerManager().LogIn(this);
         }
         else if (!this.loggedIn && !value)
         {
@@ -116,7 +116,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
             }
             this.user.UnregisterSession(this);
             this.loggedIn = false;
-            this.Site.Server.IUCvQUNjSl().DuE9V00qaj(this);
+            this.Site.Server.GetTriggerManager().LogOut(this);
         }
     }
 
@@ -215,7 +215,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
             lock (this.site.Server.GetConfig())
             {
                 this.user.SetPassword(this, this.password, value);
-                this.site.Server.ConfigStore.aykUTF3x04(true);
+                this.site.Server.ConfigStore.SaveConfig(true);
                 this.password = value;
             }
         }
@@ -339,7 +339,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
 
     internal VirtualPath ResolveVirtualDirectory(String path)
     {
-        return this.ResolvePath(path, this.site.Configuration.UdJHEidXmJ());
+        return this.ResolvePath(path, this.site.Configuration.HomeDirectoryIsRoot());
     }
 
     private bool IsValidCharBefore(String path, int index)
@@ -587,37 +587,37 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
 
     public void LogTransferFailure(String path, long bytes, Exception ex)
     {
-        this.Site.Server.IUCvQUNjSl().cWe0otuOrs(this, path, bytes, ex);
+        this.Site.Server.GetTriggerManager().Download(this, path, bytes, ex);
     }
 
     public void LogTransferComplete(String path, long bytes, Exception ex)
     {
-        this.Site.Server.IUCvQUNjSl().Wnt06MXwRB(this, path, bytes, ex);
+        this.Site.Server.GetTriggerManager().Upload(this, path, bytes, ex);
     }
 
     public void LogError(String message, Exception ex)
     {
-        this.Site.Server.IUCvQUNjSl().aoS9yfKIFD(this, message, ex);
+        this.Site.Server.GetTriggerManager().CreateFolder(this, message, ex);
     }
 
     public void LogWarning(String message, Exception ex)
     {
-        this.Site.Server.IUCvQUNjSl().sRB9R1RoWA(this, message, ex);
+        this.Site.Server.GetTriggerManager().DeleteFile(this, message, ex);
     }
 
     public void LogInformation(String message, Exception ex)
     {
-        this.Site.Server.IUCvQUNjSl().fyg9rcTh4X(this, message, ex);
+        this.Site.Server.GetTriggerManager().DeleteFolder(this, message, ex);
     }
 
     public void LogCommandError(String command, String message, Exception ex)
     {
-        this.Site.Server.IUCvQUNjSl().bUQ9eLWeUZ(this, command, message, ex);
+        this.Site.Server.GetTriggerManager().RenameFile(this, command, message, ex);
     }
 
     public void LogCommandWarning(String command, String message, Exception ex)
     {
-        this.Site.Server.IUCvQUNjSl().oAy9NsNCEx(this, command, message, ex);
+        this.Site.Server.GetTriggerManager().RenameFolder(this, command, message, ex);
     }
 
     public Object GetObject(String name)
@@ -719,13 +719,13 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return this.site.Configuration.UdJHEidXmJ();
+            return this.site.Configuration.HomeDirectoryIsRoot();
         }
     }
 
     public string GetUserRootRelativePath(string value)
     {
-        if (this.site.Configuration.UdJHEidXmJ())
+        if (this.site.Configuration.HomeDirectoryIsRoot())
         {
             string userRootPath = this.HomeDirectory.GetPath2();
 
@@ -757,7 +757,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return (User == null) ? null : NameParser.YUa0dIC9cU(User.UserName);
+            return (User == null) ? null : NameParser.GetAccountPart(User.UserName);
         }
     }
 
@@ -791,7 +791,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return (User == null) ? null : NameParser.k0K0aCJFRR(User.UserName);
+            return (User == null) ? null : NameParser.GetDomainPart(User.UserName);
         }
     }
 

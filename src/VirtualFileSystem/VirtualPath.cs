@@ -14,6 +14,7 @@ using FileSystemNodes;
 using SessionAdapters;
 using Services;
 using UserSessions;
+using CIZrlAb7ePa6PJRrpyJ;
 
 namespace VirtualFileSystem
 {
@@ -97,7 +98,7 @@ namespace VirtualFileSystem
 
         public FileSystemAdapter GetAdapter(ISession session)
         {
-            return vfsParentNode.NodeType.CreateFileSystem(session);
+            return vfsParentNode.NodeType.CreateAdapter(session);
         }
 
         /// <summary>
@@ -415,7 +416,7 @@ namespace VirtualFileSystem
             try
             {
                 if (!GetPermissions(session)[PermissionBits.IgnoreFilters] &&
-			        ! ((SessionBase)session).Site.Configuration.ValidUploadFileName(Name))
+			        ! ((SessionBase)session).Site.Configuration.IsAllowedFilename(Name))
                 {
                     throw new VirtualFilePermissionException(PermissionBits.IgnoreFilters, session.GetUserRootRelativePath(GetPath2()));
                 }
@@ -444,7 +445,7 @@ namespace VirtualFileSystem
                 GetAdapter(session).OnWriteStreamClosed(session, GetFileSystemNode(session), GetRelativePath(), stream);
                 
                 if (session is SessionBase)
-                    ((SessionBase)session).AddUpload(GetPath2(), finalOffset, ex);
+                    ((SessionBase)session).LogTransferComplete(GetPath2(), finalOffset, ex);
             }
             catch (VirtualFileSystemException exc)
             {
@@ -920,7 +921,7 @@ namespace VirtualFileSystem
                     throw new VirtualNotFoundException(GetPath2());
 
                 if (isFile && !GetPermissions(session)[PermissionBits.IgnoreFilters]
-                    && ! ((BaseFtpSession)session).Site.Configuration.ValidUploadFileName(to.Name))
+                    && ! ((BaseFtpSession)session).Site.Configuration.IsAllowedFilename(to.Name))
                 {
                     throw new VirtualFilePermissionException(PermissionBits.IgnoreFilters, session.GetUserRootRelativePath(to.GetPath2()));
                 }

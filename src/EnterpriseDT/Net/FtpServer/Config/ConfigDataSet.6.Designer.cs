@@ -907,6 +907,25 @@ namespace EnterpriseDT.Net.FtpServer.Config {
 
             public NodeRow[] GetNodeRows() { if ((this.Table.ChildRelations["Node_User"] == null)) { return new NodeRow[0]; } else { return ((NodeRow[])(base.GetChildRows(this.Table.ChildRelations["Node_User"]))); } }
             public IPFilterRuleRow[] GetIPFilterRuleRows() { if ((this.Table.ChildRelations["FK_User_IPFilterRule"] == null)) { return new IPFilterRuleRow[0]; } else { return ((IPFilterRuleRow[])(base.GetChildRows(this.Table.ChildRelations["FK_User_IPFilterRule"]))); } }
+
+            // Sets a new password: stores its hash, and the encrypted password when the Global row asks to store passwords.
+            public string Password {
+                set {
+                    this.PasswordHash = global::EnterpriseDT.Net.FtpServer.Core.PasswordHasher.HashToString(null, value);
+                    ConfigDataSet dataSet = (ConfigDataSet)this.Table.DataSet;
+                    if (dataSet.StorePasswords) { this.PasswordEncrypted = dataSet.Encrypt(value); } else { this.SetPasswordEncryptedNull(); }
+                }
+            }
+            private EventHandler changed;
+            // Raised after this row changes.
+            public event EventHandler Changed {
+                add { if (this.changed == null) { this.Table.RowChanged += this.OnRowChangedForUser; } this.changed += value; }
+                remove { this.changed -= value; if (this.changed == null) { this.Table.RowChanged -= this.OnRowChangedForUser; } }
+            }
+            private void OnRowChangedForUser(object sender, DataRowChangeEventArgs e) {
+                EventHandler handler = this.changed;
+                if (e.Row == this && handler != null) { handler(this, EventArgs.Empty); }
+            }
         }
 
         public partial class PlugInTypeDataTable : DataTable, global::System.Collections.IEnumerable {
@@ -2235,6 +2254,18 @@ namespace EnterpriseDT.Net.FtpServer.Config {
             public UserRow UserRow { get { return ((UserRow)(this.GetParentRow(this.Table.ParentRelations["Node_User"]))); } set { this.SetParentRow(value, this.Table.ParentRelations["Node_User"]); } }
 
             public ChangeSetRow ChangeSetRow { get { return ((ChangeSetRow)(this.GetParentRow(this.Table.ParentRelations["FK_ChangeSet_Node"]))); } set { this.SetParentRow(value, this.Table.ParentRelations["FK_ChangeSet_Node"]); } }
+
+            // Descendant folders without permissions of their own: they inherit this node's owner and permissions.
+            public NodeRow[] GetInheritingSubNodes() {
+                global::System.Collections.Generic.List<NodeRow> result = new global::System.Collections.Generic.List<NodeRow>();
+                foreach (NodeRow child in ((NodeRow[])(this.Table.Select("ParentNodeID='" + this.NodeID + "'")))) {
+                    if (child.IsPermissionsNull()) {
+                        result.Add(child);
+                        result.AddRange(child.GetInheritingSubNodes());
+                    }
+                }
+                return result.ToArray();
+            }
         }
 
         public partial class VersionDataTable : DataTable, global::System.Collections.IEnumerable {

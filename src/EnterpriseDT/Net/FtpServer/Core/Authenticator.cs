@@ -6,6 +6,8 @@ namespace EnterpriseDT.Net.FtpServer.Core
 	using EnterpriseDT.Util.Debug;
 	using App.Verification;
 	using Ssh = EnterpriseDT.Net.Ftp.Ssh;
+	using X9pJpjdkRx5D78RkA0R;
+	using jTCjuHwqnN9BrIF1pG1;
 
 	/// <summary>
 	/// Authenticator PlugIn. A Site that wants

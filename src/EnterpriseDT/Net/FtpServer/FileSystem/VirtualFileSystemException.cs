@@ -117,6 +117,12 @@ namespace EnterpriseDT.Net.FtpServer.FileSystem {
     /// <param name="innerException">The inner exception</param>
     public VirtualFilePermissionException(Exception innerException, string messageFormat, params object[] messageArgs)
              : base(innerException, messageFormat, messageArgs) {}
+
+    /// <summary>Create the exception for a missing permission on the given path.</summary>
+    /// <param name="permission">The permission that was required</param>
+    /// <param name="path">The path, as the user sees it</param>
+    public VirtualFilePermissionException(PermissionBits permission, string path)
+             : base("Permission denied ({0}): {1}", permission, path) {}
   }
 
   /// <summary>This exception occurs when an object (i.e. a virtual directory mapping) requests for an incompatible file
