@@ -56,7 +56,7 @@ namespace FileSystemNodes
             get { return fNodeID; }
         }
 
-        public Guid NodeTypeID
+        public virtual Guid NodeTypeID
         {
             get { return NodeRow.NodeTypeID; }
         }
@@ -362,12 +362,12 @@ namespace FileSystemNodes
             };
         }
 
-        public bool IsNew
+        public virtual bool IsNew
         {
             get { return NodeRow.RowState == DataRowState.Added; }
         }
 
-        public bool IsHidden
+        public virtual bool IsHidden
         {
             get { return NodeRow.Hidden; }
         }

@@ -28,6 +28,21 @@ namespace FileSystemNodes
 			get { return Guid.Empty; }
 		}
 
+		public override Guid NodeTypeID
+		{
+			get { return Guid.Empty; }
+		}
+
+		public override bool IsNew
+		{
+			get { return false; }
+		}
+
+		public override bool IsHidden
+		{
+			get { return false; }
+		}
+
 		public override NodeTypeInfo NodeType
 		{
 			get { return Provider.GetAdapterFactory(); }

@@ -256,7 +256,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         if (obj == null) return false;
         BaseFtpSession item = obj as BaseFtpSession;
         if (item == null) return false;
-        return this.localEndPoint == item.localEndPoint && this.remoteEndPoint == item.remoteEndPoint;
+        return Object.Equals(this.localEndPoint, item.localEndPoint) && Object.Equals(this.remoteEndPoint, item.remoteEndPoint);
     }
 
     internal virtual void Close() { Close(false); }
@@ -496,7 +496,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
             {
                 loginResult = result;
             }
-            return loginResult != null;
+            return result != null;
         }
         else
         {
@@ -764,7 +764,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     public string GetClientHostName()
     {
         string name = "unknown";
-        IPEndPoint endPoint = this.GetLocalEndPoint();
+        IPEndPoint endPoint = this.RemoteEndPoint;
         if (endPoint != null)
         {
             if (hostNames.ContainsKey(endPoint.Address))
