@@ -1,9 +1,10 @@
 /*
  * Defines the session contract the FTP server works against, extending ISession, IObjectProvider
- * and IPlugInProvider. It adds logging entry points graded by scope (session, transfer, command)
- * and by severity, where transfer entries also take a long and command entries an extra string. It
- * also adds accessors for the connection's port and addresses, path resolution, home directory,
- * user, user manager, site and statistics. Implementations supply all behaviour.
+ * and IPlugInProvider. Its Log* methods fire the file-operation trigger events (download and upload
+ * finished, folder created, file deleted, folder deleted, file and folder renamed). It also adds
+ * accessors for the session id, local endpoint, path resolution, home directory, the plug-in cache
+ * (also the lock for it), user, user manager, site and connection. BaseFtpSession and
+ * SessionWrapper implement it.
  */
 using System;
 using System.Net;
