@@ -12,6 +12,7 @@ using Services;
 using VirtualFileSystem;
 using NodeTypes;
 using ProcessIdentity;
+using CIZrlAb7ePa6PJRrpyJ;
 
 namespace FileSystemNodes
 {
@@ -55,7 +56,7 @@ namespace FileSystemNodes
             get { return fNodeID; }
         }
 
-        public Guid NodeTypeID
+        public virtual Guid NodeTypeID
         {
             get { return NodeRow.NodeTypeID; }
         }
@@ -361,12 +362,12 @@ namespace FileSystemNodes
             };
         }
 
-        public bool IsNew
+        public virtual bool IsNew
         {
             get { return NodeRow.RowState == DataRowState.Added; }
         }
 
-        public bool IsHidden
+        public virtual bool IsHidden
         {
             get { return NodeRow.Hidden; }
         }
@@ -428,7 +429,7 @@ namespace FileSystemNodes
         {
             using (ProcessUser.GetInstance().Impersonate())
             {
-                this.Provider.ConfigStore.SaveFileSystem(true);
+                this.Provider.ConfigStore.SaveConfig(true);
             }
         }
 

@@ -1,9 +1,10 @@
 /*
  * Defines the session contract the FTP server works against, extending ISession, IObjectProvider
- * and IPlugInProvider. It adds logging entry points graded by scope (session, transfer, command)
- * and by severity, where transfer entries also take a long and command entries an extra string. It
- * also adds accessors for the connection's port and addresses, path resolution, home directory,
- * user, user manager, site and statistics. Implementations supply all behaviour.
+ * and IPlugInProvider. Its Log* methods fire the file-operation trigger events (download and upload
+ * finished, folder created, file deleted, folder deleted, file and folder renamed). It also adds
+ * accessors for the session id, local endpoint, path resolution, home directory, the plug-in cache
+ * (also the lock for it), user, user manager, site and connection. BaseFtpSession and
+ * SessionWrapper implement it.
  */
 using System;
 using System.Net;
@@ -20,39 +21,39 @@ using UserManagement;
 using VirtualFileSystem;
 
 
-namespace FtpSessionContracts
+namespace CIZrlAb7ePa6PJRrpyJ
 {
     internal interface SessionBase : ISession, IObjectProvider, IPlugInProvider
     {
-       void LogSessionError(string p0, Exception p1);
+       void LogError(string p0, Exception p1);
 
-        int ControlPort();
+        int GetId();
 
-        void LogTransferWarning(string p0, long p1, Exception p2);
+        void LogTransferFailure(string p0, long p1, Exception p2);
 
-        void LogTransferError(string p0, long p1, Exception p2);
+        void LogTransferComplete(string p0, long p1, Exception p2);
 
-        void LogSessionWarning(string p0, Exception p1);
+        void LogWarning(string p0, Exception p1);
 
-        void LogSessionFailure(string p0, Exception p1);
+        void LogInformation(string p0, Exception p1);
 
         void LogCommandError(string p0, string p1, Exception p2);
 
         void LogCommandWarning(string p0, string p1, Exception p2);
 
-        VirtualFileSystemProvider DataChannel();
+        VirtualFileSystemProvider GetVirtualFileSystem();
 
-        object State();
+        object GetPlugInsDictionary();
 
-        IPEndPoint RemoteEndPoint();
+        IPEndPoint GetLocalEndPoint();
 
         VirtualPath ResolvePath(string p0, bool p1);
 
-        string ClientHost();
+        string GetFullHomeRelativePath();
 
         VirtualPath HomeDirectory { get; }
 
-        string LocalAddress();
+        string GetCurrentRelativePath();
 
         UserManager UserManager { get; }
 
@@ -60,6 +61,6 @@ namespace FtpSessionContracts
 
         UserAccountBase User { get; }
 
-        ConnectionHandler Statistics();
+        ConnectionHandler GetConnection();
     }
 }
