@@ -17,8 +17,14 @@ using EnterpriseDT.Util.Debug;
 
 namespace AutoBan
 {
+    /// <summary>
+    /// Told of an address that has just been banned.
+    /// </summary>
+    delegate void AutoBanEventHandler(IPAddress address);
+
     class AutoBanManager
     {
+        private AutoBanEventHandler autobannedAddress;
         private Logger log;
         private ConfigDataSet config;
         private ConfigDataSet.SiteRow site;
@@ -73,6 +79,14 @@ namespace AutoBan
 
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// Registers a handler called each time an address is banned.
+        /// </summary>
+        public void onAutobannedAddress(AutoBanEventHandler handler)
+        {
+            autobannedAddress += handler;
+        }
+
         public AutoBanManager(ConfigDataSet config, ConfigDataSet.SiteRow site)
         {
             log = Logger.GetLogger("AutoBanner");
@@ -206,6 +220,10 @@ namespace AutoBan
                     // Attempts are not cleared, so each further failure within the period replaces
                     // the ban with a new start time, extending it.
                     bans[address] = new TemporaryBan(address.ToString(), now);
+                    if (autobannedAddress != null)
+                    {
+                        autobannedAddress(address);
+                    }
                     return true;
                 }
             }

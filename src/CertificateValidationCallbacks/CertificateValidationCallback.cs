@@ -1,5 +1,6 @@
 using ClientSockets;
 using RemoteEndpoints;
+using RemoteEndpoint = Whhk0usQ1YmgcbbKuXZ.RemoteEndpoint;
 using CertificateChains;
 using CertificateEvents;
 using EnterpriseDT.Mentalis.Security.Certificates;

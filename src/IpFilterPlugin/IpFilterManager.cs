@@ -6,7 +6,7 @@ using System.Net;
 using EnterpriseDT.Net.FtpServer.Utility;
 using EnterpriseDT.Util.Debug;
 using System.Security.Principal;
-using EnterpriseDT.Net.FtpServer.Licensing;
+using EnterpriseDT.Util.License;
 using FtpIpFilterPlugins;
 using FtpIpFilters;
 using IpFilterResolver;
@@ -208,7 +208,7 @@ namespace IpFilterPlugin
         /// </returns>
         public IPFilterAction GetFilterAction(IPAddress address, Guid? userID)
         {
-            if (config.ConfigEdition < LicenseEdition.SERVER)
+            if (config.ConfigEdition < EnterpriseDT.Util.License.Edition.Standard)
             {
                 // Just apply LAN filter
                 return GetLanFilterAction(address);

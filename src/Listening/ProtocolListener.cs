@@ -145,7 +145,7 @@ namespace Listening
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddConnection(ConnectionHandler conn)
         {
-            if (conn.IsOpen())
+            if (!conn.IsOpen())
                 return;
 
             lock(this.connections)
@@ -339,8 +339,8 @@ namespace Listening
         protected override void HandleConnection(Socket socket, bool isSecure, ILogTag ftpLogTag)
         {
             ConnectionHandler conn = server.CreateSession(this.site, socket, isSecure, ftpLogTag);
-            conn.Initialize();
             conn.SetSiteContext(this);
+            conn.Initialize();
             conn.Open();
             this.AddConnection(conn);
         }

@@ -67,7 +67,9 @@ namespace ProcessIdentity {
 		/// </summary>
 		/// <returns>Impersonationcontext of the user</returns>
 		public IDisposable Impersonate() {				
-			if (WindowsIdentity.GetCurrent().User.Equals(sessionIdentity.User)) {
+			// Nothing to switch to without a process identity, nor off Windows (Mono lacks WindowsIdentity.User).
+			if (sessionIdentity == null || Environment.OSVersion.Platform != PlatformID.Win32NT ||
+				WindowsIdentity.GetCurrent().User.Equals(sessionIdentity.User)) {
 				return new ImpersonationScope();
 			}
 			return sessionIdentity.Impersonate();

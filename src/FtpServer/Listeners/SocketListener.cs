@@ -247,7 +247,7 @@ namespace FtpServer.Listeners
 						if (this is ProtocolListener)
 						{
 							MonitorProtocol protocol = ((ProtocolListener)this).GetParentServer().GetProtocol();
-							site.GetSiteMonitor().CounterInc(MonitorCounter.FilterBlocks, protocol);
+							site.GetSiteMonitor().Increment(MonitorCounter.FilterBlocks, protocol);
 						}
 
 						log.Info("Denied connection on port {0} from {1} due to rule {2}",
@@ -263,7 +263,7 @@ namespace FtpServer.Listeners
 					if (action == IPFilterAction.AllowAlways)
 						log.Debug("Auto-banning disabled for {0} due to rule {1}",
 							remoteep.Address, site.IPFilter.Reason);
-					else if (!site.AutoBanner.ValidateAddress(remoteep.Address))
+					else if (!site.AutoBanner.IsAllowed(remoteep.Address))
 					{
 						CloseSocket(ref sock);
 

@@ -100,7 +100,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
             Site site = (Site)
                 info.ObjectProvider.GetObject("site");
             config = server.GetConfig();
-            siteRow = config.Site[site.SiteID];
+            siteRow = config.Site.FindBySiteID(site.SiteID);
             resolver = (NameResolver)
                 info.ObjectProvider.GetObject("resolver");
             
@@ -154,7 +154,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
         /// <returns>true if the rule is valid; false if not.</returns>
         private bool IsRuleAvailable(EnterpriseDT.Net.FtpServer.Config.ConfigDataSet.IPFilterRuleRow rule)
         {
-            return rule.System || config.ConfigEdition >= Licensing.LicenseEdition.SERVER;
+            return rule.System || config.ConfigEdition >= EnterpriseDT.Util.License.Edition.Standard;
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ using EnterpriseDT.Mentalis.Security.Ssl;
 using EnterpriseDT.Net.FtpServer.Config;
 
 using App.Listeners;
-using AutoBanning;
+using AutoBan;
 using FileSystemNodes;
 using FtpConfig;
 using FtpHandling;
@@ -431,6 +431,14 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				}
 			}
 			return adminUserCount;
+		}
+
+		/// <summary>
+		/// Get the number of connections on all listeners of this site
+		/// </summary>
+		internal int GetTotalNumConnections()
+		{
+			return protocolListeners.CountConnections();
 		}
 
 		/// <summary>

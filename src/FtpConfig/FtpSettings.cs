@@ -1,0 +1,40 @@
+using System;
+using EnterpriseDT.Net.FtpServer.Config;
+using ProtocolSettings;
+
+namespace FtpConfig {
+	/// <summary>
+	/// FTP, explicit FTPS and implicit FTPS settings of a site, read live from its row.
+	/// </summary>
+	internal class FtpSettings : ProtocolConfiguration {
+		internal FtpSettings(ConfigDataSet.SiteRow siteRow) : base(siteRow) {
+		}
+
+		public bool FTPEnabled {
+			get { return siteRow.FTPEnabled; }
+		}
+
+		public bool FTPSEnabled {
+			get { return siteRow.FTPSEnabled; }
+		}
+
+		public bool FTPSImplicitEnabled {
+			get { return siteRow.FTPSImplicitEnabled; }
+		}
+
+		public int GetFtpPort() {
+			return siteRow.PortFTP;
+		}
+
+		public int GetFtpsPort() {
+			return siteRow.PortFTPSImplicit;
+		}
+
+		/// <summary>
+		/// The anonymous user of the site.
+		/// </summary>
+		public Guid GetDefaultUserID() {
+			return siteRow.AnonymousUserID;
+		}
+	}
+}
