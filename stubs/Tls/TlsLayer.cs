@@ -4,6 +4,7 @@
  * System.Security.Authentication.SslProtocols, so they can be handed to SslStream), a server
  * certificate (RemoteEndpoint) over X509Certificate2, a PFX certificate store loaded with
  * X509Certificate2Collection.Import, a SHA-1 fingerprint of the stored certificate bytes, and the
+ * settings the self-signed certificate generator reads (CertificateSettings), and the
  * parameter types of the accept and certificate-validation callbacks (no members: no caller
  * reads them yet). The TLS handshake itself
  * belongs to System.Net.Security.SslStream.
@@ -26,6 +27,33 @@ namespace EnterpriseDT.Mentalis.Security.Ssl
 		Tls1 = 192,
 		Tls11 = 768,
 		Tls12 = 3072,
+	}
+}
+
+namespace EnterpriseDT.Mentalis.Security.Certificates
+{
+	/// <summary>Validity period, CertCreateSelfSignCertificate flags and extensions of a new self-signed certificate.</summary>
+	public class CertificateSettings
+	{
+		/// <summary>Valid from now for one year, no flags, no extensions.</summary>
+		public CertificateSettings()
+		{
+			StartDate = DateTime.Now;
+			EndDate = StartDate.AddYears(1);
+			Extensions = new X509ExtensionCollection();
+		}
+
+		public DateTime StartDate { get; set; }
+
+		public DateTime EndDate { get; set; }
+
+		public X509ExtensionCollection Extensions { get; set; }
+
+		/// <summary>No CertCreateSelfSignCertificate flags.</summary>
+		public uint GetFlags()
+		{
+			return 0;
+		}
 	}
 }
 
