@@ -15,11 +15,11 @@ namespace System.Data.SqlServerCe
         private readonly string dataSource;
 
         // SQL Server Compact takes a quoted file name ("Data Source='file';"), which SQLite's
-        // parser doesn't unquote: the builder does.
+        // parser doesn't unquote: the builder does. GUIDs are kept as text, as create_100.sql writes them.
         public SqlCeConnection(string connectionString)
         {
             dataSource = new DbConnectionStringBuilder { ConnectionString = connectionString }["Data Source"] as string;
-            connection = new SqliteConnection("Data Source=" + dataSource);
+            connection = new SqliteConnection("Data Source=" + dataSource + ";BinaryGUID=False");
         }
 
         internal SqliteConnection InnerConnection => connection;
