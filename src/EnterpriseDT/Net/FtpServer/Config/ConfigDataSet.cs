@@ -21,12 +21,12 @@ namespace EnterpriseDT.Net.FtpServer.Config {
 
         //--------------------------------------------------------------------------
 
-        private Logger log;
-        private Logger configLog;
+        private Logger log = Logger.GetLogger("ConfigDataSet");
+        private Logger configLog = Logger.GetLogger("Config");
 
         public bool isInitialized;
 
-        private List<Thread> changeEventThreads;
+        private List<Thread> changeEventThreads = new List<Thread>();
 
         private SecureFTPConnection adminConnection;
         private string adminPassword;
