@@ -54,6 +54,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		private List<Site> sites = new List<Site>();
 		private FtpMessageCatalog messageStore;
 		private ClusterManager clusterManager;
+		private Firewall firewall = new Firewall();
 
 		private UserManager userManager;
 
@@ -309,7 +310,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				logger.Debug( "Starting cluster-manager" );
 				clusterManager = new ClusterManager( configStore, GetConfig(), triggerManager, logTag );
 				clusterManager.InitializeFiles();
-				if ( GetConfig().ConfigEdition >= FTPServerEdition.Business )
+				if ( GetConfig().ConfigEdition >= EnterpriseDT.Util.License.Edition.Enterprise )
 				{
 					if ( GetConfig().Server.Count > 1 )
 					{
@@ -318,9 +319,9 @@ namespace EnterpriseDT.Net.FtpServer.Core
 							clusterManager.StartClusterTimer( null, 10000 );
 						}
 						else if ( !startCompleted && GetConfig().MachineServerRow.SyncEnabled
-							&& GetConfig().Server.PrimaryServerRow != null )
+							&& GetConfig().PrimaryServerRow != null )
 						{
-							if ( GetConfig().Server.PrimaryServerRow != null )
+							if ( GetConfig().PrimaryServerRow != null )
 							{
 								AsyncRunner.RunBackground( new Runner( RequestSyncThreadMethod ) );
 							}
@@ -428,7 +429,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			ILogTag logTag )
 		{
 			ConfigDataSet.ServerRow primaryServerRow =
-				GetConfig().Server.PrimaryServerRow;
+				GetConfig().PrimaryServerRow;
 			if ( primaryServerRow == null )
 			{
 				throw new GeneralException( "No primary found" );
@@ -464,10 +465,10 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				catch ( WrongServerException se )
 				{
 					logger.Error( "Server which was primary at last sync is no longer primary." );
-					if ( GetConfig().Server.PrimaryServerRow != null )
+					if ( GetConfig().PrimaryServerRow != null )
 					{
-						logger.Info( "Clearing primary flag for {0}", GetConfig().Server.PrimaryServerRow.Name );
-						GetConfig().Server.PrimaryServerRow.IsPrimary = false;
+						logger.Info( "Clearing primary flag for {0}", GetConfig().PrimaryServerRow.Name );
+						GetConfig().PrimaryServerRow.IsPrimary = false;
 						this.ConfigStore.SaveWithOptions( true, true, true );
 					}
 					if ( !String.IsNullOrEmpty( se.ConnectionInfo ) )
@@ -815,6 +816,11 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		internal TimeoutScheduler GetTimeoutThread()
 		{
 			return timeoutThread;
+		}
+
+		internal Firewall GetFirewall()
+		{
+			return firewall;
 		}
 
 		internal ClusterManager GetClusterManager()
