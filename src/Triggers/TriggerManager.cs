@@ -122,6 +122,8 @@ namespace Triggers
 			List<IFtpTriggerPlugin> loaded = new List<IFtpTriggerPlugin>();
 			foreach (string name in plugInManager.GetPlugInNames())
 			{
+				if (plugInManager.FindPlugInRow(name).IsNull("ClassName"))
+					continue;
 				try
 				{
 					Type type = plugInManager.GetPlugInType(name, false);
