@@ -3,6 +3,9 @@ using EnterpriseDT.Util.Debug;
 using log4net.Appender;
 using Xunit;
 
+// the logger's level and log4net's repository are process-wide: tests that load a config set them
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Security.Tests
 {
     public class LoggerTests
@@ -26,7 +29,7 @@ namespace Security.Tests
                 Logger.ClearTag();
                 log.Error("untagged");
 
-                var messages = appender.GetEvents().Select(e => e.RenderedMessage).ToList();
+                var messages = appender.GetEvents().Where(e => e.LoggerName == "LoggerTests").Select(e => e.RenderedMessage).ToList();
                 Assert.Equal(2, messages.Count);
                 Assert.Matches(@"^\[Test\.\d+\] shown 2$", messages[0]);
                 Assert.Equal("untagged", messages[1]);
