@@ -1,4 +1,3 @@
-using System.Net;
 using System.Net.Sockets;
 
 using EnterpriseDT.Net.FtpServer.Core;
@@ -9,59 +8,13 @@ using ProtocolHandling;
 namespace HttpProtocol
 {
 	/// <summary>
-	/// HTTP(S) connection. Until the HTTP(S) protocol is written it holds only its constructor and the
-	/// ConnectionHandler members: Open logs that the protocol is not available and closes the connection.
+	/// HTTP(S) connection. Until the HTTP(S) protocol is written it is a placeholder session.
 	/// </summary>
-	internal class HttpSession : ConnectionHandler
+	internal class HttpSession : PlaceholderSession
 	{
-		private static Logger log = Logger.GetLogger("HttpSession");
-		private Socket socket;
-		private bool open;
-
 		internal HttpSession(Site site, ProtocolHandler handler, Socket socket, bool isHttps, bool secure, ILogTag tag)
-			: base(site, handler, secure, tag)
+			: base(site, handler, socket, secure, tag, "HTTP(S)")
 		{
-			this.socket = socket;
-		}
-
-		public override string GetProtocolName()
-		{
-			return GetConnectionInfo().Name;
-		}
-
-		internal override void Initialize()
-		{
-			localEndPoint = (IPEndPoint)socket.LocalEndPoint;
-			remoteEndPoint = (IPEndPoint)socket.RemoteEndPoint;
-		}
-
-		internal override void Open()
-		{
-			open = true;
-			log.Info("{0}: HTTP(S) is not available yet - closing the connection", this);
-			Close();
-		}
-
-		internal override void Close()
-		{
-			if (IsClosing())
-				return;
-			SetClosing(true);
-			open = false;
-			try
-			{
-				socket.Close();
-			}
-			catch (SocketException)
-			{
-			}
-			if (GetSiteContext() != null)
-				GetSiteContext().ConnectionClosed(this);
-		}
-
-		internal override bool IsOpen()
-		{
-			return open;
 		}
 	}
 }
