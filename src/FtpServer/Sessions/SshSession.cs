@@ -508,13 +508,11 @@ namespace FtpServer.Sessions
 			{
 				byte[] integer = new EnterpriseDT.Util.BigInteger(value).getBytes(true);
 				body.WriteByte(0x02);
-				body.WriteLength(integer.Length);
 				body.WriteBytes(integer);
 			}
 			byte[] content = body.ToArray();
 			AsnWriting.AsnEncoder sequence = new AsnWriting.AsnEncoder();
 			sequence.WriteByte(0x30);
-			sequence.WriteLength(content.Length);
 			sequence.WriteBytes(content);
 			PemWriting.PemKeyWriter writer = new PemWriting.PemKeyWriter();
 			writer.SetLabel("RSA PRIVATE KEY");
