@@ -997,11 +997,7 @@ namespace EnterpriseDT.Net.FtpServer.Config
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public List<string> SetIPAddressesToLocal()
             {
-                List<string> addresses = new List<string>();
-                foreach (global::System.Net.IPAddress address in global::System.Net.Dns.GetHostAddresses(global::System.Net.Dns.GetHostName()))
-                {
-                    addresses.Add(address.ToString());
-                }
+                List<string> addresses = new List<string>(global::EnterpriseDT.Net.FtpServer.Utility.LocalAddress.GetLocalAddresses());
                 string joined = string.Join(",", addresses.ToArray());
                 if (this.IsIPAddressesNull() || this.IPAddresses != joined)
                 {

@@ -86,6 +86,7 @@ namespace EnterpriseDT.Net.FtpServer.Utility
         public static string[] GetLocalAddresses()
         {
             List<String> list = new List<string>();
+            list.Add(IPAddress.Loopback.ToString());
 
             if (tryWmi)
             {
