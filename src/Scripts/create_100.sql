@@ -10,7 +10,8 @@
 -- (MachineName 'localhost', which ConfigStore takes as the machine row until it stores the real name),
 -- the system (admin) site and the default site (FTP enabled on port 21), plug-in types, the virtual
 -- file-system and admin-API plug-ins, the Virtual Folder node type, the Admins and Users groups, the
--- admin, anonymous and extension users, the root folder node and the admin folder node.
+-- admin, anonymous and extension users, the root folder node and the admin folder node, the inbuilt IP-filter
+-- plug-in (ID = SystemGuids.IPFilterInbuilt) and one IP filter per site (allow before deny, no rules).
 
 CREATE TABLE [Group] (
     [GroupID] uniqueidentifier NOT NULL,
@@ -456,6 +457,9 @@ GO
 INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [System], [CreatedTime], [ModifiedTime]) VALUES ('da35b800-b581-4632-954d-7b316d6334c6', 'Admin API', 3, 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
 GO
 
+INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [ClassName], [System], [CreatedTime], [ModifiedTime]) VALUES ('ddd24c24-b988-4ac3-a887-73218d8d9346', 'Inbuilt IP filter', 7, 'EnterpriseDT.Net.FtpServer.Core.IPFilter', 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
+GO
+
 INSERT INTO [NodeType] ([NodeTypeID], [Name], [CanHaveChildren], [System], [Visible], [PlugInID], [CreatedTime], [ModifiedTime]) VALUES ('7eb54ea4-4e76-4eb6-a702-f9b5b58fbd06', 'Virtual Folder', 1, 1, 1, 'd7fa591d-5b52-4869-b98f-4c39b619eda3', '2000-01-01 00:00:00', '2000-01-01 00:00:00')
 GO
 
@@ -490,6 +494,18 @@ INSERT INTO [Site] ([SiteID], [Name], [Enabled], [PortFTP], [PortFTPSImplicit], 
 GO
 
 INSERT INTO [Site] ([SiteID], [Name], [Enabled], [PortFTP], [PortFTPSImplicit], [MaxConnections], [MaxLoginAttempts], [TimeoutStalled], [TimeoutIdle], [TimeoutLogin], [TimeoutPassiveWait], [FTPSVerifyClient], [AnonymousMaxConnections], [FTPEnabled], [FTPSEnabled], [SFTPEnabled], [PortSFTP], [FTPSImplicitEnabled], [AnonymousEnabled], [CreatedTime], [ModifiedTime], [DefaultHomeDirID], [PASVPortMin], [PASVPortMax], [System], [ListingFormatID], [Encoding], [SSHCipher], [SSHCompression], [SSHMAC], [SSHKeyAlgorithm], [SSLCipherSuites], [SSHAuthTypes], [SSHKeyExchange], [SCPEnabled], [HomeDirIsRoot], [AutoBanTriggerCount], [AutoBanTriggerPeriod], [AutoBanDuration], [SSHTerminalEnabled], [HTTPEnabled], [PortHTTP], [HTTPSEnabled], [PortHTTPS], [TimeoutHTTP], [MaxConnectionsHTTP], [HideProductVersion], [AnonymousHTTPEnabled], [EnableAllMimeTypes], [BackslashPathSep], [ArchiveNavEnabled], [JSSEnabled], [SharingEnabled], [SSHForwardingEnabled], [RedirectPassiveIPSecureOnly], [HTTPBasicAuth], [MinimumSSLVersion], [MaxConnectionsPerUser], [ShowHiddenFiles]) VALUES ('c7a09c8d-4a7c-4b17-90fd-9897562ee979', 'Default Site', 1, 21, 990, 100, 3, 600, 900, 60, 60, 0, 10, 1, 0, 0, 22, 0, 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00', 'da797fcc-7eee-4a4e-b782-e5e715ac0ac5', 0, 0, 0, 'UNIX', 'UTF-8', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 80, 0, 443, 300, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 10, 0)
+GO
+
+INSERT INTO [IPFilter] ([IPFilterID], [Name], [IsDenyBeforeAllow], [CreatedTime], [ModifiedTime]) VALUES ('9dd59fd5-3a39-443b-948a-b3cb003e59f2', 'IP Filter 1', 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
+GO
+
+UPDATE [Site] SET [IPFilterID] = '9dd59fd5-3a39-443b-948a-b3cb003e59f2' WHERE [SiteID] = 'd7183a00-f941-4b89-a3dc-bd3d1a79c2ca'
+GO
+
+INSERT INTO [IPFilter] ([IPFilterID], [Name], [IsDenyBeforeAllow], [CreatedTime], [ModifiedTime]) VALUES ('b05301bf-0d50-43b3-b056-98e942825baf', 'IP Filter 2', 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
+GO
+
+UPDATE [Site] SET [IPFilterID] = 'b05301bf-0d50-43b3-b056-98e942825baf' WHERE [SiteID] = 'c7a09c8d-4a7c-4b17-90fd-9897562ee979'
 GO
 
 INSERT INTO [ServerSite] ([ServerID], [SiteID], [Enabled]) VALUES ('7835f34d-3c67-49dd-b8ef-5bbce5248f4f', 'd7183a00-f941-4b89-a3dc-bd3d1a79c2ca', 1)

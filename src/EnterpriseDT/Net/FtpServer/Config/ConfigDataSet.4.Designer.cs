@@ -992,22 +992,32 @@ namespace EnterpriseDT.Net.FtpServer.Config
             }
 
             /// <summary>
-            ///Sets the IPAddresses field to the addresses of this machine and returns them.
+            ///Sets the IPAddresses field to the addresses of this machine (LocalAddress: its interfaces' IPv4 addresses, loopback included) and returns them.
             ///</summary>
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public List<string> SetIPAddressesToLocal()
             {
-                List<string> addresses = new List<string>();
-                foreach (global::System.Net.IPAddress address in global::System.Net.Dns.GetHostAddresses(global::System.Net.Dns.GetHostName()))
-                {
-                    addresses.Add(address.ToString());
-                }
+                List<string> addresses = new List<string>(global::EnterpriseDT.Net.FtpServer.Utility.LocalAddress.GetLocalAddresses());
                 string joined = string.Join(",", addresses.ToArray());
                 if (this.IsIPAddressesNull() || this.IPAddresses != joined)
                 {
                     this.IPAddresses = joined;
                 }
                 return addresses;
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class IPFilterRuleRow
+        {
+            /// <summary>
+            ///The rule as the IP filters give it for the reason of a decision, e.g. "Deny 10.0.0.1".
+            ///</summary>
+            public override string ToString()
+            {
+                return string.Format("{0} {1}", (EnterpriseDT.Net.FtpServer.Core.IPFilterAction)this.Action, this.Mask);
             }
         }
 

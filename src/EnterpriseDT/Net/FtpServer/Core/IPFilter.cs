@@ -281,6 +281,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
             ConfigDataSet.IPFilterRuleRow approvedDomain = resolver?.GetRuleForAddress(address);
             if (
                 approvedDomain != null && 
+                approvedDomain.IPFilterID == FilterRow.IPFilterID &&
                 this.IsRuleAvailable(approvedDomain) &&
                 UserMatchesRule(userID, approvedDomain))
             {
@@ -520,7 +521,12 @@ namespace EnterpriseDT.Net.FtpServer.Core
                         int startPart = dash > 0 ? int.Parse(mask2.Substring(0, dash)) : 1;
                         int endPart = dash < mask2.Length - 1 ? int.Parse(mask2.Substring(dash + 1)) : 255;
                         int addressPortion = int.Parse(ip);
-                        return addressPortion >= startPart && addressPortion <= endPart;
+                        if (addressPortion >= startPart && addressPortion <= endPart)
+                        {
+                            // In range: try next portion of address
+                            continue;
+                        }
+                        return false;
                     }
                     catch (Exception)
                     {

@@ -1,7 +1,7 @@
 /*
  * Decides whether a host name or address refers to this machine by comparing IPv4 text against a
  * list of local IPv4 addresses. The list is rebuilt on each call, first from a WMI adapter query
- * and then from the network interfaces that are up. The two sources are merged without duplicates
+ * and then from the network interfaces that are up, and the loopback. The two sources are merged without duplicates
  * and sorted as strings. Names that are not dotted IPv4 are resolved through DNS first. A WMI
  * failure, including an empty result, turns WMI off for the rest of the process, which leaves only
  * the interface scan.
@@ -202,8 +202,8 @@ namespace EnterpriseDT.Net.FtpServer.Utility
             foreach (NetworkInterface ni in networkInterfaces)
             {
                 // Interfaces that are not up are skipped, so their addresses are not counted as
-                // local.
-                if (ni.OperationalStatus == OperationalStatus.Up)
+                // local. The loopback is kept: Mono reports its status as Unknown.
+                if (ni.OperationalStatus == OperationalStatus.Up || ni.NetworkInterfaceType == NetworkInterfaceType.Loopback)
                 {
                     foreach (IPAddressInformation addrInfo in ni.GetIPProperties().UnicastAddresses)
                     {
