@@ -267,7 +267,7 @@ namespace IpFilterPlugin
                 }
             }
 
-            bool denyBeforeAllow = this.siteRow.IPFilterRow.IsDenyBeforeAllow;
+            bool denyBeforeAllow = this.siteRow.IPFilterRow != null && this.siteRow.IPFilterRow.IsDenyBeforeAllow;
             if (denyBeforeAllow)
             {
                 if (deny)
