@@ -86,7 +86,6 @@ namespace EnterpriseDT.Net.FtpServer.Utility
         public static string[] GetLocalAddresses()
         {
             List<String> list = new List<string>();
-            list.Add(IPAddress.Loopback.ToString());
 
             if (tryWmi)
             {
@@ -180,7 +179,6 @@ namespace EnterpriseDT.Net.FtpServer.Utility
             // Add 'normal' localhost addresses because the WMI query may return a special purpose 127.x.x.x address
             // used for VMWare support and not generally accessible for other connections - 
             // https://serverfault.com/a/847087
-            list.Add(IPAddress.Loopback.ToString()); 
 
             if (includeIPV6)
             {
