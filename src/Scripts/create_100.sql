@@ -10,7 +10,8 @@
 -- (MachineName 'localhost', which ConfigStore takes as the machine row until it stores the real name),
 -- the system (admin) site and the default site (FTP enabled on port 21), plug-in types, the virtual
 -- file-system and admin-API plug-ins, the Virtual Folder node type, the Admins and Users groups, the
--- admin, anonymous and extension users, the root folder node and the admin folder node.
+-- admin, anonymous and extension users, the root folder node and the admin folder node, the inbuilt IP-filter
+-- plug-in (ID = SystemGuids.IPFilterInbuilt) and one IP filter per site (allow before deny, no rules).
 
 CREATE TABLE [Group] (
     [GroupID] uniqueidentifier NOT NULL,
@@ -456,7 +457,16 @@ GO
 INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [System], [CreatedTime], [ModifiedTime]) VALUES ('da35b800-b581-4632-954d-7b316d6334c6', 'Admin API', 3, 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
 GO
 
+INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [ClassName], [System], [CreatedTime], [ModifiedTime]) VALUES ('ddd24c24-b988-4ac3-a887-73218d8d9346', 'Inbuilt IP filter', 7, 'EnterpriseDT.Net.FtpServer.Core.IPFilter', 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
+GO
+
 INSERT INTO [NodeType] ([NodeTypeID], [Name], [CanHaveChildren], [System], [Visible], [PlugInID], [CreatedTime], [ModifiedTime]) VALUES ('7eb54ea4-4e76-4eb6-a702-f9b5b58fbd06', 'Virtual Folder', 1, 1, 1, 'd7fa591d-5b52-4869-b98f-4c39b619eda3', '2000-01-01 00:00:00', '2000-01-01 00:00:00')
+GO
+
+INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [ClassName], [System], [CreatedTime], [ModifiedTime]) VALUES ('5d0c4c1e-8a51-4c55-9a4e-0f3f2b6a7c11', 'Windows File System', 1, 'EnterpriseDT.Net.FtpServer.FileSystem.WindowsFileSystemAdapter', 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
+GO
+
+INSERT INTO [NodeType] ([NodeTypeID], [Name], [CanHaveChildren], [System], [Visible], [PlugInID], [CreatedTime], [ModifiedTime]) VALUES ('c3435efd-3b78-44b1-b270-79667906afa9', 'Windows Folder', 1, 1, 1, '5d0c4c1e-8a51-4c55-9a4e-0f3f2b6a7c11', '2000-01-01 00:00:00', '2000-01-01 00:00:00')
 GO
 
 INSERT INTO [Group] ([GroupID], [Name], [System], [CreatedTime], [ModifiedTime]) VALUES ('9cc42509-e164-450d-a025-c5499bba13d6', 'Admins', 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
@@ -480,16 +490,28 @@ GO
 INSERT INTO [GroupPlugInPermission] ([GroupID], [PlugInID]) VALUES ('9cc42509-e164-450d-a025-c5499bba13d6', 'da35b800-b581-4632-954d-7b316d6334c6')
 GO
 
-INSERT INTO [Node] ([NodeID], [NodeTypeID], [Name], [System], [Hidden], [CreatedTime], [ModifiedTime]) VALUES ('da797fcc-7eee-4a4e-b782-e5e715ac0ac5', '7eb54ea4-4e76-4eb6-a702-f9b5b58fbd06', 'Root', 1, 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
+INSERT INTO [Node] ([NodeID], [NodeTypeID], [Name], [System], [Hidden], [CreatedTime], [ModifiedTime], [Permissions], [OwnerID], [GroupID]) VALUES ('da797fcc-7eee-4a4e-b782-e5e715ac0ac5', '7eb54ea4-4e76-4eb6-a702-f9b5b58fbd06', 'Root', 1, 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00', 'fff,fff,c0', 'b94bcd08-c752-492c-914b-d4412457c671', '9cc42509-e164-450d-a025-c5499bba13d6')
 GO
 
 INSERT INTO [Node] ([NodeID], [ParentNodeID], [NodeTypeID], [Name], [System], [Hidden], [CreatedTime], [ModifiedTime], [OwnerID], [GroupID]) VALUES ('b94bcd08-c752-492c-914b-d4412457c672', 'da797fcc-7eee-4a4e-b782-e5e715ac0ac5', '7eb54ea4-4e76-4eb6-a702-f9b5b58fbd06', 'admin', 1, 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00', 'b94bcd08-c752-492c-914b-d4412457c671', '9cc42509-e164-450d-a025-c5499bba13d6')
 GO
 
-INSERT INTO [Site] ([SiteID], [Name], [Enabled], [PortFTP], [PortFTPSImplicit], [MaxConnections], [MaxLoginAttempts], [TimeoutStalled], [TimeoutIdle], [TimeoutLogin], [TimeoutPassiveWait], [FTPSVerifyClient], [AnonymousMaxConnections], [FTPEnabled], [FTPSEnabled], [SFTPEnabled], [PortSFTP], [FTPSImplicitEnabled], [AnonymousEnabled], [CreatedTime], [ModifiedTime], [DefaultHomeDirID], [PASVPortMin], [PASVPortMax], [System], [ListingFormatID], [Encoding], [SSHCipher], [SSHCompression], [SSHMAC], [SSHKeyAlgorithm], [SSLCipherSuites], [SSHAuthTypes], [SSHKeyExchange], [SCPEnabled], [HomeDirIsRoot], [AutoBanTriggerCount], [AutoBanTriggerPeriod], [AutoBanDuration], [SSHTerminalEnabled], [HTTPEnabled], [PortHTTP], [HTTPSEnabled], [PortHTTPS], [TimeoutHTTP], [MaxConnectionsHTTP], [HideProductVersion], [AnonymousHTTPEnabled], [EnableAllMimeTypes], [BackslashPathSep], [ArchiveNavEnabled], [JSSEnabled], [SharingEnabled], [SSHForwardingEnabled], [RedirectPassiveIPSecureOnly], [HTTPBasicAuth], [MinimumSSLVersion], [MaxConnectionsPerUser], [ShowHiddenFiles]) VALUES ('d7183a00-f941-4b89-a3dc-bd3d1a79c2ca', 'Admin', 1, 1021, 1990, 100, 3, 600, 900, 60, 60, 0, 10, 0, 0, 1, 1022, 0, 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00', 'da797fcc-7eee-4a4e-b782-e5e715ac0ac5', 0, 0, 1, 'UNIX', 'UTF-8', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1080, 0, 1443, 300, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 10, 0)
+INSERT INTO [Site] ([SiteID], [Name], [Enabled], [PortFTP], [PortFTPSImplicit], [MaxConnections], [MaxLoginAttempts], [TimeoutStalled], [TimeoutIdle], [TimeoutLogin], [TimeoutPassiveWait], [FTPSVerifyClient], [AnonymousMaxConnections], [FTPEnabled], [FTPSEnabled], [SFTPEnabled], [PortSFTP], [FTPSImplicitEnabled], [AnonymousEnabled], [CreatedTime], [ModifiedTime], [DefaultHomeDirID], [PASVPortMin], [PASVPortMax], [System], [ListingFormatID], [Encoding], [SSHCipher], [SSHCompression], [SSHMAC], [SSHKeyAlgorithm], [SSLCipherSuites], [SSHAuthTypes], [SSHKeyExchange], [SCPEnabled], [HomeDirIsRoot], [AutoBanTriggerCount], [AutoBanTriggerPeriod], [AutoBanDuration], [SSHTerminalEnabled], [HTTPEnabled], [PortHTTP], [HTTPSEnabled], [PortHTTPS], [TimeoutHTTP], [MaxConnectionsHTTP], [HideProductVersion], [AnonymousHTTPEnabled], [EnableAllMimeTypes], [BackslashPathSep], [ArchiveNavEnabled], [JSSEnabled], [SharingEnabled], [SSHForwardingEnabled], [RedirectPassiveIPSecureOnly], [HTTPBasicAuth], [MinimumSSLVersion], [MaxConnectionsPerUser], [ShowHiddenFiles]) VALUES ('d7183a00-f941-4b89-a3dc-bd3d1a79c2ca', 'Admin', 1, 1021, 1990, 100, 3, 600000, 900000, 60000, 60000, 0, 10, 0, 0, 1, 1022, 0, 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00', 'da797fcc-7eee-4a4e-b782-e5e715ac0ac5', 0, 0, 1, 'UNIX', 'UTF-8', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1080, 0, 1443, 300, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 10, 0)
 GO
 
-INSERT INTO [Site] ([SiteID], [Name], [Enabled], [PortFTP], [PortFTPSImplicit], [MaxConnections], [MaxLoginAttempts], [TimeoutStalled], [TimeoutIdle], [TimeoutLogin], [TimeoutPassiveWait], [FTPSVerifyClient], [AnonymousMaxConnections], [FTPEnabled], [FTPSEnabled], [SFTPEnabled], [PortSFTP], [FTPSImplicitEnabled], [AnonymousEnabled], [CreatedTime], [ModifiedTime], [DefaultHomeDirID], [PASVPortMin], [PASVPortMax], [System], [ListingFormatID], [Encoding], [SSHCipher], [SSHCompression], [SSHMAC], [SSHKeyAlgorithm], [SSLCipherSuites], [SSHAuthTypes], [SSHKeyExchange], [SCPEnabled], [HomeDirIsRoot], [AutoBanTriggerCount], [AutoBanTriggerPeriod], [AutoBanDuration], [SSHTerminalEnabled], [HTTPEnabled], [PortHTTP], [HTTPSEnabled], [PortHTTPS], [TimeoutHTTP], [MaxConnectionsHTTP], [HideProductVersion], [AnonymousHTTPEnabled], [EnableAllMimeTypes], [BackslashPathSep], [ArchiveNavEnabled], [JSSEnabled], [SharingEnabled], [SSHForwardingEnabled], [RedirectPassiveIPSecureOnly], [HTTPBasicAuth], [MinimumSSLVersion], [MaxConnectionsPerUser], [ShowHiddenFiles]) VALUES ('c7a09c8d-4a7c-4b17-90fd-9897562ee979', 'Default Site', 1, 21, 990, 100, 3, 600, 900, 60, 60, 0, 10, 1, 0, 0, 22, 0, 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00', 'da797fcc-7eee-4a4e-b782-e5e715ac0ac5', 0, 0, 0, 'UNIX', 'UTF-8', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 80, 0, 443, 300, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 10, 0)
+INSERT INTO [Site] ([SiteID], [Name], [Enabled], [PortFTP], [PortFTPSImplicit], [MaxConnections], [MaxLoginAttempts], [TimeoutStalled], [TimeoutIdle], [TimeoutLogin], [TimeoutPassiveWait], [FTPSVerifyClient], [AnonymousMaxConnections], [FTPEnabled], [FTPSEnabled], [SFTPEnabled], [PortSFTP], [FTPSImplicitEnabled], [AnonymousEnabled], [AnonymousUserID], [CreatedTime], [ModifiedTime], [DefaultHomeDirID], [PASVPortMin], [PASVPortMax], [System], [ListingFormatID], [Encoding], [SSHCipher], [SSHCompression], [SSHMAC], [SSHKeyAlgorithm], [SSLCipherSuites], [SSHAuthTypes], [SSHKeyExchange], [SCPEnabled], [HomeDirIsRoot], [AutoBanTriggerCount], [AutoBanTriggerPeriod], [AutoBanDuration], [SSHTerminalEnabled], [HTTPEnabled], [PortHTTP], [HTTPSEnabled], [PortHTTPS], [TimeoutHTTP], [MaxConnectionsHTTP], [HideProductVersion], [AnonymousHTTPEnabled], [EnableAllMimeTypes], [BackslashPathSep], [ArchiveNavEnabled], [JSSEnabled], [SharingEnabled], [SSHForwardingEnabled], [RedirectPassiveIPSecureOnly], [HTTPBasicAuth], [MinimumSSLVersion], [MaxConnectionsPerUser], [ShowHiddenFiles]) VALUES ('c7a09c8d-4a7c-4b17-90fd-9897562ee979', 'Default Site', 1, 21, 990, 100, 3, 600000, 900000, 60000, 60000, 0, 10, 1, 0, 0, 22, 0, 0, '5346447a-87e0-4c62-b1e9-090338c06e72', '2000-01-01 00:00:00', '2000-01-01 00:00:00', 'da797fcc-7eee-4a4e-b782-e5e715ac0ac5', 0, 0, 0, 'UNIX', 'UTF-8', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 80, 0, 443, 300, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 10, 0)
+GO
+
+INSERT INTO [IPFilter] ([IPFilterID], [Name], [IsDenyBeforeAllow], [CreatedTime], [ModifiedTime]) VALUES ('9dd59fd5-3a39-443b-948a-b3cb003e59f2', 'IP Filter 1', 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
+GO
+
+UPDATE [Site] SET [IPFilterID] = '9dd59fd5-3a39-443b-948a-b3cb003e59f2' WHERE [SiteID] = 'd7183a00-f941-4b89-a3dc-bd3d1a79c2ca'
+GO
+
+INSERT INTO [IPFilter] ([IPFilterID], [Name], [IsDenyBeforeAllow], [CreatedTime], [ModifiedTime]) VALUES ('b05301bf-0d50-43b3-b056-98e942825baf', 'IP Filter 2', 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
+GO
+
+UPDATE [Site] SET [IPFilterID] = 'b05301bf-0d50-43b3-b056-98e942825baf' WHERE [SiteID] = 'c7a09c8d-4a7c-4b17-90fd-9897562ee979'
 GO
 
 INSERT INTO [ServerSite] ([ServerID], [SiteID], [Enabled]) VALUES ('7835f34d-3c67-49dd-b8ef-5bbce5248f4f', 'd7183a00-f941-4b89-a3dc-bd3d1a79c2ca', 1)
