@@ -156,7 +156,7 @@ namespace FtpServer.Sessions
 						{
 							VirtualPath from = Existing(reader.ReadText());
 							VirtualPath to = session.ResolveVirtualDirectory(reader.ReadText());
-							if (to.AnyExists(false, session))
+							if (to.FileExists2(session) || to.DirectoryExists(session))
 								return Status(id, FX_FAILURE, "Target exists");
 							from.MoveTo(session, to);
 							return Status(id, FX_OK, "");
@@ -175,7 +175,7 @@ namespace FtpServer.Sessions
 			}
 			catch (Exception ex)
 			{
-				log.Debug("SFTP request {0} failed: {1}", type, ex.Message);
+				log.Info("SFTP request {0} failed: {1}", type, ex.Message);
 				return Status(id, FX_FAILURE, ex.Message);
 			}
 		}

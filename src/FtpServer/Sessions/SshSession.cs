@@ -44,6 +44,7 @@ namespace FtpServer.Sessions
 		private RSAKeyPair hostKey;
 		private bool authenticated;
 		private int failedLogins;
+		private IDisposable authentication;
 		private readonly Dictionary<int, SshChannel> channels = new Dictionary<int, SshChannel>();
 		private int nextChannelId;
 
@@ -93,6 +94,8 @@ namespace FtpServer.Sessions
 					channel.Abort();
 				channels.Clear();
 			}
+			if (authentication != null)
+				authentication.Dispose();
 			BaseFtpSession session = Session;
 			if (session != null)
 				session.Close(true);
@@ -617,6 +620,11 @@ namespace FtpServer.Sessions
 				}
 				if (!signed)
 				{
+					if (!HasKey(session, userName, algorithm, keyBlob))
+					{
+						SendAuthFailure();
+						return true;
+					}
 					SshPacketBuilder ok = Message(PacketType.SSH_MSG_USERAUTH_PK_OK);
 					ok.WriteString(algorithmName);
 					ok.WriteString(keyBlob);
@@ -645,8 +653,34 @@ namespace FtpServer.Sessions
 		}
 
 		/// <summary>
-		/// Looks the user up as FTP does and authenticates; a failure is counted towards the site's
-		/// auto-ban and the connection ends after the site's maximum number of attempts.
+		/// Whether the key offered (without a signature yet) is one of the user's keys, so that
+		/// only a key that can succeed is asked to sign.
+		/// </summary>
+		private bool HasKey(BaseFtpSession session, string userName, PublicKeyAlgorithm algorithm, byte[] keyBlob)
+		{
+			try
+			{
+				UserAccountBase user = site.UserManager.FindUser(site, session, userName);
+				if (user == null)
+					return false;
+				PublicKey[] keys = algorithm == PublicKeyAlgorithm.RSA ? (PublicKey[])user.SSHPublicKeyRSA : user.SSHPublicKeyDSA;
+				string offered = Convert.ToBase64String(keyBlob);
+				foreach (PublicKey key in keys ?? new PublicKey[0])
+				{
+					if (Convert.ToBase64String(key.ToBlob()) == offered)
+						return true;
+				}
+			}
+			catch (Exception ex)
+			{
+				log.Debug("{0}: key lookup for '{1}' failed: {2}", this, userName, ex.Message);
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Looks the user up and authenticates as FTP's login does; a failure is recorded with the
+		/// site's auto-ban manager and the connection ends after the site's maximum attempts.
 		/// </summary>
 		private bool Login(BaseFtpSession session, string userName, string method, Action<BaseFtpSession> authenticate)
 		{
@@ -657,20 +691,19 @@ namespace FtpServer.Sessions
 					throw new SSHAuthenticationException("Unknown user " + userName);
 				session.User = user;
 				authenticate(session);
-				using (session.ActivateAuthentication())
-				{
-				}
-				session.SetLoggedIn(true);
-				authenticated = true;
-				Send(Message(PacketType.SSH_MSG_USERAUTH_SUCCESS));
-				return true;
+				if (!user.SFTPEnabled && !user.SCPEnabled)
+					throw new SSHAuthenticationException("SFTP and SCP are not enabled for " + userName);
+				VirtualFileSystem.VirtualPath home = session.HomeDirectory;
+				if (home == null || !home.DirectoryExists(session))
+					throw new SSHAuthenticationException("No home folder for " + userName);
 			}
 			catch (Exception ex)
 			{
 				log.Info("{0}: {1} login failed for '{2}': {3}", this, method, userName, ex.Message);
 				failedLogins++;
-				bool banned = site.AutoBanner != null && site.AutoBanner.RecordFailedAttempt(remoteEndPoint.Address);
-				if (banned || failedLogins >= site.Configuration.MaxLoginAttempts * 2)
+				site.AutoBanner.RecordFailedAttempt(remoteEndPoint.Address);
+				int max = site.Configuration.MaxLoginAttempts;
+				if (max > 0 && failedLogins >= max)
 				{
 					Disconnect(14, "Too many authentication failures");
 					return false;
@@ -678,6 +711,12 @@ namespace FtpServer.Sessions
 				SendAuthFailure();
 				return true;
 			}
+			authentication = session.ActivateAuthentication();
+			session.SetLoggedIn(true);
+			site.GetSiteMonitor().Increment(MonitorCounter.Logins, GetConnectionInfo().GetProtocol());
+			authenticated = true;
+			Send(Message(PacketType.SSH_MSG_USERAUTH_SUCCESS));
+			return true;
 		}
 
 		#endregion
