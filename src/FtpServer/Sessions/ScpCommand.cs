@@ -62,17 +62,26 @@ namespace FtpServer.Sessions
 		/// <summary>Runs the transfer and returns the exit status (0 when every file went).</summary>
 		internal int Run()
 		{
+			session.CancelIdleTimeout();
 			try
 			{
-				if (sink)
-					Receive();
-				else if (ReadAck())
-					Send(session.ResolveVirtualDirectory(path), true);
+				using (session.ActivateAuthentication())
+				{
+					if (sink)
+						Receive();
+					else if (ReadAck())
+						Send(session.ResolveVirtualDirectory(path), true);
+				}
 			}
 			catch (IOException ex)
 			{
 				log.Debug("SCP ended: {0}", ex.Message);
 				return 1;
+			}
+			finally
+			{
+				if (session.IsLoggedIn())
+					session.StartIdleTimeout();
 			}
 			return failed ? 1 : 0;
 		}

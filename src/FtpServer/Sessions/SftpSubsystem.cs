@@ -69,9 +69,12 @@ namespace FtpServer.Sessions
 					if (!channel.ReadFully(packet, 0, length))
 						break;
 					session.SetLastCommandTime(DateTime.Now);
+					session.CancelIdleTimeout();
 					SshPacketBuilder reply;
 					using (session.ActivateAuthentication())
 						reply = Process(packet);
+					if (session.IsLoggedIn())
+						session.StartIdleTimeout();
 					if (reply != null)
 						SendPacket(reply);
 				}

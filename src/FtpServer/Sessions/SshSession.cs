@@ -292,6 +292,7 @@ namespace FtpServer.Sessions
 		private CipherAlgorithm[] ciphers;
 		private MACAlgorithm[] macs;
 		private CompressionAlgorithm[] compressions;
+		private string[] hostKeyAlgorithms;
 
 		private static string NameList<T>(T[] items, Func<T, string> name)
 		{
@@ -308,13 +309,16 @@ namespace FtpServer.Sessions
 			ciphers = SshCiphers.CipherConverter.ToTallelioMethods((SSHCipherAlgorithm)Flags(row, "SSHCipher", 255));
 			macs = SshMacs.MacConverter.ToTallelioMethods((SSHMACAlgorithm)Flags(row, "SSHMAC", 63));
 			compressions = SshCompression.CompressionConverter.ToTallelioAlgorithms((SSHCompressionAlgorithm)Flags(row, "SSHCompression", 3));
+			// Only RSA host keys can be read and signed with (there is no DSA key pair type).
+			PublicKeyAlgorithm[] keyAlgorithms = SshPublicKeys.PublicKeyConverter.ToTallelioAlgorithms((SSHPublicKeyAlgorithm)Flags(row, "SSHKeyAlgorithm", 3));
+			hostKeyAlgorithms = Array.IndexOf(keyAlgorithms, PublicKeyAlgorithm.RSA) >= 0 ? new string[] { "ssh-rsa" } : new string[0];
 			SshPacketBuilder message = Message(PacketType.SSH_MSG_KEXINIT);
 			byte[] cookie = new byte[16];
 			using (RandomNumberGenerator random = RandomNumberGenerator.Create())
 				random.GetBytes(cookie);
 			message.WriteBytes(cookie);
 			message.WriteString(NameList(kexMethods, SshKex.Name));
-			message.WriteString("ssh-rsa");
+			message.WriteString(string.Join(",", hostKeyAlgorithms));
 			string cipherNames = NameList(ciphers, SshKex.Name);
 			message.WriteString(cipherNames);
 			message.WriteString(cipherNames);
@@ -385,7 +389,7 @@ namespace FtpServer.Sessions
 			bool guessFollows = reader.ReadByte() != 0;
 
 			KeyExchangeMethod kex = Choose(lists[0], kexMethods, SshKex.Name, "key exchange");
-			Choose(lists[1], new string[] { "ssh-rsa" }, s => s, "host key");
+			Choose(lists[1], hostKeyAlgorithms, s => s, "host key");
 			CipherAlgorithm cipherIn = Choose(lists[2], ciphers, SshKex.Name, "cipher");
 			CipherAlgorithm cipherOut = Choose(lists[3], ciphers, SshKex.Name, "cipher");
 			MACAlgorithm macIn = Choose(lists[4], macs, SshKex.Name, "MAC");
@@ -597,6 +601,11 @@ namespace FtpServer.Sessions
 			byte[] service = reader.ReadString();
 			string method = Encoding.ASCII.GetString(reader.ReadString());
 			BaseFtpSession session = Session;
+			if ((method == "password" || method == "publickey") && !MethodAllowed(session, userName, method == "password" ? SSHAuthenticationType.Password : SSHAuthenticationType.PublicKey))
+			{
+				SendAuthFailure();
+				return true;
+			}
 			if (method == "password")
 			{
 				reader.ReadByte();
@@ -650,6 +659,27 @@ namespace FtpServer.Sessions
 			}
 			SendAuthFailure();
 			return true;
+		}
+
+		/// <summary>
+		/// Whether the site's and the user's SSHAuthTypes allow the method (an unset or zero value
+		/// allows every method).
+		/// </summary>
+		private bool MethodAllowed(BaseFtpSession session, string userName, SSHAuthenticationType method)
+		{
+			ConfigDataSet.SiteRow row = SiteRow;
+			if ((Flags(row, "SSHAuthTypes", (int)SSHAuthenticationType.All) & (int)method) == 0)
+				return false;
+			try
+			{
+				UserAccountBase user = site.UserManager.FindUser(site, session, userName);
+				int allowed = user == null ? 0 : (int)user.GetAuthenticationType();
+				return allowed == 0 || (allowed & (int)method) != 0;
+			}
+			catch (Exception)
+			{
+				return true;
+			}
 		}
 
 		/// <summary>
@@ -715,6 +745,7 @@ namespace FtpServer.Sessions
 			session.SetLoggedIn(true);
 			site.GetSiteMonitor().Increment(MonitorCounter.Logins, GetConnectionInfo().GetProtocol());
 			authenticated = true;
+			session.StartIdleTimeout();
 			Send(Message(PacketType.SSH_MSG_USERAUTH_SUCCESS));
 			return true;
 		}
