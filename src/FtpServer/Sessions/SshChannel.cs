@@ -45,7 +45,7 @@ namespace FtpServer.Sessions
 
 		internal bool Started { get; private set; }
 
-		/// <summary>Exit status sent when the work ends; below 0 for none (a subsystem).</summary>
+		/// <summary>Exit status sent when the work ends; below 0 for none.</summary>
 		internal int ExitStatus { get; set; }
 
 		internal void Start(Action<SshChannel> work)

@@ -808,7 +808,11 @@ namespace FtpServer.Sessions
 			{
 				string subsystem = Encoding.ASCII.GetString(reader.ReadString());
 				if (subsystem == "sftp" && site.GetSftpSettings().SFTPEnabled && session.User.SFTPEnabled)
-					work = c => new SftpSubsystem(c, session).Run();
+					work = c =>
+					{
+						new SftpSubsystem(c, session).Run();
+						c.ExitStatus = 0;
+					};
 			}
 			else if (request == "exec" && !channel.Started)
 			{
