@@ -1,11 +1,11 @@
 using EnterpriseDT.Net.FtpServer.Config;
-using ProtocolSettings;
+using FtpServer.Security;
 
 namespace WebProtocols {
 	/// <summary>
-	/// HTTP and HTTPS settings of a site, read live from its row.
+	/// HTTP and HTTPS settings of a site, read live from its row; HTTPS serves the site certificate.
 	/// </summary>
-	internal class WebProtocolSettings : ProtocolConfiguration {
+	internal class WebProtocolSettings : SecureSiteConfiguration {
 		internal WebProtocolSettings(ConfigDataSet.SiteRow siteRow) : base(siteRow) {
 		}
 
