@@ -177,7 +177,7 @@ namespace HttpProtocol
 				return false;
 			}
 			SslStream ssl = new SslStream(stream, false);
-			SslProtocols protocols = (SslProtocols)site.GetAllowedSslProtocols() & (SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12);
+			SslProtocols protocols = (SslProtocols)site.GetAllowedSslProtocols();
 			try
 			{
 				ssl.AuthenticateAsServer(certificate.Certificate, false, protocols, false);
@@ -303,7 +303,7 @@ namespace HttpProtocol
 				log.Warn("{0} {1}: {2}", request.Method, request.Path, ex.Message);
 				SendError(request, 403, "Permission denied: " + request.Path, keepAlive = false);
 			}
-			return keepAlive && open;
+			return keepAlive && open && body.Skip();
 		}
 
 		#endregion
