@@ -1,12 +1,13 @@
 using System;
 using EnterpriseDT.Net.FtpServer.Config;
-using ProtocolSettings;
+using FtpServer.Security;
 
 namespace FtpConfig {
 	/// <summary>
-	/// FTP, explicit FTPS and implicit FTPS settings of a site, read live from its row.
+	/// FTP, explicit FTPS and implicit FTPS settings of a site, read live from its row, with the
+	/// site's certificate for FTPS.
 	/// </summary>
-	internal class FtpSettings : ProtocolConfiguration {
+	internal class FtpSettings : SecureSiteConfiguration {
 		internal FtpSettings(ConfigDataSet.SiteRow siteRow) : base(siteRow) {
 		}
 

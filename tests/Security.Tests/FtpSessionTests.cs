@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -21,20 +22,26 @@ namespace Security.Tests
         private readonly Server server;
         private readonly Site site;
         private readonly int port;
+        private readonly int implicitPort;
+        // a self-signed certificate for localhost with its key, PKCS#12 with the password "pw"
+        private const string Certificate = "MIIGAQIBAzCCBccGCSqGSIb3DQEHAaCCBbgEggW0MIIFsDCCAq8GCSqGSIb3DQEHBqCCAqAwggKcAgEAMIIClQYJKoZIhvcNAQcBMBwGCiqGSIb3DQEMAQMwDgQItud+f/foXmUCAggAgIICaMJ5d0cehgVnOAi5Gm9yMFbCFV7+alpx3Bdu6c2dmaCjD+He+j46DE6kZocQXxDZwNRxzglE2JJ2k0E/Eyd2yVoRy/ladV8tT/l47Q+ONiyVOQuri6Ev4SGe8LUrxFij6M645m7oyJ/4MbLB7T/J91pIM5119LvI6MfW027nivtE2SibxlnZNYAAglHrUFvBA3Djz6MCH6REfOCS4OVS7np/benjuBKNpSVQmxFxf1F2X/OlLtnq+bIqZ5hndnFfZbAKV8F88Qw8ACJpoIkVuEeMoVDltRHEEa6wgD7r4hhZ6YGVMjzV95ovejRPSFfpn9aYSj+iv7it8+x/vnLkb/cjn+hI7r3dbu+sF4jZ8o+ofIT+6OjpEUmYRrN6AMRjmZnwOj57yAzh31IUT+MRPH6e4dinyO64G5e+Pv1QSDqVtDveI8xtdZogl0H3tCi8vnW8WpD9GZwjT0BEgm0l4g5V0C4Z1pyuh7BmC1AKnI+bdSilI3GZ3aQmyYZh9QOfAdJNR1XuuBmwRtxX3fh+DYRcKjF1iho3fe2eW+5kbRFmhpr8m5glTkvShEF+++czfLPEeqg0sHToyqENy/qls6nIrXoNK1R/IAG5BlEevWqV5IlTdCbq9YATdcrI6JsNhQqVeZRRSYA8BDLdB5rSh3U/pn1no5KhY2qKUhTJ0rTjHC/pS0zNLqysv3V+MZ0pgSWnd3ouE1swly0K50sX5ki6qzJ1C7A6fwSzZMeSh1hHKh4BvGduwp7GBDrD/SLd2y+YWlTeMEG4a83GMI1buBdxytxij+ttu9ubmuM2r9J/ovC51gpNOAMwggL5BgkqhkiG9w0BBwGgggLqBIIC5jCCAuIwggLeBgsqhkiG9w0BDAoBAqCCAqYwggKiMBwGCiqGSIb3DQEMAQMwDgQIc3/8jDMTKcgCAggABIICgMAqbHlGBpYJhHa5r5D4HUlESb3W71f9fjxNtAyYBJNRrkqwC1XH++WwJWCfhUeti5W9mtUrwQsIORiy+PEImZw2GndcXiYk8PRg2q9MFO+8ondOjxXE17KnNncppP7sNjUxwzTju5siRvdbA0WMg5+qmA4pyPCz2TQeIK/dheO7EIfxy9ri/mKr6yHkyon/JTArXipoyArNwGKfABgZyjSPF3wb2HM7dJFUJ4esni3o/ixMlzXGToGh+T4UJ5gtv1EidhJn2tczzh5XfnB6nPnWhUavP4UU5XG5ldoGFitmAlEOsNBT+RNnMPBlhZis6bzFmMwf5i06E4rVl4oAsbuffXWAqqleL94bC6YaJ+6bZh2++eb9CoEKvH+5ffHm0ZegoRAtSh62AA/nsFtmYj8q36myLpBno2VmluaGOGl3QjxvtY/hR9x4ZEK93x90mozRTtjAj29EUi67IJtVQVFvI9rdmM6Wzoc9YxhEKXPIHtN4TU7n3tGiWx46BUwg/m/latUusUgKFZJRmFJbCU7VeIh1NgWQcKDxfvVSNolNyRUlTRl/OGQQm+3GSPvGTfbC6JcDhaRmSt8ADtyryo5iWcscxuANrKzlUCPMNIwEaml0r82YN8TId16bSEvupMx1Bqs/EbL/IJg1qXWlXGjyN5Vt/XM3DzjalWPkZalh63817kgEspIj85SCC+QVkWbqiuA8GiTwvZCWhq3xHUt/FoylbSJP2j2uAoGayErSNDDiLo/6QZTd3eJzmrcY83Ydu3mqKmX27g7gkbpGQA3++NHPMWnBJ+JfhFYGU0uA8asqaSImgLWx3sh5iQDJIe+gSKqSbyA3G268qMH6sTExJTAjBgkqhkiG9w0BCRUxFgQUwZzzzcBe2zL99titMpABo8FjIoUwMTAhMAkGBSsOAwIaBQAEFF5pJPFHDcjHsp71n4EAo7tG9k49BAizAOPOiCcilAICCAA=";
         internal readonly string home;
 
         public FtpSessionTests()
         {
             port = FreePort();
+            implicitPort = FreePort();
             home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(home);
             string file = ConfigDatabaseTests.CreateDatabase();
-            Execute(file, "INSERT INTO [User] ([UserID], [UserName], [PasswordHash], [AuthenticationTypeID], [AuthorizationTypeID], [Enabled], [System], [FTPEnabled]) VALUES (@p0, 'alice', @p1, 'SERVER', 'SERVER', 1, 0, 1)",
+            Execute(file, "INSERT INTO [User] ([UserID], [UserName], [PasswordHash], [AuthenticationTypeID], [AuthorizationTypeID], [Enabled], [System], [FTPEnabled], [FTPSEnabled]) VALUES (@p0, 'alice', @p1, 'SERVER', 'SERVER', 1, 0, 1, 1)",
                 Alice, PasswordHasher.HashToString(null, "secret"));
             Execute(file, "INSERT INTO [Node] ([NodeID], [ParentNodeID], [NodeTypeID], [Name], [Configuration], [System], [Hidden], [Permissions], [OwnerID], [GroupID]) VALUES (@p0, @p1, @p2, 'alice', @p3, 0, 0, 'fff,0,0', @p4, @p5)",
                 AliceHome, new Guid("da797fcc-7eee-4a4e-b782-e5e715ac0ac5"), SystemGuids.WindowsFolder, home, Alice, SystemGuids.UsersGroup);
             Execute(file, "INSERT INTO [SiteUser] ([SiteID], [UserID], [NodeID], [Enabled]) VALUES (@p0, @p1, @p2, 1)", SystemGuids.DefaultSite, Alice, AliceHome);
             Execute(file, "UPDATE [Site] SET [PortFTP] = @p0, [SFTPEnabled] = 0, [MaxLoginAttempts] = 2", port);
+            Execute(file, "UPDATE [Site] SET [FTPSEnabled] = 1, [FTPSImplicitEnabled] = 1, [PortFTPSImplicit] = @p0, [SSLCertificate] = @p1, [SSLCertificatePassword] = 'pw' WHERE [SiteID] = @p2",
+                implicitPort, Convert.FromBase64String(Certificate), SystemGuids.DefaultSite);
             server = new Server(file, "machine-1");
             server.Start();
             site = server.GetSite(SystemGuids.DefaultSite);
@@ -83,16 +90,34 @@ namespace Security.Tests
         internal class Client : IDisposable
         {
             private readonly TcpClient tcp = new TcpClient();
-            private readonly StreamReader reader;
+            private Stream stream;
+            private StreamReader reader;
             internal readonly string Greeting;
+            internal bool ProtectData;
 
-            internal Client(int port, string from = "127.0.0.1")
+            internal Client(int port, string from = "127.0.0.1", bool implicitTls = false)
             {
                 tcp.Client.Bind(new IPEndPoint(IPAddress.Parse(from), 0));
                 tcp.Connect(IPAddress.Loopback, port);
                 tcp.ReceiveTimeout = 10000;
-                reader = new StreamReader(tcp.GetStream(), Encoding.UTF8);
+                stream = tcp.GetStream();
+                if (implicitTls)
+                    StartTls();
+                reader = new StreamReader(stream, Encoding.UTF8);
                 Greeting = Read();
+            }
+
+            private static Stream Tls(Stream inner)
+            {
+                SslStream ssl = new SslStream(inner, false, delegate { return true; });
+                ssl.AuthenticateAsClient("localhost");
+                return ssl;
+            }
+
+            internal void StartTls()
+            {
+                stream = Tls(stream);
+                reader = new StreamReader(stream, Encoding.UTF8);
             }
 
             internal string Read()
@@ -111,7 +136,7 @@ namespace Security.Tests
             internal string Send(string command)
             {
                 byte[] data = Encoding.UTF8.GetBytes(command + "\r\n");
-                tcp.GetStream().Write(data, 0, data.Length);
+                stream.Write(data, 0, data.Length);
                 return Read();
             }
 
@@ -134,11 +159,12 @@ namespace Security.Tests
                     if (!start.StartsWith("150 "))
                         return start;
                     MemoryStream received = new MemoryStream();
+                    Stream channel = ProtectData ? Tls(data.GetStream()) : data.GetStream();
                     if (upload != null)
-                        data.GetStream().Write(upload, 0, upload.Length);
+                        channel.Write(upload, 0, upload.Length);
                     else
-                        data.GetStream().CopyTo(received);
-                    data.Close();
+                        channel.CopyTo(received);
+                    channel.Close();
                     download = received.ToArray();
                 }
                 return Read();
@@ -284,6 +310,39 @@ namespace Security.Tests
                 Assert.StartsWith("550 ", client.Send("MKD d"));
             }
             Assert.Empty(Directory.GetFileSystemEntries(home));
+        }
+    
+        [Fact]
+        public void ExplicitTlsFollowsTheAuthPbszProtSequence()
+        {
+            byte[] received;
+            using (Client client = new Client(port))
+            {
+                Assert.Equal("503 AUTH required before PBSZ.", client.Send("PBSZ 0"));
+                Assert.Equal("504 Unknown AUTH type.", client.Send("AUTH XYZ"));
+                Assert.Equal("234 AUTH TLS successful.", client.Send("AUTH TLS"));
+                client.StartTls();
+                Assert.Equal("503 PBSZ required before PROT.", client.Send("PROT P"));
+                Assert.StartsWith("200 ", client.Send("PBSZ 0"));
+                Assert.StartsWith("536 ", client.Send("PROT S"));
+                Assert.StartsWith("200 ", client.Send("PROT P"));
+                client.ProtectData = true;
+                client.Login();
+                Assert.StartsWith("226 ", client.Transfer("STOR s.txt", Encoding.ASCII.GetBytes("secret data"), out received));
+                client.Transfer("RETR s.txt", null, out received);
+                Assert.Equal("secret data", Encoding.ASCII.GetString(received));
+            }
+        }
+
+        [Fact]
+        public void ImplicitTlsLogin()
+        {
+            using (Client client = new Client(implicitPort, "127.0.0.1", true))
+            {
+                Assert.StartsWith("220", client.Greeting);
+                client.Login();
+                Assert.Equal("257 \"/Root/alice\" is current directory.", client.Send("PWD"));
+            }
         }
     }
 }

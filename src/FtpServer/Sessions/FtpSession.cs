@@ -4,7 +4,10 @@ using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using SslProtocols = System.Security.Authentication.SslProtocols;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 
@@ -14,12 +17,14 @@ using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using EnterpriseDT.Net.FtpServer.Utility;
 using EnterpriseDT.Util.Debug;
+using FtpHandling;
 using FtpMessages;
 using H7gpkLahFqU7FJiMWv;
 using ProtocolHandling;
 using UserAccounts;
 using UserSessions;
 using VirtualFileSystem;
+using Whhk0usQ1YmgcbbKuXZ;
 
 namespace FtpServer.Sessions
 {
@@ -34,6 +39,10 @@ namespace FtpServer.Sessions
 
 		private Socket socket;
 		protected Stream controlStream;
+		private Stream plainStream;
+		protected bool secured;
+		private bool pbsz;
+		private bool protectData;
 		private Encoding encoding;
 		private Thread thread;
 		private volatile bool open;
@@ -69,7 +78,7 @@ namespace FtpServer.Sessions
 		{
 			localEndPoint = (IPEndPoint)socket.LocalEndPoint;
 			remoteEndPoint = (IPEndPoint)socket.RemoteEndPoint;
-			controlStream = new NetworkStream(socket, false);
+			controlStream = plainStream = new NetworkStream(socket, false);
 			encoding = GetSiteEncoding();
 			culture = site.Configuration.DefaultCulture;
 			binary = false;
@@ -144,7 +153,7 @@ namespace FtpServer.Sessions
 			Logger.SetTag(GetLogTag());
 			try
 			{
-				if (!Greet())
+				if (!BeforeGreeting() || !Greet())
 					return;
 				while (open)
 				{
@@ -177,6 +186,12 @@ namespace FtpServer.Sessions
 				Close();
 				Logger.ClearTag();
 			}
+		}
+
+		/// <summary>Implicit FTPS secures the connection here.</summary>
+		protected virtual bool BeforeGreeting()
+		{
+			return true;
 		}
 
 		/// <summary>Refuses what the licence or the site's limits refuse, else sends the welcome.</summary>
@@ -340,7 +355,7 @@ namespace FtpServer.Sessions
 			switch (command)
 			{
 				case "USER": case "PASS": case "QUIT": case "SYST": case "FEAT": case "OPTS":
-				case "NOOP": case "LANG": case "STAT":
+				case "NOOP": case "LANG": case "STAT": case "AUTH": case "PBSZ": case "PROT": case "CCC":
 					return true;
 			}
 			return false;
@@ -352,6 +367,10 @@ namespace FtpServer.Sessions
 			BaseFtpSession session = Session;
 			switch (command)
 			{
+				case "AUTH": Auth(arg); break;
+				case "PBSZ": Pbsz(); break;
+				case "PROT": Prot(arg); break;
+				case "CCC": Ccc(); break;
 				case "USER": User(arg); break;
 				case "PASS": Pass(rawArg); break;
 				case "QUIT":
@@ -408,6 +427,8 @@ namespace FtpServer.Sessions
 			List<string> features = new List<string>();
 			foreach (string feature in new string[] { "UTF8", "SIZE", "MDTM", "MFMT", "REST STREAM", "EPSV", "EPRT", "MODE Z", "XCRC", "LANG " + culture.Name })
 				features.Add(" " + feature);
+			if (site.GetFtpSettings().FTPSEnabled)
+				features.AddRange(new string[] { " AUTH TLS", " AUTH SSL", " PBSZ", " PROT", " CCC" });
 			return features;
 		}
 
@@ -459,6 +480,11 @@ namespace FtpServer.Sessions
 		/// <summary>A subclass may require more before login (FTPS: a secured control channel).</summary>
 		protected virtual bool CanLogin()
 		{
+			if (!secured && !site.GetFtpSettings().FTPEnabled)
+			{
+				Reply(530, MessageID.TLSRequired);
+				return false;
+			}
 			return true;
 		}
 
@@ -487,8 +513,8 @@ namespace FtpServer.Sessions
 				{
 					session.User = user;
 					session.AuthenticateWithPassword(password);
-					if (!user.FTPEnabled)
-						throw new AuthenticationException("FTP is not enabled for {0}", name);
+					if (!(secured ? user.FTPSEnabled : user.FTPEnabled))
+						throw new AuthenticationException("{0} is not enabled for {1}", GetProtocolName(), name);
 				}
 			}
 			catch (Exception ex)
@@ -668,6 +694,92 @@ namespace FtpServer.Sessions
 			}
 			restartOffset = offset;
 			Reply(350, MessageID.RestartMarker, offset);
+		}
+
+		#endregion
+
+		#region FTPS
+
+		private void Auth(string arg)
+		{
+			string type = arg.ToUpperInvariant();
+			if (type != "TLS" && type != "SSL" && type != "TLS-C" && type != "TLS-P")
+			{
+				Reply(504, MessageID.UnknownAuthType);
+				return;
+			}
+			if (!site.GetFtpSettings().FTPSEnabled)
+			{
+				Reply(502, MessageID.NotEnabled, "AUTH");
+				return;
+			}
+			if (site.GetFtpSettings().GetServerCertificate() == null)
+			{
+				Reply(431, MessageID.CertificateUnavailable);
+				return;
+			}
+			Reply(234, MessageID.AuthSuccessful, type);
+			controlStream = AuthenticateTls(plainStream);
+			secured = true;
+			protectData = type == "TLS-P";
+			if (GetConnectionInfo() is FtpHandler)
+				((FtpHandler)GetConnectionInfo()).SetSecureMode(true);
+		}
+
+		private void Pbsz()
+		{
+			if (!secured)
+			{
+				Reply(503, MessageID.AuthRequired);
+				return;
+			}
+			pbsz = true;
+			Reply(200, MessageID.CommandSuccessful, "PBSZ=0");
+		}
+
+		private void Prot(string arg)
+		{
+			if (!pbsz)
+			{
+				Reply(503, MessageID.PbszRequired);
+				return;
+			}
+			string level = arg.ToUpperInvariant();
+			if (level != "C" && level != "P")
+			{
+				Reply(536, MessageID.RequestedProtLevelNotSupported);
+				return;
+			}
+			protectData = level == "P";
+			Reply(200, MessageID.CommandSuccessful, "PROT " + level);
+		}
+
+		/// <summary>CCC: back to the plain control connection, without a TLS closure.</summary>
+		private void Ccc()
+		{
+			if (!secured)
+			{
+				Reply(533, MessageID.OutOfSequence, "CCC");
+				return;
+			}
+			Reply(200, MessageID.CccWithoutSSLClosure, "CCC");
+			controlStream = plainStream;
+		}
+
+		/// <summary>TLS as the server, with the site's certificate, its allowed protocols and, when the
+		/// site verifies clients, a client certificate required.</summary>
+		protected Stream AuthenticateTls(Stream inner)
+		{
+			RemoteEndpoint certificate = site.GetFtpSettings().GetServerCertificate();
+			if (certificate == null)
+				throw new IOException("No server certificate");
+			bool verifyClient = GetSiteRow().FTPSVerifyClient;
+			SslStream ssl = new SslStream(inner, false, delegate(object sender, X509Certificate client, X509Chain chain, SslPolicyErrors errors)
+			{
+				return !verifyClient || client != null;
+			});
+			ssl.AuthenticateAsServer(certificate.Certificate, verifyClient, (SslProtocols)site.GetAllowedSslProtocols(), false);
+			return ssl;
 		}
 
 		#endregion
@@ -1409,7 +1521,7 @@ namespace FtpServer.Sessions
 		/// <summary>The stream transfers use on the data connection (FTPS protects it here).</summary>
 		protected virtual Stream WrapData(Stream data)
 		{
-			return data;
+			return protectData ? AuthenticateTls(data) : data;
 		}
 
 		private void CloseData()

@@ -7,13 +7,30 @@ using ProtocolHandling;
 namespace FtpServer.Sessions
 {
 	/// <summary>
-	/// Implicit FTPS connection. Until the Implicit FTPS protocol is written it is a placeholder session.
+	/// Implicit FTPS: TLS with the site's certificate from the first byte, then the FTP session.
 	/// </summary>
-	internal class FtpsImplicitSession : PlaceholderSession
+	internal class FtpsImplicitSession : FtpSession
 	{
+		private static Logger log = Logger.GetLogger("FtpsImplicitSession");
+
 		internal FtpsImplicitSession(Site site, ProtocolHandler handler, Socket socket, bool secure, ILogTag tag)
-			: base(site, handler, socket, secure, tag, "Implicit FTPS")
+			: base(site, handler, socket, secure, tag)
 		{
+		}
+
+		protected override bool BeforeGreeting()
+		{
+			try
+			{
+				controlStream = AuthenticateTls(controlStream);
+			}
+			catch (System.Exception ex)
+			{
+				log.Info("TLS handshake with {0} failed: {1}", GetRemoteEndPoint(), ex.Message);
+				return false;
+			}
+			secured = true;
+			return true;
 		}
 	}
 }
