@@ -295,12 +295,8 @@ namespace FtpServer.Sessions
 			session.SetCommandCount(session.GetCommandCount() + 1);
 			try
 			{
-				if (command != "RNTO")
-				{
-					bool keepRename = command == "RNFR";
-					if (!keepRename)
-						renameFrom = null;
-				}
+				if (command != "RNTO" && command != "RNFR")
+					renameFrom = null;
 				if (!session.IsLoggedIn() && !IsAllowedBeforeLogin(command))
 				{
 					Reply(530, MessageID.PleaseLogin);
