@@ -77,9 +77,12 @@ namespace FtpServer.Sessions
 
 		internal override void Close()
 		{
-			if (IsClosing())
-				return;
-			SetClosing(true);
+			lock (this)
+			{
+				if (IsClosing())
+					return;
+				SetClosing(true);
+			}
 			open = false;
 			try
 			{
@@ -94,11 +97,13 @@ namespace FtpServer.Sessions
 					channel.Abort();
 				channels.Clear();
 			}
-			if (authentication != null)
-				authentication.Dispose();
 			BaseFtpSession session = Session;
 			if (session != null)
-				session.Close(true);
+			{
+				session.ReleaseResources2();
+				if (authentication != null)
+					authentication.Dispose();
+			}
 			if (GetSiteContext() != null)
 				GetSiteContext().ConnectionClosed(this);
 		}
