@@ -126,6 +126,15 @@ namespace FtpServer.Sessions
 				transport = new SshTransport(new NetworkStream(socket, false));
 				clientVersion = transport.ExchangeVersions(ServerVersion);
 				log.Debug("{0}: client version {1}", this, clientVersion);
+				int max = site.Configuration.MaxConnections;
+				if (max > 0 && GetSiteContext() != null && site.GetTotalNumConnections() >= max)
+				{
+					Disconnect(2, "Too many connections");
+					return;
+				}
+				int timeout = site.GetFtpSettings().TimeoutLogin;
+				if (timeout > 0)
+					site.Server.GetTimeoutThread().AddTask(timeout, Session.GetLoginTimeoutKey(), new EnterpriseDT.Net.FtpServer.Utility.Runner(OnLoginTimeout));
 				hostKey = LoadHostKey(site, SiteRow);
 				SendKexInit();
 				while (open)
@@ -151,6 +160,16 @@ namespace FtpServer.Sessions
 			{
 				Close();
 				Logger.ClearTag();
+			}
+		}
+
+		private void OnLoginTimeout()
+		{
+			BaseFtpSession session = Session;
+			if (session != null && !session.IsLoggedIn())
+			{
+				log.Info("Login timeout: {0}", this);
+				Close();
 			}
 		}
 
