@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using EnterpriseDT.Net.FtpServer.Core;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 using FtpServer.Sessions;
@@ -78,6 +79,25 @@ namespace Security.Tests
                 Assert.Equal(51, client.Read()[0]);
             }
             Assert.False(Fixture.Site.AutoBanner.IsAllowed(address));
+        }
+
+        [Fact]
+        public void PublicKeyLoginAcceptsOnlyTheUsersKeySigningTheSession()
+        {
+            using (var client = new Client())
+            {
+                byte[] blob = Fixture.Key.PublicKey.ToBlob(), other = new RSAKeyPair(new RSACryptoServiceProvider(1024).ExportParameters(true)).PublicKey.ToBlob();
+                client.Login(null);
+                client.Send((byte)50, "sam", "ssh-connection", "publickey", (byte)0, "ssh-rsa", other);
+                Assert.Equal(51, client.Read()[0]);
+                client.Send((byte)50, "sam", "ssh-connection", "publickey", (byte)0, "ssh-rsa", blob);
+                Assert.Equal(60, client.Read()[0]);
+                byte[] signed = Build(client.SessionId, (byte)50, "sam", "ssh-connection", "publickey", (byte)1, "ssh-rsa", blob);
+                client.Send((byte)50, "sam", "ssh-connection", "publickey", (byte)1, "ssh-rsa", blob, Build("ssh-rsa", Fixture.Key.SignSha1Digest(signed.Skip(1).ToArray())));
+                Assert.Equal(51, client.Read()[0]);
+                client.Send((byte)50, "sam", "ssh-connection", "publickey", (byte)1, "ssh-rsa", blob, Build("ssh-rsa", Fixture.Key.SignSha1Digest(signed)));
+                Assert.Equal(52, client.Read()[0]);
+            }
         }
 
         [Fact]
@@ -211,6 +231,7 @@ namespace Security.Tests
         private static class Fixture
         {
             internal static readonly string Home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            internal static readonly RSAKeyPair Key = new RSAKeyPair(new RSACryptoServiceProvider(1024).ExportParameters(true));
             internal static readonly Site Site = Start();
 
             private static Site Start()
@@ -224,6 +245,7 @@ namespace Security.Tests
                     Exec(connection, "INSERT INTO [User] ([UserID], [UserName], [PasswordHash], [AuthenticationTypeID], [AuthorizationTypeID], [Enabled], [System], [SFTPEnabled], [SCPEnabled], [FTPEnabled], [CreatedTime], [ModifiedTime]) VALUES (@p0, 'sam', @p1, 'SERVER', 'SERVER', 1, 0, 1, 1, 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00')", user, PasswordHasher.HashToString(null, "pw"));
                     Exec(connection, "INSERT INTO [Node] ([NodeID], [ParentNodeID], [NodeTypeID], [Name], [Configuration], [System], [Hidden], [Permissions], [OwnerID], [GroupID], [CreatedTime], [ModifiedTime]) VALUES (@p0, 'da797fcc-7eee-4a4e-b782-e5e715ac0ac5', 'c3435efd-3b78-44b1-b270-79667906afa9', 'sam', @p1, 0, 0, 'fff,fff,c0', @p2, '9cc42509-e164-450d-a025-c5499bba13d6', '2000-01-01 00:00:00', '2000-01-01 00:00:00')", node, Home, user);
                     Exec(connection, "INSERT INTO [SiteUser] ([SiteID], [UserID], [NodeID], [Enabled]) VALUES (@p0, @p1, @p2, 1)", admin, user, node);
+                    Exec(connection, "UPDATE [User] SET [SSHPublicKeyRSA] = @p0 WHERE [UserID] = @p1", Key.PublicKey.ToByteArrayOpenSSH("test"), user);
                     Exec(connection, "UPDATE [Site] SET [SCPEnabled] = 1, [HomeDirIsRoot] = 1, [AutoBanTriggerCount] = 1, [AutoBanTriggerPeriod] = 600000, [AutoBanDuration] = 600000 WHERE [SiteID] = @p0", admin);
                 }
                 var server = new Server(file, "machine-1");
@@ -258,6 +280,7 @@ namespace Security.Tests
             private readonly SshTransport transport;
             private readonly string kex, cipher, mac;
             private byte[] sessionId;
+            internal byte[] SessionId { get { return sessionId; } }
             private bool serviceAccepted;
             private readonly List<byte> data = new List<byte>();
             internal int Channel;
@@ -340,7 +363,8 @@ namespace Security.Tests
                     Send((byte)5, "ssh-userauth");
                     serviceAccepted = Read()[0] == 6;
                 }
-                Send((byte)50, "sam", "ssh-connection", "password", (byte)0, password);
+                if (password != null)
+                    Send((byte)50, "sam", "ssh-connection", "password", (byte)0, password);
             }
 
             internal void Open(string request, string argument)
