@@ -1,6 +1,7 @@
 /*
  * Flag sets of SSH algorithms as configured for a site; each value is one bit, so None is a
- * bit of its own and 0 means nothing is allowed.
+ * bit of its own. A site column of 0 (as the seeded sites have) leaves the choice open: SshSession
+ * then offers every algorithm.
  */
 using System;
 
