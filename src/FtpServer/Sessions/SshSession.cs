@@ -765,6 +765,14 @@ namespace FtpServer.Sessions
 				SendAuthFailure();
 				return true;
 			}
+			int perUser = site.Configuration.MaxConnectionsPerUser;
+			// The count includes this connection once its listener tracks it.
+			if (perUser > 0 && site.CountUserSessions(session.User.UserName) - (GetSiteContext() != null ? 1 : 0) >= perUser)
+			{
+				log.Info("{0}: too many connections for '{1}'", this, userName);
+				Disconnect(2, "Too many connections for this user");
+				return false;
+			}
 			authentication = session.ActivateAuthentication();
 			session.SetLoggedIn(true);
 			site.GetSiteMonitor().Increment(MonitorCounter.Logins, GetConnectionInfo().GetProtocol());
