@@ -131,11 +131,6 @@ namespace FtpServer.Sessions
 			return false;
 		}
 
-		private static string Message(Exception ex)
-		{
-			return ex.Message;
-		}
-
 		#region Sink (scp -t)
 
 		private void Receive()
@@ -201,7 +196,7 @@ namespace FtpServer.Sessions
 				}
 				catch (Exception ex)
 				{
-					Error(Message(ex));
+					Error(ex.Message);
 				}
 			}
 		}
@@ -217,7 +212,7 @@ namespace FtpServer.Sessions
 			}
 			catch (Exception ex)
 			{
-				Error(Message(ex));
+				Error(ex.Message);
 				return;
 			}
 			Ok();
@@ -253,7 +248,7 @@ namespace FtpServer.Sessions
 			ReadAck();
 			if (failure != null)
 			{
-				Error(Message(failure));
+				Error(failure.Message);
 				return;
 			}
 			if (modified.HasValue)
@@ -304,7 +299,7 @@ namespace FtpServer.Sessions
 			}
 			catch (Exception ex)
 			{
-				Error(Message(ex));
+				Error(ex.Message);
 			}
 		}
 

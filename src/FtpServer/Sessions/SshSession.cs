@@ -875,10 +875,9 @@ namespace FtpServer.Sessions
 				int chunk = channel.TakeRemoteWindow(count);
 				SshPacketBuilder message = Message(PacketType.SSH_MSG_CHANNEL_DATA);
 				message.WriteUInt32(channel.RemoteId);
-				message.WriteUInt32(chunk);
 				byte[] part = new byte[chunk];
 				Array.Copy(data, offset, part, 0, chunk);
-				message.WriteBytes(part);
+				message.WriteString(part);
 				Send(message);
 				offset += chunk;
 				count -= chunk;
