@@ -548,13 +548,14 @@ namespace FtpServer.Sessions
 			Reply(230, MessageID.LoggedIn, session.UserName);
 		}
 
+		/// <summary>The site's per-user and anonymous limits; the count includes this connection, whose user is set.</summary>
 		private bool CheckSessionLimits(UserAccountBase user, bool anonymous)
 		{
 			if (anonymous)
 			{
 				ConfigDataSet.SiteRow row = GetSiteRow();
 				int max = row.IsNull("AnonymousMaxConnections") ? 0 : row.AnonymousMaxConnections;
-				if (max > 0 && site.CountUserSessions(user.UserName) >= max)
+				if (max > 0 && site.CountUserSessions(user.UserName) > max)
 				{
 					Reply(421, MessageID.TooManyAnonConnections);
 					Close();
@@ -564,7 +565,7 @@ namespace FtpServer.Sessions
 			else
 			{
 				int max = site.Configuration.MaxConnectionsPerUser;
-				if (max > 0 && site.CountUserSessions(user.UserName) >= max)
+				if (max > 0 && site.CountUserSessions(user.UserName) > max)
 				{
 					Reply(421, MessageID.TooManyConnections);
 					Close();
