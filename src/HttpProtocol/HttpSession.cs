@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Net;
-using System.Net.Security;
 using System.Net.Sockets;
-using SslProtocols = System.Security.Authentication.SslProtocols;
 using System.Text;
 using System.Threading;
 
 using EnterpriseDT.Net.FtpServer.Config;
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
-using EnterpriseDT.Net.FtpServer.Utility;
 using EnterpriseDT.Util.Debug;
 using FieldFormatting;
 using FtpServer.Sessions;
@@ -20,7 +17,6 @@ using ProtocolHandling;
 using UserAccounts;
 using UserSessions;
 using VirtualFileSystem;
-using Whhk0usQ1YmgcbbKuXZ;
 
 namespace HttpProtocol
 {
@@ -61,11 +57,6 @@ namespace HttpProtocol
 			localEndPoint = (IPEndPoint)socket.LocalEndPoint;
 			remoteEndPoint = (IPEndPoint)socket.RemoteEndPoint;
 			Session = new UserSession(this, site, localEndPoint, remoteEndPoint);
-		}
-
-		internal ConfigDataSet.SiteRow GetSiteRow()
-		{
-			return site.Server.GetConfig().Site.FindBySiteID(site.SiteID);
 		}
 
 		internal override void Open()
@@ -170,33 +161,27 @@ namespace HttpProtocol
 		/// <summary>The TLS handshake as server with the site certificate and the site's SSL versions.</summary>
 		private bool StartTls()
 		{
-			RemoteEndpoint certificate = site.GetHttpSettings().GetServerCertificate();
-			if (certificate == null)
+			if (site.GetHttpSettings().GetServerCertificate() == null)
 			{
 				log.Error("HTTPS: the site has no server certificate - closing {0}", this);
 				return false;
 			}
-			SslStream ssl = new SslStream(stream, false);
-			SslProtocols protocols = (SslProtocols)site.GetAllowedSslProtocols();
 			try
 			{
-				ssl.AuthenticateAsServer(certificate.Certificate, false, protocols, false);
+				stream = AuthenticateTls(stream, site.GetHttpSettings(), false);
 			}
 			catch (Exception ex)
 			{
 				log.Info("HTTPS: TLS handshake with {0} failed: {1}", remoteEndPoint, ex.Message);
-				ssl.Close();
 				return false;
 			}
-			stream = ssl;
 			return true;
 		}
 
 		/// <summary>Refuses what the licence (only local clients while restricted) or MaxConnectionsHTTP refuses.</summary>
 		private bool Admit()
 		{
-			if (site.Server.ServerIsRestricted
-				&& !LocalAddress.IsAddressLocal(remoteEndPoint.Address, site.Server.GetConfig().MachineIPAddresses))
+			if (IsRefusedWhileRestricted())
 			{
 				log.Info("{0}: server restricted to local clients ({1})", remoteEndPoint, site.Server.GetServerMode());
 				RefuseFirst(403, "The server accepts only local clients in " + site.Server.GetServerMode());

@@ -1,13 +1,21 @@
 using System;
+using System.IO;
 using System.Net;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
 
+using EnterpriseDT.Net.FtpServer.Config;
 using EnterpriseDT.Net.FtpServer.Core;
+using EnterpriseDT.Net.FtpServer.Utility;
 using EnterpriseDT.Util.Debug;
 using FtpMessages;
+using FtpServer.Security;
 using Listening;
 using ProtocolHandling;
 using SessionLogging;
 using UserSessions;
+using Whhk0usQ1YmgcbbKuXZ;
+using SslProtocols = System.Security.Authentication.SslProtocols;
 
 namespace FtpServer.Sessions
 {
@@ -118,6 +126,34 @@ namespace FtpServer.Sessions
 		public bool IsSecure()
 		{
 			return secure;
+		}
+
+		/// <summary>The site's row, read live.</summary>
+		internal ConfigDataSet.SiteRow GetSiteRow()
+		{
+			return site.Server.GetConfig().Site.FindBySiteID(site.SiteID);
+		}
+
+		/// <summary>The licence rule: while the server is restricted, only the machine's own addresses are served.</summary>
+		internal bool IsRefusedWhileRestricted()
+		{
+			return site.Server.ServerIsRestricted
+				&& !LocalAddress.IsAddressLocal(remoteEndPoint.Address, site.Server.GetConfig().MachineIPAddresses);
+		}
+
+		/// <summary>TLS as the server, with the certificate of the protocol's settings and the site's allowed
+		/// protocols; verifyClient requires a client certificate.</summary>
+		protected SslStream AuthenticateTls(Stream inner, SecureSiteConfiguration settings, bool verifyClient)
+		{
+			RemoteEndpoint certificate = settings.GetServerCertificate();
+			if (certificate == null)
+				throw new IOException("No server certificate");
+			SslStream ssl = new SslStream(inner, false, delegate(object sender, X509Certificate client, X509Chain chain, SslPolicyErrors errors)
+			{
+				return !verifyClient || client != null;
+			});
+			ssl.AuthenticateAsServer(certificate.Certificate, verifyClient, (SslProtocols)site.GetAllowedSslProtocols(), false);
+			return ssl;
 		}
 
 		/// <summary>

@@ -4,10 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
-using System.Net.Security;
 using System.Net.Sockets;
-using SslProtocols = System.Security.Authentication.SslProtocols;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 
@@ -24,7 +21,6 @@ using ProtocolHandling;
 using UserAccounts;
 using UserSessions;
 using VirtualFileSystem;
-using Whhk0usQ1YmgcbbKuXZ;
 
 namespace FtpServer.Sessions
 {
@@ -83,11 +79,6 @@ namespace FtpServer.Sessions
 			culture = site.Configuration.DefaultCulture;
 			binary = false;
 			Session = new UserSession(this, site, localEndPoint, remoteEndPoint);
-		}
-
-		internal ConfigDataSet.SiteRow GetSiteRow()
-		{
-			return site.Server.GetConfig().Site.FindBySiteID(site.SiteID);
 		}
 
 		private Encoding GetSiteEncoding()
@@ -197,8 +188,7 @@ namespace FtpServer.Sessions
 		/// <summary>Refuses what the licence or the site's limits refuse, else sends the welcome.</summary>
 		private bool Greet()
 		{
-			if (site.Server.ServerIsRestricted
-				&& !LocalAddress.IsAddressLocal(remoteEndPoint.Address, site.Server.GetConfig().MachineIPAddresses))
+			if (IsRefusedWhileRestricted())
 			{
 				Reply(421, site.Server.GetServerMode() == ServerMode.DeveloperMode ? MessageID.DeveloperMode : MessageID.RestrictedMode);
 				return false;
@@ -763,20 +753,10 @@ namespace FtpServer.Sessions
 			controlStream = plainStream;
 		}
 
-		/// <summary>TLS as the server, with the site's certificate, its allowed protocols and, when the
-		/// site verifies clients, a client certificate required.</summary>
+		/// <summary>TLS with the site's FTPS certificate; FTPSVerifyClient requires a client certificate.</summary>
 		protected Stream AuthenticateTls(Stream inner)
 		{
-			RemoteEndpoint certificate = site.GetFtpSettings().GetServerCertificate();
-			if (certificate == null)
-				throw new IOException("No server certificate");
-			bool verifyClient = GetSiteRow().FTPSVerifyClient;
-			SslStream ssl = new SslStream(inner, false, delegate(object sender, X509Certificate client, X509Chain chain, SslPolicyErrors errors)
-			{
-				return !verifyClient || client != null;
-			});
-			ssl.AuthenticateAsServer(certificate.Certificate, verifyClient, (SslProtocols)site.GetAllowedSslProtocols(), false);
-			return ssl;
+			return AuthenticateTls(inner, site.GetFtpSettings(), GetSiteRow().FTPSVerifyClient);
 		}
 
 		#endregion

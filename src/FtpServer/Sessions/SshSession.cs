@@ -113,11 +113,6 @@ namespace FtpServer.Sessions
 			return open;
 		}
 
-		private ConfigDataSet.SiteRow SiteRow
-		{
-			get { return site.Server.GetConfig().Site.FindBySiteID(site.SiteID); }
-		}
-
 		private void Run()
 		{
 			Logger.SetTag(GetLogTag());
@@ -135,7 +130,7 @@ namespace FtpServer.Sessions
 				int timeout = site.GetFtpSettings().TimeoutLogin;
 				if (timeout > 0)
 					site.Server.GetTimeoutThread().AddTask(timeout, Session.GetLoginTimeoutKey(), new EnterpriseDT.Net.FtpServer.Utility.Runner(OnLoginTimeout));
-				hostKey = LoadHostKey(site, SiteRow);
+				hostKey = LoadHostKey(site, GetSiteRow());
 				SendKexInit();
 				while (open)
 				{
@@ -328,7 +323,7 @@ namespace FtpServer.Sessions
 
 		private void SendKexInit()
 		{
-			ConfigDataSet.SiteRow row = SiteRow;
+			ConfigDataSet.SiteRow row = GetSiteRow();
 			kexMethods = SshKeyExchange.KeyExchangeConverter.ToTallelioMethods((SSHKeyExchangeMethod)Flags(row, "SSHKeyExchange", 15));
 			ciphers = SshCiphers.CipherConverter.ToTallelioMethods((SSHCipherAlgorithm)Flags(row, "SSHCipher", 255));
 			macs = SshMacs.MacConverter.ToTallelioMethods((SSHMACAlgorithm)Flags(row, "SSHMAC", 63));
@@ -691,7 +686,7 @@ namespace FtpServer.Sessions
 		/// </summary>
 		private bool MethodAllowed(BaseFtpSession session, string userName, SSHAuthenticationType method)
 		{
-			ConfigDataSet.SiteRow row = SiteRow;
+			ConfigDataSet.SiteRow row = GetSiteRow();
 			if ((Flags(row, "SSHAuthTypes", (int)SSHAuthenticationType.All) & (int)method) == 0)
 				return false;
 			try
