@@ -70,7 +70,7 @@ namespace Security.Tests
         [Fact]
         public void WrongPasswordIsRefusedAndCountsTowardsAutoBan()
         {
-            var address = IPAddress.Parse("127.0.0.3");
+            var address = IPAddress.Loopback;
             using (var client = new Client("diffie-hellman-group14-sha1", "aes128-ctr", "hmac-sha2-256", address))
             {
                 client.Login("wrong");
@@ -79,6 +79,17 @@ namespace Security.Tests
                 Assert.Equal(51, client.Read()[0]);
             }
             Assert.False(Fixture.Site.AutoBanner.IsAllowed(address));
+        }
+
+        [Fact]
+        public void NonLocalClientIsDisconnectedWithoutLicence()
+        {
+            using (var client = new Client(from: IPAddress.Parse("127.0.0.3"), keyExchange: false))
+            {
+                byte[] disconnect = client.Read();
+                Assert.Equal(1, disconnect[0]);
+                Assert.Contains("Restricted Mode - local connections only", Encoding.UTF8.GetString(disconnect));
+            }
         }
 
         [Fact]
@@ -238,19 +249,19 @@ namespace Security.Tests
             {
                 Directory.CreateDirectory(Home);
                 string file = ConfigDatabaseTests.CreateDatabase();
-                const string admin = "d7183a00-f941-4b89-a3dc-bd3d1a79c2ca", user = "aaaaaaaa-0000-0000-0000-000000000001", node = "aaaaaaaa-0000-0000-0000-000000000002";
+                const string defaultSite = "c7a09c8d-4a7c-4b17-90fd-9897562ee979", user = "aaaaaaaa-0000-0000-0000-000000000001", node = "aaaaaaaa-0000-0000-0000-000000000002";
                 using (IDbConnection connection = new SqlCeConnection("Data Source=" + file))
                 {
                     connection.Open();
                     Exec(connection, "INSERT INTO [User] ([UserID], [UserName], [PasswordHash], [AuthenticationTypeID], [AuthorizationTypeID], [Enabled], [System], [SFTPEnabled], [SCPEnabled], [FTPEnabled], [CreatedTime], [ModifiedTime]) VALUES (@p0, 'sam', @p1, 'SERVER', 'SERVER', 1, 0, 1, 1, 0, '2000-01-01 00:00:00', '2000-01-01 00:00:00')", user, PasswordHasher.HashToString(null, "pw"));
                     Exec(connection, "INSERT INTO [Node] ([NodeID], [ParentNodeID], [NodeTypeID], [Name], [Configuration], [System], [Hidden], [Permissions], [OwnerID], [GroupID], [CreatedTime], [ModifiedTime]) VALUES (@p0, 'da797fcc-7eee-4a4e-b782-e5e715ac0ac5', 'c3435efd-3b78-44b1-b270-79667906afa9', 'sam', @p1, 0, 0, 'fff,fff,c0', @p2, '9cc42509-e164-450d-a025-c5499bba13d6', '2000-01-01 00:00:00', '2000-01-01 00:00:00')", node, Home, user);
-                    Exec(connection, "INSERT INTO [SiteUser] ([SiteID], [UserID], [NodeID], [Enabled]) VALUES (@p0, @p1, @p2, 1)", admin, user, node);
+                    Exec(connection, "INSERT INTO [SiteUser] ([SiteID], [UserID], [NodeID], [Enabled]) VALUES (@p0, @p1, @p2, 1)", defaultSite, user, node);
                     Exec(connection, "UPDATE [User] SET [SSHPublicKeyRSA] = @p0 WHERE [UserID] = @p1", Key.PublicKey.ToByteArrayOpenSSH("test"), user);
-                    Exec(connection, "UPDATE [Site] SET [SCPEnabled] = 1, [HomeDirIsRoot] = 1, [AutoBanTriggerCount] = 1, [AutoBanTriggerPeriod] = 600000, [AutoBanDuration] = 600000 WHERE [SiteID] = @p0", admin);
+                    Exec(connection, "UPDATE [Site] SET [SFTPEnabled] = 1, [SCPEnabled] = 1, [HomeDirIsRoot] = 1, [AutoBanTriggerCount] = 1, [AutoBanTriggerPeriod] = 600000, [AutoBanDuration] = 600000 WHERE [SiteID] = @p0", defaultSite);
                 }
                 var server = new Server(file, "machine-1");
                 server.Start(false);
-                return server.GetSite(new Guid(admin));
+                return server.GetSite(new Guid(defaultSite));
             }
 
             private static void Exec(IDbConnection connection, string sql, params object[] values)
@@ -285,7 +296,7 @@ namespace Security.Tests
             private readonly List<byte> data = new List<byte>();
             internal int Channel;
 
-            internal Client(string kex = "diffie-hellman-group14-sha1", string cipher = "aes128-ctr", string mac = "hmac-sha2-256", IPAddress from = null)
+            internal Client(string kex = "diffie-hellman-group14-sha1", string cipher = "aes128-ctr", string mac = "hmac-sha2-256", IPAddress from = null, bool keyExchange = true)
             {
                 this.kex = kex; this.cipher = cipher; this.mac = mac;
                 var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -299,7 +310,8 @@ namespace Security.Tests
                 session.Open();
                 transport = new SshTransport(tcp.GetStream());
                 Assert.Equal(SshSession.ServerVersion, transport.ExchangeVersions("SSH-2.0-Test"));
-                KeyExchange();
+                if (keyExchange)
+                    KeyExchange();
             }
 
             internal void Send(params object[] fields) { transport.WritePacket(Build(fields)); }

@@ -1,4 +1,5 @@
 using System;
+using FtpMessages;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -121,6 +122,12 @@ namespace FtpServer.Sessions
 				transport = new SshTransport(new NetworkStream(socket, false));
 				clientVersion = transport.ExchangeVersions(ServerVersion);
 				log.Debug("{0}: client version {1}", this, clientVersion);
+				if (IsRefusedWhileRestricted())
+				{
+					Disconnect(7, GetServer().FormatMessage(site.Configuration.DefaultCulture,
+						site.Server.GetServerMode() == ServerMode.DeveloperMode ? MessageID.DeveloperMode : MessageID.RestrictedMode, null));
+					return;
+				}
 				int max = site.Configuration.MaxConnections;
 				if (max > 0 && GetSiteContext() != null && site.GetTotalNumConnections() >= max)
 				{
