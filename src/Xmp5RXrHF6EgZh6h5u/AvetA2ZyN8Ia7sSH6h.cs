@@ -8,7 +8,8 @@ namespace Xmp5RXrHF6EgZh6h5u
 	/// <summary>
 	/// The IAuthenticationInfo a session hands to Authenticator.Authenticate: a password, or a
 	/// public-key signature over the key check data. The extension may also fill in the home
-	/// directory, groups and tags.
+	/// directory, groups and tags. The user name was already accepted by the authenticator's
+	/// CheckUserName (UserManager.FindUser), so it starts valid.
 	/// </summary>
 	internal class AvetA2ZyN8Ia7sSH6h : UserNameValidation, IAuthenticationInfo
 	{
@@ -28,6 +29,7 @@ namespace Xmp5RXrHF6EgZh6h5u
 			: base(session, userName, domainName)
 		{
 			method = AuthenticationMethod.UsernamePassword;
+			IsValidUserName = true;
 			this.password = password;
 		}
 
@@ -35,6 +37,7 @@ namespace Xmp5RXrHF6EgZh6h5u
 			: base(session, userName, domainName)
 		{
 			method = AuthenticationMethod.PublicKey;
+			IsValidUserName = true;
 			keyAlgorithm = algorithm == PublicKeyAlgorithm.DSA ? KeyAlgorithm.DSS : KeyAlgorithm.RSA;
 			this.keyCheckData = keyCheckData;
 			signatureBlob = signature;

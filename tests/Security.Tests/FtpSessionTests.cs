@@ -52,7 +52,7 @@ namespace Security.Tests
             server.Stop();
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -61,7 +61,7 @@ namespace Security.Tests
             return free;
         }
 
-        private static void Execute(string file, string sql, params object[] values)
+        internal static void Execute(string file, string sql, params object[] values)
         {
             using (IDbConnection connection = new SqlCeConnection("Data Source=" + file))
             {

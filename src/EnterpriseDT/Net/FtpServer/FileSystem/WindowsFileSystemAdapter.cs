@@ -18,11 +18,16 @@ namespace EnterpriseDT.Net.FtpServer.FileSystem {
       }
     }
 
-    /// <summary>The path on disk of the given path below the node.</summary>
+    /// <summary>The path on disk of the given path below the node. A folder marked ?%AutoCreate% (a plug-in
+    /// user's home folder) is created when it is missing.</summary>
     public override string GetAdapterFilePath(ISession session, IFileSystemNode node, string path) {
       string root = node.Configuration;
       if (string.IsNullOrEmpty(root)) {
         throw new VirtualDirectoryNotFoundException(node.GetPath(session));
+      }
+      if (root.EndsWith("?%AutoCreate%")) {
+        root = root.Substring(0, root.Length - "?%AutoCreate%".Length);
+        Directory.CreateDirectory(root);
       }
       if (string.IsNullOrEmpty(path)) {
         return root;
