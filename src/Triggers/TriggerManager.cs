@@ -6,6 +6,7 @@ using EnterpriseDT.Net.FtpServer.Trigger;
 using EnterpriseDT.Util.Debug;
 using FtpTriggerPlugins;
 using PlugInManagement;
+using UserSessions;
 
 namespace Triggers
 {
@@ -102,6 +103,9 @@ namespace Triggers
 							return;
 						triggerEvent = events.Dequeue();
 					}
+					lock (siteNames)
+						if (!siteNames.Contains(((BaseFtpSession)triggerEvent.Session).SiteName))
+							continue;
 					foreach (IFtpTriggerPlugin trigger in triggers)
 					{
 						try

@@ -32,13 +32,7 @@ namespace Security.Tests
             port = FreePort();
             implicitPort = FreePort();
             home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(home);
-            string file = ConfigDatabaseTests.CreateDatabase();
-            Execute(file, "INSERT INTO [User] ([UserID], [UserName], [PasswordHash], [AuthenticationTypeID], [AuthorizationTypeID], [Enabled], [System], [FTPEnabled], [FTPSEnabled]) VALUES (@p0, 'alice', @p1, 'SERVER', 'SERVER', 1, 0, 1, 1)",
-                Alice, PasswordHasher.HashToString(null, "secret"));
-            Execute(file, "INSERT INTO [Node] ([NodeID], [ParentNodeID], [NodeTypeID], [Name], [Configuration], [System], [Hidden], [Permissions], [OwnerID], [GroupID]) VALUES (@p0, @p1, @p2, 'alice', @p3, 0, 0, 'fff,0,0', @p4, @p5)",
-                AliceHome, new Guid("da797fcc-7eee-4a4e-b782-e5e715ac0ac5"), SystemGuids.WindowsFolder, home, Alice, SystemGuids.UsersGroup);
-            Execute(file, "INSERT INTO [SiteUser] ([SiteID], [UserID], [NodeID], [Enabled]) VALUES (@p0, @p1, @p2, 1)", SystemGuids.DefaultSite, Alice, AliceHome);
+            string file = CreateDatabase(home, SystemGuids.DefaultSite);
             Execute(file, "UPDATE [Site] SET [PortFTP] = @p0, [SFTPEnabled] = 0, [MaxLoginAttempts] = 2", port);
             Execute(file, "UPDATE [Site] SET [FTPSEnabled] = 1, [FTPSImplicitEnabled] = 1, [PortFTPSImplicit] = @p0, [SSLCertificate] = @p1, [SSLCertificatePassword] = 'pw' WHERE [SiteID] = @p2",
                 implicitPort, Convert.FromBase64String(Certificate), SystemGuids.DefaultSite);
@@ -50,6 +44,20 @@ namespace Security.Tests
         public void Dispose()
         {
             server.Stop();
+        }
+
+        // A database from create_100.sql where alice/secret has the folder home (made here) as her home on each given site.
+        internal static string CreateDatabase(string home, params Guid[] sites)
+        {
+            Directory.CreateDirectory(home);
+            string file = ConfigDatabaseTests.CreateDatabase();
+            Execute(file, "INSERT INTO [User] ([UserID], [UserName], [PasswordHash], [AuthenticationTypeID], [AuthorizationTypeID], [Enabled], [System], [FTPEnabled], [FTPSEnabled]) VALUES (@p0, 'alice', @p1, 'SERVER', 'SERVER', 1, 0, 1, 1)",
+                Alice, PasswordHasher.HashToString(null, "secret"));
+            Execute(file, "INSERT INTO [Node] ([NodeID], [ParentNodeID], [NodeTypeID], [Name], [Configuration], [System], [Hidden], [Permissions], [OwnerID], [GroupID]) VALUES (@p0, @p1, @p2, 'alice', @p3, 0, 0, 'fff,0,0', @p4, @p5)",
+                AliceHome, new Guid("da797fcc-7eee-4a4e-b782-e5e715ac0ac5"), SystemGuids.WindowsFolder, home, Alice, SystemGuids.UsersGroup);
+            foreach (Guid site in sites)
+                Execute(file, "INSERT INTO [SiteUser] ([SiteID], [UserID], [NodeID], [Enabled]) VALUES (@p0, @p1, @p2, 1)", site, Alice, AliceHome);
+            return file;
         }
 
         internal static int FreePort()
