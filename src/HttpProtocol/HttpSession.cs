@@ -463,6 +463,7 @@ namespace HttpProtocol
 				file.Close();
 				path.CloseReadStream(session, file, sent, error);
 				site.GetSiteMonitor().Increment(MonitorCounter.FilesDownloaded, GetConnectionInfo().GetProtocol());
+				site.GetSiteMonitor().Add(MonitorCounter.BytesDownloaded, GetConnectionInfo().GetProtocol(), (int)sent);
 			}
 		}
 
@@ -575,6 +576,7 @@ namespace HttpProtocol
 				files[file].CloseWriteStream(session, file, length, ex);
 				session.SetStorageUsed(length);
 				site.GetSiteMonitor().Increment(MonitorCounter.FilesUploaded, GetConnectionInfo().GetProtocol());
+				site.GetSiteMonitor().Add(MonitorCounter.BytesUploaded, GetConnectionInfo().GetProtocol(), (int)length);
 				log.Info("Uploaded {0} ({1} bytes{2})", files[file].GetPath2(), length, ex == null ? "" : ", " + ex.Message);
 			});
 			keepAlive = keepAlive && body.Skip();

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -58,6 +59,16 @@ namespace Security.Tests
             foreach (Guid site in sites)
                 Execute(file, "INSERT INTO [SiteUser] ([SiteID], [UserID], [NodeID], [Enabled]) VALUES (@p0, @p1, @p2, 1)", site, Alice, AliceHome);
             return file;
+        }
+
+        // The site monitor's files and bytes uploaded, then downloaded, under the protocol in all its windows (the current one closed first).
+        internal static int[] Transfers(Site site, MonitorProtocol protocol)
+        {
+            site.GetSiteMonitor().RollWindow(DateTime.Now);
+            MonitorSpec[] specs = new[] { MonitorCounter.FilesUploaded, MonitorCounter.BytesUploaded, MonitorCounter.FilesDownloaded, MonitorCounter.BytesDownloaded }
+                .Select(counter => new MonitorSpec(protocol, counter)).ToArray();
+            MonitorData data = site.GetSiteMonitor().GetMonitorData(DateTime.Now.AddHours(-1), specs);
+            return Enumerable.Range(0, specs.Length).Select(i => data.AllValues.Values.Sum(row => row[i])).ToArray();
         }
 
         internal static int FreePort()
@@ -246,6 +257,7 @@ namespace Security.Tests
                 Assert.Matches(@"^-rwx------ 1 alice +Users +200000 .* b\.bin\r$", client.List("LIST -a *.bin"));
                 Assert.StartsWith("550 ", client.Transfer("RETR missing", null, out received));
             }
+            Assert.Equal(new[] { 3, 200022, 2, 200011 }, Transfers(site, MonitorProtocol.FTP));
         }
 
         [Fact]

@@ -204,6 +204,7 @@ namespace Security.Tests
                 Assert.Equal(403, Send(port, "POST /Root/pub/ HTTP/1.1\r\n" + Auth("alice", Password)
                     + "Content-Type: multipart/form-data; boundary=XYZ\r\n", form.ToArray(), out headers, out body));
                 Assert.False(File.Exists(Path.Combine(home, "pub", "up.txt")));
+                Assert.Equal(new[] { 1, file.Length, 1, 70000 }, FtpSessionTests.Transfers(server.GetSite(SystemGuids.DefaultSite), MonitorProtocol.HTTP));
             }
             finally
             {

@@ -116,6 +116,7 @@ namespace Security.Tests
         {
             using (var client = new Client())
             {
+                int[] before = FtpSessionTests.Transfers(Fixture.Site, MonitorProtocol.SSH);
                 client.Open("subsystem", "sftp");
                 client.Data(Sftp((byte)1, 3));
                 Assert.Equal(2, client.Sftp()[0]);
@@ -155,12 +156,14 @@ namespace Security.Tests
                 Assert.Equal(2, Status(client.Call(17, "/d/t.bin")));
                 Assert.Equal(0, Status(client.Call(15, "/d")));
                 Assert.False(Directory.Exists(Path.Combine(Fixture.Home, "d")));
+                Assert.Equal(new[] { 1, 70000, 1, 70000 }, FtpSessionTests.Transfers(Fixture.Site, MonitorProtocol.SSH).Zip(before, (after, b) => after - b));
             }
         }
 
         [Fact]
         public void ScpReceivesAndSendsAFile()
         {
+            int[] before = FtpSessionTests.Transfers(Fixture.Site, MonitorProtocol.SSH);
             using (var client = new Client())
             {
                 client.Open("exec", "scp -t /");
@@ -184,6 +187,7 @@ namespace Security.Tests
                 client.Data(new byte[1]);
                 Assert.Equal(0, client.ExitStatus());
             }
+            Assert.Equal(new[] { 1, 5, 1, 5 }, FtpSessionTests.Transfers(Fixture.Site, MonitorProtocol.SSH).Zip(before, (after, b) => after - b));
         }
 
         private static byte[] Bytes(int count)

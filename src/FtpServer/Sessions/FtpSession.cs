@@ -1158,6 +1158,7 @@ namespace FtpServer.Sessions
 				file.Close();
 				path.CloseReadStream(session, file, bytes, ex);
 				site.GetSiteMonitor().Increment(MonitorCounter.FilesDownloaded, GetConnectionInfo().GetProtocol());
+				site.GetSiteMonitor().Add(MonitorCounter.BytesDownloaded, GetConnectionInfo().GetProtocol(), (int)bytes);
 			});
 		}
 
@@ -1210,6 +1211,7 @@ namespace FtpServer.Sessions
 				path.CloseWriteStream(session, file, bytes, ex);
 				session.SetStorageUsed(bytes);
 				site.GetSiteMonitor().Increment(MonitorCounter.FilesUploaded, GetConnectionInfo().GetProtocol());
+				site.GetSiteMonitor().Add(MonitorCounter.BytesUploaded, GetConnectionInfo().GetProtocol(), (int)bytes);
 			});
 		}
 

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 
+using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using EnterpriseDT.Util.Debug;
 using UserSessions;
@@ -244,6 +245,8 @@ namespace FtpServer.Sessions
 			{
 				stream.Close();
 				file.CloseWriteStream(session, stream, size - left, failure);
+				session.Site.GetSiteMonitor().Increment(MonitorCounter.FilesUploaded, MonitorProtocol.SSH);
+				session.Site.GetSiteMonitor().Add(MonitorCounter.BytesUploaded, MonitorProtocol.SSH, (int)(size - left));
 			}
 			ReadAck();
 			if (failure != null)
@@ -342,6 +345,8 @@ namespace FtpServer.Sessions
 			{
 				stream.Close();
 				file.CloseReadStream(session, stream, sent, failure);
+				session.Site.GetSiteMonitor().Increment(MonitorCounter.FilesDownloaded, MonitorProtocol.SSH);
+				session.Site.GetSiteMonitor().Add(MonitorCounter.BytesDownloaded, MonitorProtocol.SSH, (int)sent);
 			}
 			ReadAck();
 		}

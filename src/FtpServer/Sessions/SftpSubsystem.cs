@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
+using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using EnterpriseDT.Util.Debug;
 using HnOoZreRZc9t9SyTbI8;
@@ -46,6 +47,7 @@ namespace FtpServer.Sessions
 			internal VirtualPath Path;
 			internal Stream Stream;
 			internal bool Writing;
+			internal long Moved;
 			internal List<VirtualFileInfo> Listing;
 		}
 
@@ -227,6 +229,8 @@ namespace FtpServer.Sessions
 					handle.Path.CloseWriteStream(session, handle.Stream, position, null);
 				else
 					handle.Path.CloseReadStream(session, handle.Stream, position, null);
+				session.Site.GetSiteMonitor().Increment(handle.Writing ? MonitorCounter.FilesUploaded : MonitorCounter.FilesDownloaded, MonitorProtocol.SSH);
+				session.Site.GetSiteMonitor().Add(handle.Writing ? MonitorCounter.BytesUploaded : MonitorCounter.BytesDownloaded, MonitorProtocol.SSH, (int)handle.Moved);
 			}
 			return true;
 		}
@@ -280,6 +284,7 @@ namespace FtpServer.Sessions
 			}
 			if (total == 0)
 				return Status(id, FX_EOF, "End of file");
+			handle.Moved += total;
 			SshPacketBuilder reply = Reply(FXP_DATA, id);
 			reply.WriteUInt32(total);
 			byte[] data = new byte[total];
@@ -296,6 +301,7 @@ namespace FtpServer.Sessions
 			if (stream.CanSeek && stream.Position != offset)
 				stream.Seek(offset, SeekOrigin.Begin);
 			stream.Write(data, 0, data.Length);
+			handle.Moved += data.Length;
 			return Status(id, FX_OK, "");
 		}
 
