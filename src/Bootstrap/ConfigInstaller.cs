@@ -5,6 +5,7 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Text.RegularExpressions;
 
+using BackupManagement;
 using EnterpriseDT.Util.License;
 using ErrorEventArgs = Scripting.Events.ErrorEventArgs;
 using Scripting.Files;
@@ -26,6 +27,7 @@ namespace Bootstrap
 		private string configPath;
 		private string managerPath;
 		private bool needsActivationKey;
+		private bool backedUp;
 		private string scriptsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts");
 
 		/// <summary>
@@ -114,11 +116,19 @@ namespace Bootstrap
 
 		/// <summary>
 		/// Runs one script's statements (separated by lines holding only GO) in one transaction and
-		/// sets the database's version to the script's target version.
+		/// sets the database's version to the script's target version. Before the first script on an
+		/// existing database, old backups beside it go into its Backup folder and an update copy is made there.
 		/// </summary>
 		internal void RunScript(UpgradeScript upgrade)
 		{
 			Directory.CreateDirectory(configPath);
+			if (!backedUp && File.Exists(GetDatabasePath()))
+			{
+				BackupManager backup = new BackupManager(GetDatabasePath());
+				backup.MoveOldBackups();
+				backup.CreateUpdateBackup();
+			}
+			backedUp = true;
 			SqlScript script = new SqlScript(upgrade.FilePath(), upgrade.Content());
 			log.Info("Running {0} ({1})", script.FileName(), upgrade.Label());
 			using (DbConnection connection = Connect())

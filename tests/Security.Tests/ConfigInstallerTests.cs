@@ -5,6 +5,7 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using Bootstrap;
+using ServerConfig;
 using Xunit;
 
 namespace Security.Tests
@@ -33,10 +34,11 @@ namespace Security.Tests
             File.WriteAllText(Path.Combine(root, "Scripts", name), body);
         }
 
-        private void RunAll()
+        private void RunAll(ConfigInstaller with = null)
         {
-            foreach (var script in installer.GetScripts())
-                installer.RunScript(script);
+            with = with ?? installer;
+            foreach (var script in with.GetScripts())
+                with.RunScript(script);
         }
 
         private List<string> Query(string sql)
@@ -77,6 +79,21 @@ namespace Security.Tests
             RunAll();
             Assert.Equal(new[] { "1.0", "1.9", "1.10" }, Query("SELECT Name FROM Log ORDER BY rowid"));
             Assert.Equal("1.11.0", installer.GetDatabaseVersion().ToString());
+        }
+
+        [Fact]
+        public void UpgradeOfAnExistingDatabaseFirstMovesOldBackupsAndCopiesIt()
+        {
+            RunAll();
+            string config = Path.Combine(root, "config"), old = Path.Combine(config, "config_backup_1.sdf");
+            Assert.False(Directory.Exists(Path.Combine(config, "Backup")));
+            File.WriteAllText(old, "old");
+            Script("upgrade_1-0-0_to_1-1-0.sql", "INSERT INTO Log VALUES ('1.0')");
+            Script("upgrade_1-1-0_to_1-2-0.sql", "INSERT INTO Log VALUES ('1.1')");
+            RunAll(new ConfigInstaller(config, Path.Combine(root, "Scripts")));
+            Assert.False(File.Exists(old));
+            string[] backups = Directory.GetFiles(Path.Combine(config, "Backup"), "update_100_*.sdf");
+            Assert.Equal(new[] { "1.0.0", "old" }, backups.Select(f => File.ReadAllText(f) == "old" ? "old" : ConfigStore.ReadVersionFromFile(f, "{0}.{1}.{2}")).OrderBy(v => v));
         }
 
         [Fact]
