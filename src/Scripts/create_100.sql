@@ -448,6 +448,9 @@ GO
 INSERT INTO [PlugInType] ([PlugInTypeID], [Name]) VALUES (3, 'Administration')
 GO
 
+INSERT INTO [PlugInType] ([PlugInTypeID], [Name]) VALUES (4, 'Trigger')
+GO
+
 INSERT INTO [PlugInType] ([PlugInTypeID], [Name]) VALUES (7, 'IP Filter')
 GO
 
@@ -458,6 +461,9 @@ INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [System], [CreatedTime
 GO
 
 INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [ClassName], [System], [CreatedTime], [ModifiedTime]) VALUES ('ddd24c24-b988-4ac3-a887-73218d8d9346', 'Inbuilt IP filter', 7, 'EnterpriseDT.Net.FtpServer.Core.IPFilter', 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
+GO
+
+INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [ClassName], [System], [CreatedTime], [ModifiedTime]) VALUES ('88428040-73b3-4497-9b6d-69af2f1cc3c5', 'E-mail', 4, 'Email.EmailTrigger', 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
 GO
 
 INSERT INTO [NodeType] ([NodeTypeID], [Name], [CanHaveChildren], [System], [Visible], [PlugInID], [CreatedTime], [ModifiedTime]) VALUES ('7eb54ea4-4e76-4eb6-a702-f9b5b58fbd06', 'Virtual Folder', 1, 1, 1, 'd7fa591d-5b52-4869-b98f-4c39b619eda3', '2000-01-01 00:00:00', '2000-01-01 00:00:00')

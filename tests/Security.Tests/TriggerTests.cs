@@ -29,7 +29,6 @@ namespace Security.Tests
             FtpSessionTests.Execute(file, "UPDATE [Site] SET [FTPEnabled] = 1, [SFTPEnabled] = 0, [PortFTP] = @p0 WHERE [SiteID] = @p1", port, SystemGuids.DefaultSite);
             FtpSessionTests.Execute(file, "UPDATE [Site] SET [FTPEnabled] = 1, [SFTPEnabled] = 0, [PortFTP] = @p0 WHERE [SiteID] = @p1", adminPort, SystemGuids.AdminSite);
             FtpSessionTests.Execute(file, "UPDATE [Version] SET [Edition] = @p0", 3);
-            FtpSessionTests.Execute(file, "INSERT OR IGNORE INTO [PlugInType] ([PlugInTypeID], [Name]) VALUES (@p0, 'Trigger')", 4);
             FtpSessionTests.Execute(file, "INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [ClassName], [AssemblyPath], [System]) VALUES (@p0, 'Recorder', @p1, @p2, @p3, 0)",
                 Guid.NewGuid(), 4, typeof(Recorder).FullName, typeof(Recorder).Assembly.Location);
             Server server = new Server(file, "machine-1");
