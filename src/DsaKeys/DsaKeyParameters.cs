@@ -71,9 +71,9 @@ namespace DsaKeys {
             decoder.ExpectByte(2);
             byte[] generator = decoder.ReadValue();
             decoder.ExpectByte(2);
-            byte[] privateValue = decoder.ReadValue();
-            decoder.ExpectByte(2);
             byte[] publicValue = decoder.ReadValue();
+            decoder.ExpectByte(2);
+            byte[] privateValue = decoder.ReadValue();
             return new DsaKeyParameters(new BigInteger(prime), new BigInteger(subgroupOrder), new BigInteger(generator),
                                         new BigInteger(publicValue), new BigInteger(privateValue));
         }
@@ -93,9 +93,9 @@ namespace DsaKeys {
             s.WriteByte(2);
             s.WriteBytes(key.Generator.getBytes(true));
             s.WriteByte(2);
-            s.WriteBytes(key.GetPrivateValue().getBytes(true));
-            s.WriteByte(2);
             s.WriteBytes(key.PublicValue.getBytes(true));
+            s.WriteByte(2);
+            s.WriteBytes(key.GetPrivateValue().getBytes(true));
             byte[] buff = s.ToArray();
             encoder.WriteByte(48);
             encoder.WriteBytes(buff);

@@ -31,13 +31,13 @@ if ((dataType==WinAPIDataType.FILETIME)) {
 return 8; 
 }  
 if ((dataType==WinAPIDataType.LPBYTE)) { 
-return 4; 
+return System.IntPtr.Size; 
 }  
 if ((dataType==WinAPIDataType.LPSTR)) { 
-return 4; 
+return System.IntPtr.Size; 
 }  
 if ((dataType==WinAPIDataType.LPVOID)) { 
-return 4; 
+return System.IntPtr.Size; 
 }  
 throw new System.ApplicationException(("Unknown WinAPIDataType: " + dataType)); 
 } 
@@ -69,13 +69,13 @@ if ((dataType==WinAPIDataType.FILETIME)) {
 return value; 
 }  
 if ((dataType==WinAPIDataType.LPBYTE)) { 
-return new System.IntPtr(((int)(value))); 
+return new System.IntPtr(value); 
 }  
 if ((dataType==WinAPIDataType.LPSTR)) { 
-return new System.IntPtr(((int)(value))); 
+return new System.IntPtr(value); 
 }  
 if ((dataType==WinAPIDataType.LPVOID)) { 
-return new System.IntPtr(((int)(value))); 
+return new System.IntPtr(value); 
 }  
 throw new System.ApplicationException(("Unknown WinAPIDataType: " + dataType)); 
 } 

@@ -1,12 +1,19 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
 using App.Verification;
+using AsnReading;
+using AsnWriting;
+using DsaKeys;
+using EnterpriseDT.Mentalis.Security;
 using EnterpriseDT.Net.Ftp.Ssh;
 using EnterpriseDT.Net.Ssh.Tallelio.PKI;
+using NativeStructs;
 using PemReading;
 using PemWriting;
+using WinApiMarshalling;
 using X9pJpjdkRx5D78RkA0R;
 using Xunit;
 
@@ -143,6 +150,92 @@ namespace Security.Tests
                 // The same key taken from RSAParameters signs alike.
                 var fromParameters = new RSAKeyPair(p);
                 Assert.True(rsa.VerifyData(data, new SHA1CryptoServiceProvider(), fromParameters.SignSha1Digest(data)));
+            }
+        }
+
+        [Fact]
+        public void DsaKeyIsReadAndWrittenInTheStandardOrder()
+        {
+            using (var dsa = new DSACryptoServiceProvider(1024))
+            {
+                DSAParameters p = dsa.ExportParameters(true);
+                // A DSA private key file holds version, p, q, g, the public value y, then the private value x.
+                byte[][] parts = { new byte[] { 0 }, p.P, p.Q, p.G, p.Y, p.X };
+                var seq = new MemoryStream();
+                foreach (byte[] part in parts)
+                {
+                    byte[] der = DerInteger(new EnterpriseDT.Util.BigInteger(part).getBytes(true));
+                    seq.Write(der, 0, der.Length);
+                }
+
+                DsaKeyParameters key = DsaKeyParameters.ReadKey(new AsnDecoder(DerTagged(0x30, seq.ToArray())));
+                Assert.True(key.Generator.modPow(key.GetPrivateValue(), key.GetPrime()) == key.PublicValue);
+
+                var written = new AsnEncoder();
+                DsaKeyParameters.WriteKey(written, key);
+                var again = new AsnDecoder(written.ToArray());
+                again.ExpectByte(0x30);
+                again.ReadLength();
+                foreach (byte[] part in parts)
+                {
+                    again.ExpectByte(2);
+                    Assert.True(new EnterpriseDT.Util.BigInteger(part) == new EnterpriseDT.Util.BigInteger(again.ReadValue()));
+                }
+            }
+        }
+
+        private class HeaderPemWriter : PemKeyWriter
+        {
+            public void AddHeader(string name, string value)
+            {
+                Headers.Add(name, value);
+            }
+        }
+
+        [Fact]
+        public void LongPemHeaderIsFoldedInto64ColumnLines()
+        {
+            var writer = new HeaderPemWriter();
+            writer.SetLabel("RSA PRIVATE KEY");
+            writer.SetKeyData(new byte[] { 1, 2, 3 });
+            string value = new string('a', 100) + new string('b', 100);
+            writer.AddHeader("Comment", value);
+            var ms = new MemoryStream();
+            using (var sw = new StreamWriter(ms))
+            {
+                writer.WritePem(sw);
+            }
+
+            string text = Encoding.ASCII.GetString(ms.ToArray()).Replace("\r\n", "\n");
+            Assert.Contains("Comment: " + value.Substring(0, 55) + "\\\n" + value.Substring(55, 64) + "\\\n"
+                + value.Substring(119, 64) + "\\\n" + value.Substring(183) + "\n", text);
+        }
+
+        private class PointerRecord
+        {
+            [WinApiField(WinAPIDataType.DWORD)]
+            public int Size;
+
+            [WinApiField(WinAPIDataType.LPVOID)]
+            public IntPtr Data;
+        }
+
+        [Fact]
+        public void NativeRecordPointerIsReadWhole()
+        {
+            IntPtr block = Marshal.AllocHGlobal(16);
+            try
+            {
+                // In a 64-bit process each field takes 8 bytes.
+                Marshal.WriteInt64(block, 0, 5);
+                Marshal.WriteInt64(block, 8, 0x123456789L);
+                var record = (PointerRecord)NativeStructReader.ReadStruct(block, typeof(PointerRecord));
+                Assert.Equal(5, record.Size);
+                Assert.Equal(0x123456789L, record.Data.ToInt64());
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(block);
             }
         }
 
