@@ -149,7 +149,7 @@ namespace WindowsAccountTools
             {
                 // Subtree scope searches the whole directory below the bound entry, not just its
                 // immediate children.
-                DirectorySearcher oSearcher = new DirectorySearcher(deDC);
+                using DirectorySearcher oSearcher = new DirectorySearcher(deDC);
                 oSearcher.SearchScope = SearchScope.Subtree;
 
                 // fetch 500 entries at a time, to
@@ -352,11 +352,11 @@ namespace WindowsAccountTools
             // every path, including when an exception is thrown.
             using (deDC)
             {
-                // allow read-only servers
-                deDC.AuthenticationType = AuthenticationTypes.ReadonlyServer;
+                // allow read-only servers, keeping the secure authentication of the bind
+                deDC.AuthenticationType |= AuthenticationTypes.ReadonlyServer;
 
                 // search
-                DirectorySearcher oSearcher = new DirectorySearcher(deDC);
+                using DirectorySearcher oSearcher = new DirectorySearcher(deDC);
                 // The search covers the whole subtree under the host's default naming context.
                 oSearcher.SearchScope = SearchScope.Subtree;
 
@@ -421,7 +421,8 @@ namespace WindowsAccountTools
 
                 // Paging at 500 lets FindAll go past the server's per-query result limit, while
                 // SizeLimit still caps the total.
-                foreach (SearchResult oResult in oSearcher.FindAll())
+                using SearchResultCollection oResults = oSearcher.FindAll();
+                foreach (SearchResult oResult in oResults)
                 {
                     // Both counters advance before the entry is read, so a result that throws is
                     // still counted.
@@ -697,7 +698,7 @@ namespace WindowsAccountTools
 			{
 				// The user is located by sAMAccountName anywhere in the subtree below the domain
 				// root.
-				DirectorySearcher deSearch = new DirectorySearcher(deDomain);
+				using DirectorySearcher deSearch = new DirectorySearcher(deDomain);
 				deSearch.SearchScope = SearchScope.Subtree;
 				// The backslash is escaped first so that the escapes added for '*', '(', ')' and
 				// NUL are not escaped a second time.
