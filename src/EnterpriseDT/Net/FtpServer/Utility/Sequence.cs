@@ -180,7 +180,7 @@ namespace EnterpriseDT.Net.FtpServer.Utility
 				};
 			}
 
-			OnWorkerThread(updateFormDel);
+			OnGuiThread(updateFormDel);
 
 			Sleep(UpdateGUIDelayMillis);
 
