@@ -72,7 +72,7 @@ namespace Ssh2KeyFileFormats
 					{
 						break;
 					}
-					while (text.EndsWith("\\"))
+					while (text != null && text.EndsWith("\\"))
 					{
 						text = streamReader.ReadLine();
 					}

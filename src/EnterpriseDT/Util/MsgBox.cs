@@ -336,7 +336,8 @@ namespace EnterpriseDT.Util
             msgBox.Icon = MessageBoxIcon.Question;
             msgBox.Buttons = buttons;
             msgBox.DefaultButton = defaultButton;
-            return msgBox.ShowDialog(owner);
+            using (msgBox.form)
+                return msgBox.ShowDialog(owner);
         }
 
         /// <summary>
@@ -356,7 +357,8 @@ namespace EnterpriseDT.Util
             msgBox.Icon = MessageBoxIcon.Question;
             msgBox.Buttons = MessageBoxButtons.YesNo;
             msgBox.DefaultButton = MessageBoxDefaultButton.Button1;
-            return msgBox.ShowDialog(owner) == DialogResult.Yes;
+            using (msgBox.form)
+                return msgBox.ShowDialog(owner) == DialogResult.Yes;
         }
 
         /// <summary>
@@ -375,7 +377,8 @@ namespace EnterpriseDT.Util
             msgBox.Icon = MessageBoxIcon.Question;
             msgBox.Buttons = MessageBoxButtons.YesNo;
             msgBox.DefaultButton = MessageBoxDefaultButton.Button1;
-            return msgBox.ShowDialog(owner) == DialogResult.Yes;
+            using (msgBox.form)
+                return msgBox.ShowDialog(owner) == DialogResult.Yes;
         }
 
         /// <summary>
@@ -770,7 +773,8 @@ namespace EnterpriseDT.Util
             msgBox.Detail = detail;
             msgBox.ShowAgainTag = showAgainTag;
             // Blocks until the user closes the box and returns the form's DialogResult.
-            return msgBox.ShowDialog(owner);
+            using (msgBox.form)
+                return msgBox.ShowDialog(owner);
         }
 
         /// <summary>

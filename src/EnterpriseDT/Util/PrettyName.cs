@@ -66,6 +66,11 @@ namespace EnterpriseDT.Util {
 			            
 						prettyName.Append(' ');
 			        }
+				    else if (Char.IsUpper(rawName[i-1]) && Char.IsUpper(rawName[i]) &&
+			            (!allowConsecutiveCaps || (i < rawName.Length-1 && Char.IsLower(rawName[i+1])))) {
+
+			            prettyName.Append(' ');
+				    }
 				    else if (i < rawName.Length-1 &&
 			            !Char.IsDigit(rawName[i-1]) &&
 			            Char.IsDigit(rawName[i]) ) {
@@ -73,7 +78,7 @@ namespace EnterpriseDT.Util {
 			            prettyName.Append(' ');        
 				    }
 				    
-				    prettyName.Append(rawName[i]);
+				    prettyName.Append(rawName[i] == '_' ? ' ' : rawName[i]);
 				}        
 			}
 			
