@@ -39,7 +39,7 @@ namespace HttpProtocol
 		private string credentials;		// the Authorization value the session's user logged in with
 
 		/// <param name="isHttps">TLS on the connection</param>
-		/// <param name="secure">the listener's flag (the IP filter's action was not AllowAlways)</param>
+		/// <param name="secure">the listener's flag (the IP filter's action was AllowAlways)</param>
 		internal HttpSession(Site site, ProtocolHandler handler, Socket socket, bool isHttps, bool secure, ILogTag tag)
 			: base(site, handler, secure, tag)
 		{

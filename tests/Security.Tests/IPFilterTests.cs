@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -43,10 +44,17 @@ namespace Security.Tests
             AddRule(config, site, "10.0.0.1", IPFilterAction.Deny);
             AddRule(config, site, "10.0.1-5.7", IPFilterAction.Deny);
             AddRule(config, site, "10.0", IPFilterAction.Allow);
+            AddRule(config, site, "172.16-31", IPFilterAction.Deny);
+            AddRule(config, site, "192.1-5.7", IPFilterAction.Deny);
 
             // allow before deny: a matching allow rule wins, no match is allowed
             Assert.Equal(IPFilterAction.Allow, filter.GetFilterAction(IPAddress.Parse("10.0.0.1")));
             Assert.Equal(IPFilterAction.Allow, filter.GetFilterAction(IPAddress.Parse("10.9.9.9")));
+            // a mask of fewer parts with a range checks the address's leading parts
+            Assert.Equal(IPFilterAction.Deny, filter.GetFilterAction(IPAddress.Parse("172.20.0.1")));
+            Assert.Equal(IPFilterAction.Deny, filter.GetFilterAction(IPAddress.Parse("192.3.7.9")));
+            Assert.Equal(IPFilterAction.Allow, filter.GetFilterAction(IPAddress.Parse("172.32.0.1")));
+            Assert.Equal(IPFilterAction.Allow, filter.GetFilterAction(IPAddress.Parse("192.3.8.9")));
 
             site.IPFilterRow.IsDenyBeforeAllow = true;
             Assert.Equal(IPFilterAction.Deny, filter.GetFilterAction(IPAddress.Parse("10.0.0.1")));
@@ -124,6 +132,39 @@ namespace Security.Tests
                 AddRule(config, config.Site.FindBySiteID(site.SiteID), "127.0.0.1", IPFilterAction.Deny);
 
                 Assert.Equal("BLOCKED", Connect(port));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        // The listener's flag on the newest connection of a client from 127.0.0.1 (once it has its greeting).
+        private static bool ConnectionFlag(Site site, int port)
+        {
+            using (TcpClient client = new TcpClient())
+            {
+                client.Connect(IPAddress.Loopback, port);
+                client.GetStream().Read(new byte[256], 0, 256);
+                for (int i = 0; i < 100 && !site.GetActiveConnections().Any(c => c.GetRemoteEndPoint().Equals(client.Client.LocalEndPoint)); i++)
+                    Thread.Sleep(20);
+                return site.GetActiveConnections().Single(c => c.GetRemoteEndPoint().Equals(client.Client.LocalEndPoint)).IsSecure();
+            }
+        }
+
+        [Fact]
+        public void ListenerFlagsOnlyAlwaysAllowedClients()
+        {
+            Site site;
+            int port;
+            Server server = StartServer(out site, out port);
+            try
+            {
+                ConfigDataSet config = server.GetConfig();
+                site.IsTestMode = true;
+                Assert.False(ConnectionFlag(site, port));
+                AddRule(config, config.Site.FindBySiteID(site.SiteID), "127.0.0.1", IPFilterAction.AllowAlways);
+                Assert.True(ConnectionFlag(site, port));
             }
             finally
             {

@@ -179,7 +179,11 @@ namespace FtpServer.Listeners
 						log.Warn("Failed to set socket buffers: " + e.Message);
 					}
 
-					if (!sock.Connected) return;
+					if (!sock.Connected)
+					{
+						CloseSocket(ref sock);
+						return;
+					}
 
 					HandleConnection(sock, allowed, logTag);
 				}
@@ -222,7 +226,7 @@ namespace FtpServer.Listeners
 				lock (site.IPFilter)
 				{
 					action = site.IPFilter.GetFilterAction(remoteep.Address, User == null ? (Guid?)null : User.UserID);
-					allowed = (action != IPFilterAction.AllowAlways);
+					allowed = (action == IPFilterAction.AllowAlways);
 
 					// so why was the connection allowed or denied - for logging purposes
 					if (action != IPFilterAction.Deny)

@@ -493,14 +493,15 @@ namespace EnterpriseDT.Net.FtpServer.Core
             }
 
             string[] ips = addressString.Split('.');         
-            if (ips.Length != masks.Length)
+            if (ips.Length < masks.Length)
             {
                 // Address doesn't match and in-line 
-                // masks are the wrong length
+                // masks are too long
                 return false;
             }
 
-            for (int i = 0; i < ips.Length; i++)
+            // A shorter mask checks the address's leading parts
+            for (int i = 0; i < masks.Length; i++)
             {
                 string ip = ips[i];
                 string mask2 = masks[i];
