@@ -235,35 +235,38 @@ namespace IpFilterPlugin
             string allowAlwaysReason = null;
 
             // Loop through filters
-            foreach (string filterName in filters.Keys)
+            lock (filters)
             {
-                try
+                foreach (string filterName in filters.Keys)
                 {
-                    IFtpIpFilter filter = filters[filterName];
-                    IPFilterAction action = filter is IFtpIpFilterPlugin ? 
-                        ((IFtpIpFilterPlugin)filter).GetFilterAction(address, userID) :
-                        filter.GetFilterAction(address);
-
-                    switch (action)
+                    try
                     {
-                        case IPFilterAction.Allow:
-                            allow = true;
-                            allowReason = filter.Reason;
-                            break;
-                        case IPFilterAction.AllowAlways:
-                            always = true;
-                            allowAlwaysReason = filter.Reason;
-                            break;
-                        case IPFilterAction.Deny:
-                            deny = true;
-                            denyReason = filter.Reason;
-                            break;
+                        IFtpIpFilter filter = filters[filterName];
+                        IPFilterAction action = filter is IFtpIpFilterPlugin ? 
+                            ((IFtpIpFilterPlugin)filter).GetFilterAction(address, userID) :
+                            filter.GetFilterAction(address);
+
+                        switch (action)
+                        {
+                            case IPFilterAction.Allow:
+                                allow = true;
+                                allowReason = filter.Reason;
+                                break;
+                            case IPFilterAction.AllowAlways:
+                                always = true;
+                                allowAlwaysReason = filter.Reason;
+                                break;
+                            case IPFilterAction.Deny:
+                                deny = true;
+                                denyReason = filter.Reason;
+                                break;
+                        }
                     }
-                }
-                catch (Exception ex)
-                {
-                    log.Warn("Error while executing IP filter, {0}, was evaluating {1}: {2}",
-                        ex, filterName, address, ex.Message);
+                    catch (Exception ex)
+                    {
+                        log.Warn("Error while executing IP filter, {0}, was evaluating {1}: {2}",
+                            ex, filterName, address, ex.Message);
+                    }
                 }
             }
 

@@ -408,6 +408,12 @@ namespace IpFilterResolver
 		{
 			lock (_rules)
 			{
+				// the rule was changed or removed while its name was resolved
+				if (!_rules.Contains(data))
+				{
+					return;
+				}
+
 				// take note of current addresses so we can remove at the end
 				List<IPAddress> currentAddressSet = new List<IPAddress>(data.Addresses);
 

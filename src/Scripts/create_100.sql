@@ -460,7 +460,7 @@ GO
 INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [System], [CreatedTime], [ModifiedTime]) VALUES ('da35b800-b581-4632-954d-7b316d6334c6', 'Admin API', 3, 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
 GO
 
-INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [ClassName], [System], [CreatedTime], [ModifiedTime]) VALUES ('ddd24c24-b988-4ac3-a887-73218d8d9346', 'Inbuilt IP filter', 7, 'EnterpriseDT.Net.FtpServer.Core.IPFilter', 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
+INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [ClassName], [System], [CreatedTime], [ModifiedTime]) VALUES ('08e35e36-d7fe-435d-b93a-26dd8bbea6f7', 'Inbuilt IP filter', 7, 'EnterpriseDT.Net.FtpServer.Core.IPFilter', 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')
 GO
 
 INSERT INTO [PlugIn] ([PlugInID], [Name], [PlugInTypeID], [ClassName], [System], [CreatedTime], [ModifiedTime]) VALUES ('88428040-73b3-4497-9b6d-69af2f1cc3c5', 'E-mail', 4, 'Email.EmailTrigger', 1, '2000-01-01 00:00:00', '2000-01-01 00:00:00')

@@ -35,6 +35,7 @@ namespace EnterpriseDT.Net.FtpServer.Core {
         private static readonly Guid loginWebApp;
         private static readonly Guid scriptCommandPlugIn;
         private static readonly Guid loginFolder;
+        private static readonly Guid ipFilterInbuilt;
         private static readonly Guid scriptUserConfig;
 
         public static Guid VirtualFolder { [MethodImpl(MethodImplOptions.NoInlining)]get { return virtualFolder; }}
@@ -98,7 +99,7 @@ namespace EnterpriseDT.Net.FtpServer.Core {
 
         public static Guid LoginFolder { [MethodImpl(MethodImplOptions.NoInlining)]get { return loginFolder; }}
 
-        public static Guid IPFilterInbuilt { [MethodImpl(MethodImplOptions.NoInlining)]get { return loginFolder; }}
+        public static Guid IPFilterInbuilt { [MethodImpl(MethodImplOptions.NoInlining)]get { return ipFilterInbuilt; }}
 
         public static Guid ScriptUserConfig { [MethodImpl(MethodImplOptions.NoInlining)]get { return scriptUserConfig; }}
 
@@ -135,6 +136,7 @@ namespace EnterpriseDT.Net.FtpServer.Core {
             loginWebApp = new Guid("e5c1936d-4368-4b79-a136-d5ae71c00b17");
             scriptCommandPlugIn = new Guid("47cced9b-a481-4a18-af5e-f210987896af");
             loginFolder = new Guid("ddd24c24-b988-4ac3-a887-73218d8d9346");
+            ipFilterInbuilt = new Guid("08e35e36-d7fe-435d-b93a-26dd8bbea6f7");
             scriptUserConfig = new Guid("777F9AD7-94C2-4E89-8EA1-F2ABE8DC5A62");
         }
     }
