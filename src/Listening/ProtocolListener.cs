@@ -270,6 +270,14 @@ namespace Listening
                                 string errString = "Failed to listen on port " + this.port + " on interface " + listenIp;
                             log.Error("{0}: {1}", null, errString, e.Message);
                             errors.Add(errString);
+
+                                try
+                                {
+                                    socket.Close();
+                                }
+                                catch
+                                {
+                                }
                         }
                     }
 

@@ -225,6 +225,18 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void PerUserLimitCountsTheUsersOtherSessions()
+        {
+            Row.MaxConnectionsPerUser = 1;
+            using (Client first = new Client(port).Login())
+            using (Client second = new Client(port))
+            {
+                second.Send("USER alice");
+                Assert.StartsWith("421 ", second.Send("PASS secret"));
+            }
+        }
+
+        [Fact]
         public void NonLocalClientGetsRestrictedModeWithoutLicence()
         {
             using (Client client = new Client(port, "127.0.0.2"))

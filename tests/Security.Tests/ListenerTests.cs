@@ -1,6 +1,8 @@
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using App.Listeners;
+using EnterpriseDT.Net.FtpServer.Core;
 using FtpHandling;
 using Listening;
 using ProcessIdentity;
@@ -37,6 +39,32 @@ namespace Security.Tests
 
             var refused = Assert.Throws<SocketException>(() => new TcpClient().Connect(IPAddress.Loopback, port));
             Assert.Equal(SocketError.ConnectionRefused, refused.SocketErrorCode);
+        }
+
+        [Fact]
+        public void SiteListensOnItsFtpAndSftpPortsAndItsStopClosesLiveSessions()
+        {
+            int ftp = FtpSessionTests.FreePort(), sftp = FtpSessionTests.FreePort();
+            string file = ConfigDatabaseTests.CreateDatabase();
+            FtpSessionTests.Execute(file, "UPDATE [Site] SET [SFTPEnabled] = 0");
+            FtpSessionTests.Execute(file, "UPDATE [Site] SET [PortFTP] = @p0, [SFTPEnabled] = 1, [PortSFTP] = @p1 WHERE [SiteID] = @p2", ftp, sftp, SystemGuids.DefaultSite);
+            Server server = new Server(file, "machine-1");
+            server.Start();
+            try
+            {
+                using (TcpClient ssh = new TcpClient("127.0.0.1", sftp) { ReceiveTimeout = 10000 })
+                using (FtpSessionTests.Client client = new FtpSessionTests.Client(ftp))
+                {
+                    Assert.StartsWith("SSH-2.0-", new StreamReader(ssh.GetStream()).ReadLine());
+                    Assert.StartsWith("220 ", client.Greeting);
+                    server.RemoveSite(SystemGuids.DefaultSite);
+                    Assert.Null(client.Read());
+                }
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
     }
 }
