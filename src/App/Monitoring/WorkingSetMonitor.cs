@@ -44,23 +44,25 @@ namespace App.Monitoring
             {
                 Logger.SetTag(logTag);
                 Process currentProcess = Process.GetCurrentProcess();
-                PerformanceCounter counter = new PerformanceCounter("Process", "Working Set", currentProcess.ProcessName);
-                while (IsStarted())
+                using (PerformanceCounter counter = new PerformanceCounter("Process", "Working Set", currentProcess.ProcessName))
                 {
-                    try
+                    while (IsStarted())
                     {
-                        if (log.DebugEnabled)
+                        try
                         {
-                            int ws = (int)counter.NextValue();
-                            StringBuilder sb = new StringBuilder("Working Set: ")
-                                .Append(ws);
-                            log.Debug(sb.ToString());
+                            if (log.DebugEnabled)
+                            {
+                                int ws = (int)counter.NextValue();
+                                StringBuilder sb = new StringBuilder("Working Set: ")
+                                    .Append(ws);
+                                log.Debug(sb.ToString());
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            log.Error("Error in MetronomeThread: " + ex.Message);
                         }
                         stopEvent.WaitOne(1000, false);
-                    }
-                    catch (Exception ex)
-                    {
-                        log.Error("Error in MetronomeThread: " + ex.Message);
                     }
                 }
             }

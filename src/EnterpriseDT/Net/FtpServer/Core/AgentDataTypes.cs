@@ -164,7 +164,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 					break;
 			}
 		
-			return  protocolName + " - " + counter;
+			return  protocolName + " - " + PrettyName.GetPrettyName(counter.ToString());
 		}
 	}
 

@@ -623,13 +623,16 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				triggerManager.StopTimer();
 
 				// Stop sites
-				foreach ( Site site in sites )
+				lock ( sites )
 				{
-					site.CloseInactiveSessions();
-					site.Stop();
-					site.DetachMonitor();
+					foreach ( Site site in sites )
+					{
+						site.CloseInactiveSessions();
+						site.Stop();
+						site.DetachMonitor();
+					}
+					sites.Clear();
 				}
-				sites.Clear();
 
 				// Stop timeout thread
 				timeoutThread.StopThread();	
@@ -876,9 +879,12 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		internal int GetTotalNumConnections()
 		{
 			int numConnections = 0;
-			foreach ( Site site in sites )
+			lock ( sites )
 			{
-				numConnections += site.GetTotalNumConnections();
+				foreach ( Site site in sites )
+				{
+					numConnections += site.GetTotalNumConnections();
+				}
 			}
 			return numConnections;
 		}
@@ -942,11 +948,14 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		public SiteStatus[] GetSiteStatuses()
 		{
 			List<SiteStatus> statuses = new List<SiteStatus>();
-			foreach ( Site site in sites )
+			lock ( sites )
 			{
-				List<ProtocolStatus> protocolStatuses = new List<ProtocolStatus>();
-				protocolStatuses.AddRange( site.GetProtocolStatuses().Values );
-				statuses.Add( new SiteStatus( site.SiteID, protocolStatuses.ToArray() ) );
+				foreach ( Site site in sites )
+				{
+					List<ProtocolStatus> protocolStatuses = new List<ProtocolStatus>();
+					protocolStatuses.AddRange( site.GetProtocolStatuses().Values );
+					statuses.Add( new SiteStatus( site.SiteID, protocolStatuses.ToArray() ) );
+				}
 			}
 			return statuses.ToArray();
 		}
@@ -991,15 +1000,19 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		/// creating the file.</exception>
 		public FileStream CreateTempFile( string pattern )
 		{
-			string filename = GetTempFilePath( pattern );
-			try
+			// the name is chosen and the file created under one lock
+			lock ( tempDirectoryLock )
 			{
-				return File.Create( filename );
-			}
-			catch ( Exception e )
-			{
-				throw new ServerErrorException( e,
-					"Could not create temporary file {0}", filename );
+				string filename = GetTempFilePath( pattern );
+				try
+				{
+					return File.Create( filename );
+				}
+				catch ( Exception e )
+				{
+					throw new ServerErrorException( e,
+						"Could not create temporary file {0}", filename );
+				}
 			}
 		}
 
@@ -1070,11 +1083,14 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		/// <returns>whether a port is being listened to by any site.</returns>
 		public bool IsPortListening( int portNumber )
 		{
-			foreach ( Site site in sites )
+			lock ( sites )
 			{
-				if ( site.IsPortListening( portNumber ) )
+				foreach ( Site site in sites )
 				{
-					return true;
+					if ( site.IsPortListening( portNumber ) )
+					{
+						return true;
+					}
 				}
 			}
 			return false;

@@ -61,7 +61,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		/// </summary>
 		public override string ToString()
 		{
-			return string.Format("{0} - {1} rejection(s) since {2}", ipAddress, rejectCount, time.ToString("y-M-d h:m:s"));
+			return string.Format("{0} - {1} rejection(s) since {2}", ipAddress, rejectCount, time.ToString("yyyy-MM-dd HH:mm:ss"));
 		}
 	}
 }

@@ -148,22 +148,26 @@ namespace EnterpriseDT.Net.FtpServer.Utility
 
             string query = "SELECT * FROM Win32_NetworkAdapterConfiguration Where IPEnabled = True";
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
-            ManagementObjectCollection moc = searcher.Get();
-
-            foreach (ManagementObject mo in moc)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(query))
+            using (ManagementObjectCollection moc = searcher.Get())
             {
-                Object o = mo["IPAddress"];
-                if (o == null) continue;
-
-                foreach (string anAddress in (string[])o)
+                foreach (ManagementObject mo in moc)
                 {
-                    IPAddress ip;
-                    // With includeIPV6 false, strings that fail to parse and IPv6 addresses are
-                    // both dropped; with true, every string is kept unchecked.
-                    if (includeIPV6 || IPAddress.TryParse(anAddress, out ip) && ip.AddressFamily != AddressFamily.InterNetworkV6)
+                    using (mo)
                     {
-                        list.Add(anAddress);
+                        Object o = mo["IPAddress"];
+                        if (o == null) continue;
+
+                        foreach (string anAddress in (string[])o)
+                        {
+                            IPAddress ip;
+                            // With includeIPV6 false, strings that fail to parse and IPv6 addresses are
+                            // both dropped; with true, every string is kept unchecked.
+                            if (includeIPV6 || IPAddress.TryParse(anAddress, out ip) && ip.AddressFamily != AddressFamily.InterNetworkV6)
+                            {
+                                list.Add(anAddress);
+                            }
+                        }
                     }
                 }
             }

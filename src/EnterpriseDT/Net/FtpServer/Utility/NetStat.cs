@@ -46,7 +46,7 @@ namespace EnterpriseDT.Net.FtpServer.Utility
                     // Only a zero result means the table was written; otherwise no rows are read
                     // and an empty table is returned.
                     if (IpHelper.GetExtendedTcpTable(
-                        tcpTable, ref tcpTableLength, true, 2, IpHelper.TcpTableType.OwnerPidAll, 0) == 0)
+                        tcpTable, ref tcpTableLength, sorted, 2, IpHelper.TcpTableType.OwnerPidAll, 0) == 0)
                     {
                         IpHelper.TcpTable rowsContainment = (IpHelper.TcpTable)Marshal.PtrToStructure(tcpTable, typeof(IpHelper.TcpTable));
                         // The rows begin right after the leading count, so the first one sits at
@@ -92,7 +92,7 @@ namespace EnterpriseDT.Net.FtpServer.Utility
                 try
                 {
                     udpTable = Marshal.AllocHGlobal(udpTableLength);
-                    if (IpHelper.GetExtendedUdpTable(udpTable, ref udpTableLength, true, 2, 
+                    if (IpHelper.GetExtendedUdpTable(udpTable, ref udpTableLength, sorted, 2, 
                         IpHelper.UdpTableType.OwnerPid, 0) == 0)
                     {
                         IpHelper.UdpTable rowsContainment = (IpHelper.UdpTable)Marshal.PtrToStructure(udpTable, typeof(IpHelper.UdpTable));
