@@ -114,6 +114,7 @@ namespace BackupManagement
 			string namePart = PathForNewBackup (commandType, versionPart, DateTime.Now);
 			
 			File.Copy (this.sdfName, namePart);
+			File.SetLastWriteTime (namePart, DateTime.Now);
 			log.Debug ("Copied backup {0} to {1}", this.sdfName, namePart);
 			
 			//

@@ -315,6 +315,7 @@ internal class ConfigStore
         {
           log.Error("Configuration overwrite error", cex);
           log.Error(dataSet.GetErrors());
+          throw;
         }
         finally
         {
@@ -460,9 +461,11 @@ internal class ConfigStore
       foreach(DataTable dt in tables)
       {
         log.Debug("Deleting all rows from {0}", dt.TableName);
-        IDbCommand command=tableAdapterManager.Connection.CreateCommand();
-        command.CommandText="DELETE FROM [" + dt.TableName + "]";
-        command.ExecuteNonQuery();
+        using(IDbCommand command=tableAdapterManager.Connection.CreateCommand())
+        {
+          command.CommandText="DELETE FROM [" + dt.TableName + "]";
+          command.ExecuteNonQuery();
+        }
       }
     }
 
@@ -479,9 +482,11 @@ internal class ConfigStore
             if (dc.AllowDBNull)
             {
               log.Debug("Setting {0}.{1} to null", dt.TableName, dc.ColumnName);
-              IDbCommand command=tableAdapterManager.Connection.CreateCommand();
-              command.CommandText="UPDATE [" + dt.TableName + "] SET [" + dc.ColumnName + "]=NULL";
-              command.ExecuteNonQuery();
+              using(IDbCommand command=tableAdapterManager.Connection.CreateCommand())
+              {
+                command.CommandText="UPDATE [" + dt.TableName + "] SET [" + dc.ColumnName + "]=NULL";
+                command.ExecuteNonQuery();
+              }
             }
           }
         }
@@ -759,9 +764,11 @@ internal class ConfigStore
       using(IDbCommand command=connection.CreateCommand())
       {
         command.CommandText="SELECT Major, Middle, Minor FROM Version";
-        IDataReader reader=command.ExecuteReader();
-        reader.Read();
-        return string.Format(format, reader["Major"], reader["Middle"], reader["Minor"]);
+        using(IDataReader reader=command.ExecuteReader())
+        {
+          reader.Read();
+          return string.Format(format, reader["Major"], reader["Middle"], reader["Minor"]);
+        }
       }
     }
   }

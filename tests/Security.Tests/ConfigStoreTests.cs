@@ -28,6 +28,34 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void DailyBackupOfAnOlderDatabaseIsMadeOnlyOnceADay()
+        {
+            string file = ConfigDatabaseTests.CreateDatabase();
+            File.SetLastWriteTime(file, DateTime.Now.AddDays(-3));
+            BackupManagement.BackupManager backups = new BackupManagement.BackupManager(file);
+
+            Assert.NotNull(backups.CreateDailyBackup());
+            Assert.Null(backups.CreateDailyBackup());
+        }
+
+        [Fact]
+        public void OverwriteWithRowsBreakingAConstraintKeepsTheDatabase()
+        {
+            string file = ConfigDatabaseTests.CreateDatabase();
+            ConfigStore store = new ConfigStore(file, "machine-1", true);
+            int users = store.GetDataSet().User.Count;
+            ConfigDataSet source = new ConfigStore(ConfigDatabaseTests.CreateDatabase(), "machine-1", true).GetDataSet();
+            source.Membership.Constraints.Remove("FK_Group_Membership");
+            source.Membership[0].GroupID = Guid.NewGuid();
+
+            Assert.ThrowsAny<Exception>(() => store.OverwriteWith(source));
+
+            ConfigDataSet reread = new ConfigStore(file, "machine-1", true).GetDataSet();
+            Assert.Equal(users, reread.User.Count);
+            Assert.NotNull(reread.Group.FindByGroupID(store.GetDataSet().Membership[0].GroupID));
+        }
+
+        [Fact]
         public void ChangedRowSavesAndReadsBackAfterFreshLoad()
         {
             string file = ConfigDatabaseTests.CreateDatabase();

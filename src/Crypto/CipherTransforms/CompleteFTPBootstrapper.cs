@@ -368,6 +368,7 @@ namespace ConfigBackups
 			string baseName = PathFormatter.KkZP4l6ttg(configPath, "{0}{1}{2}");
 			string backupPath = GetUniqueBackupPath(backupType, baseName, System.DateTime.Now);
 			System.IO.File.Copy(configPath, backupPath);
+			System.IO.File.SetLastWriteTime(backupPath, System.DateTime.Now);
 			log.Debug("Copied backup {0} to {1}", new object[] { configPath, backupPath });
 			List<System.IO.FileInfo> backups = GetBackupFiles(backupDirectory, backupType + "_*.sdf");
 			while (backups.Count > MaxBackups)
