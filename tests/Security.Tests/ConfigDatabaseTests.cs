@@ -86,5 +86,20 @@ namespace Security.Tests
             Assert.Null(reread.Membership.FindByUserIDGroupID(userID, groupID));
             Assert.NotNull(reread.TrashHeap2.FindByTableIDRowID1RowID2(9, userID, groupID));
         }
+
+        [Fact]
+        public void NewSiteAfterADeletedSiteTakesTheRemainingSiteAndFreedPortsWithLocalTimes()
+        {
+            ConfigDataSet config = new ServerConfig.ConfigStore(CreateDatabase(), "machine-1", true).GetDataSet();
+            ConfigDataSet.SiteRow first = config.NonSystemSites[0];
+            ConfigDataSet.SiteRow second = config.Site.NewSiteRow();
+            config.Site.Rows.Add(second);
+
+            config.SystemSite.PortFTP = 2121;
+            Assert.True(config.SystemSite.ModifiedTime >= second.ModifiedTime);
+            first.Delete();
+            Assert.Same(second, config.MostRecentlyModifiedSite);
+            Assert.Equal(21, config.Site.NewSiteRow().PortFTP);
+        }
     }
 }

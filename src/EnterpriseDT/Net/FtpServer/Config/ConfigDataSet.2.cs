@@ -86,6 +86,9 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 for (int port = minPort; port < 65536; port+=1000) {
                     bool used = false;
                     foreach (SiteRow s in sites.Rows) {
+                        if (s.RowState==DataRowState.Deleted) {
+                            continue;
+                        }
                         if (port==s.PortFTP || port==s.PortFTPSImplicit || port==s.PortHTTP || port==s.PortHTTPS || port==s.PortSFTP) {
                             used = true;
                             break;
@@ -218,8 +221,9 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                         tables.Add(t);
                     }
                 }
-                // order the tables by their dependencies
+                // order the tables by their dependencies, parents first
                 tables = OrderTables(tables);
+                tables.Reverse();
                 // output drop statements in the reverse order
                 if (generateDrop) {
                     tables.Reverse();
@@ -517,7 +521,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 return null;
             }
             if (c.DataType == typeof(string)) {
-                return "\\" + c.DefaultValue + "\\";
+                return "'" + Escape(c.DefaultValue.ToString()) + "'";
             } else if (c.DataType == typeof(bool)) {
                 return (!(bool)c.DefaultValue ? "0" : "1");
             } else if (c.DataType == typeof(int)) {

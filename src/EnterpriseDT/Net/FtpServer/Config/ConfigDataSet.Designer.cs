@@ -227,7 +227,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
             get {
                 SiteRow latestSiteRow = null;
                 foreach (SiteRow siteRow in Site.Rows) {
-                    if (siteRow.System) { continue; }
+                    if ((siteRow.RowState == System.Data.DataRowState.Deleted) || siteRow.System) { continue; }
                     if (latestSiteRow == null) {
                         latestSiteRow = siteRow;
                     } else if (latestSiteRow.ModifiedTime < siteRow.ModifiedTime) {
@@ -417,7 +417,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
             }
             try {
                 if (timestampingEnabled && (e.Action == System.Data.DataRowAction.Change) && e.Row.Table.Columns.Contains("ModifiedTime")) {
-                    e.Row["ModifiedTime"] = System.DateTime.UtcNow;
+                    e.Row["ModifiedTime"] = System.DateTime.Now;
                 }
                 if (relationsChanged != null) {
                     if ((e.Row is ServerRow) && e.Row.HasVersion(System.Data.DataRowVersion.Original) && e.Row.HasVersion(System.Data.DataRowVersion.Current)) {
