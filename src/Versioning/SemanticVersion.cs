@@ -115,6 +115,8 @@ namespace Versioning
 
 		[MethodImpl(MethodImplOptions.NoInlining)] public static bool operator == (SemanticVersion versionNumber1, SemanticVersion versionNumber2)
 		{
+			if ((object)versionNumber1 == null || (object)versionNumber2 == null)
+				return (object)versionNumber1 == (object)versionNumber2;
 			int difference = versionNumber1.CompareTo( versionNumber2 );
 			if ( difference == 0)
 				return true;
@@ -124,6 +126,8 @@ namespace Versioning
 
 		[MethodImpl(MethodImplOptions.NoInlining)] public static bool operator != (SemanticVersion versionNumber1, SemanticVersion versionNumber2)
 		{
+			if ((object)versionNumber1 == null || (object)versionNumber2 == null)
+				return (object)versionNumber1 != (object)versionNumber2;
 			int difference = versionNumber1.CompareTo( versionNumber2 );
 			if ( difference != 0)
 				return true;

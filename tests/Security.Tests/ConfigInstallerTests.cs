@@ -97,6 +97,15 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void VersionEqualsNullOnlyWhenNull()
+        {
+            Versioning.SemanticVersion version = installer.GetDatabaseVersion(), none = null;
+            Assert.False(version == null);
+            Assert.True(version != null);
+            Assert.True(none == null);
+        }
+
+        [Fact]
         public void FailingStatementIsReportedAndLeavesTheVersion()
         {
             RunAll();

@@ -215,7 +215,7 @@ namespace EnterpriseDT.Util{
 			bool lastArg = (argpos == arguments.Length);
 			// Only text that starts with the marker and is longer than one character counts as an
 			// option. A bare "-" or a plain word falls to the invalid-syntax branch.
-			if(thisArg[0] == m_optionMarker && thisArg.Length > 1){
+			if(thisArg.Length > 1 && thisArg[0] == m_optionMarker){
 
 				//it is an option
 				char optchar = thisArg[1];

@@ -12,7 +12,7 @@ namespace Scripting.Upgrade
 
 		static UpgradeScript()
 		{
-			fileNamePattern = new Regex(@"upgrade_(?<F1>[0-9]+)-(?<F2>[0-9]+)-(?<F3>[0-9]+)_to_(?<T1>[0-9]+)-(?<T2>[0-9]+)-(?<T3>[0-9]+)\.sql");
+			fileNamePattern = new Regex(@"^upgrade_(?<F1>[0-9]+)-(?<F2>[0-9]+)-(?<F3>[0-9]+)_to_(?<T1>[0-9]+)-(?<T2>[0-9]+)-(?<T3>[0-9]+)\.sql$");
 		}
 
 		internal UpgradeScript(string path)
