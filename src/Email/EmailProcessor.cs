@@ -92,6 +92,7 @@ namespace Email {
 						smtpClient.Credentials = null;
 				} catch (Exception ex) {
 					log.Error("Failed to set up SMTP client: " + ex.Message);
+					throw;
 				}
 			}
 		}
@@ -103,6 +104,7 @@ namespace Email {
 					log.Warn("Message queue full ({0} messages): discarding oldest message ('{1}'). Check SMTP settings and SMTP server.", null, 1000, discardedMsg.Subject);
 				}
 				messageQueue.Enqueue(d);
+				queueEmpty.Reset();
 				messageAvailable.Set();
 				if (!threadStarted) {
 					threadStarted = true;
@@ -133,15 +135,16 @@ namespace Email {
 
 					if (mailMessage != null) {
 						lock (clientLock) {
-							if (smtpClient == null) SetupClient();
-
 							// Send message
 							try {
+								if (smtpClient == null) SetupClient();
 								log.Info("Sending notification to {0} (timeout={1}s): Subject={2}", mailMessage.To, smtpClient.Timeout/1000, mailMessage.Subject);
 								smtpClient.Send(mailMessage);
 								log.Debug("Notification sent to {0}", mailMessage.To);
 							} catch (Exception ex) {
 								log.Error("Error sending e-mail notification to {0}", ex, mailMessage.To);
+							} finally {
+								mailMessage.Dispose();
 							}
 						} // lock
 					} else {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using EnterpriseDT.Net.FtpServer.Core;
 using Xunit;
@@ -36,6 +37,31 @@ namespace Security.Tests
             {
                 smtp.Stop();
                 server.Stop();
+            }
+        }
+
+        // A message queued while the worker waits idle (after a first message failed: no server) is still sent
+        // when Dispose follows at once: Dispose waits for it.
+        [Fact]
+        public void DisposeSendsTheMessageQueuedJustBefore()
+        {
+            TcpListener smtp = new TcpListener(IPAddress.Loopback, 0);
+            smtp.Start();
+            try
+            {
+                Email.EmailProcessor processor = new Email.EmailProcessor(new EnterpriseDT.Util.Debug.LogTag("Test"));
+                processor.EmailConfig = new Notification.NotificationInfo();
+                processor.QueueMessage(new System.Net.Mail.MailMessage("server@localhost", "admin@localhost", "first", "body"));
+                Thread.Sleep(200);
+                processor.EmailConfig = new Notification.NotificationInfo { SmtpServer = "127.0.0.1", SmtpPort = ((IPEndPoint)smtp.LocalEndpoint).Port };
+                Task<List<string>> received = Task.Factory.StartNew(() => ReceiveSubjects(smtp), TaskCreationOptions.LongRunning);
+                processor.QueueMessage(new System.Net.Mail.MailMessage("server@localhost", "admin@localhost", "last", "body"));
+                processor.Dispose();
+                Assert.Equal(new[] { "last" }, received.Result);
+            }
+            finally
+            {
+                smtp.Stop();
             }
         }
 
