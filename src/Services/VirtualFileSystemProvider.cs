@@ -253,41 +253,44 @@ namespace Services
         /// <returns>The node object; throws if it doesn't exist</returns>
         public FileSystemNode GetNode(ISession session, Guid id)
         {
-            // make sure the node is cached
-            if (!this.nodes.ContainsKey(id))
+            lock (this.nodes)
             {
-                // find the node in the database
-                ConfigDataSet.NodeRow rowNode = this.GetConfigData().Node.FindByNodeID(id);
-                if (rowNode == null)
+                // make sure the node is cached
+                if (!this.nodes.ContainsKey(id))
                 {
-                    throw new ServerErrorException("Could not find node with ID {0}", id);
-                }
-
-                // find the node type
-                NodeTypeInfo nodeType = this.GetNodeType(rowNode.NodeTypeID);
-                if (nodeType == null)
-                {
-                    throw new ServerErrorException("Could not find node-type with ID {0}", rowNode.NodeTypeID);
-                }
-
-                // create the node
-                FileSystemNode node = new FileSystemNode();
-
-                // configure it
-                node.SetProvider(this);
-                node.SetRow(rowNode);
-
-                // cache the node
-                this.nodes[id] = node;
-                lock (this.rootNodes)
-                {
-                    if (rowNode.IsParentNodeIDNull() && this.rootNodes != null && !this.rootNodes.ContainsKey(id))
+                    // find the node in the database
+                    ConfigDataSet.NodeRow rowNode = this.GetConfigData().Node.FindByNodeID(id);
+                    if (rowNode == null)
                     {
-                        this.rootNodes[id] = node;
+                        throw new ServerErrorException("Could not find node with ID {0}", id);
+                    }
+
+                    // find the node type
+                    NodeTypeInfo nodeType = this.GetNodeType(rowNode.NodeTypeID);
+                    if (nodeType == null)
+                    {
+                        throw new ServerErrorException("Could not find node-type with ID {0}", rowNode.NodeTypeID);
+                    }
+
+                    // create the node
+                    FileSystemNode node = new FileSystemNode();
+
+                    // configure it
+                    node.SetProvider(this);
+                    node.SetRow(rowNode);
+
+                    // cache the node
+                    this.nodes[id] = node;
+                    lock (this.rootNodes)
+                    {
+                        if (rowNode.IsParentNodeIDNull() && this.rootNodes != null && !this.rootNodes.ContainsKey(id))
+                        {
+                            this.rootNodes[id] = node;
+                        }
                     }
                 }
+                return this.nodes[id];
             }
-            return this.nodes[id];
         }
 
         #endregion

@@ -61,8 +61,8 @@ namespace Security.Tests
 
             Assert.Contains("<h1>Index of /Root/&lt;x&gt;</h1>", page);
             Assert.Contains("Name        Last modified", page);
-            Assert.Contains("<a href=\"a%26b.txt\">a&amp;b.txt</a>     2024-05-06 01:07         12        \r\n", page);
-            Assert.Contains("<a href=\"sub%20dir/\">sub dir/</a>    2024-05-06 01:07         0         \r\n", page);
+            Assert.Contains("<a href=\"a%26b.txt\">a&amp;b.txt</a>     2024-05-06 13:07         12        \r\n", page);
+            Assert.Contains("<a href=\"sub%20dir/\">sub dir/</a>    2024-05-06 13:07         0         \r\n", page);
             Assert.Contains("NAME=\"upfile\"", page);
             Assert.DoesNotContain("%", page.Replace("%26", "").Replace("%20", ""));
 
@@ -175,6 +175,9 @@ namespace Security.Tests
                 Assert.Contains("Index of /Root/alice", listing);
                 Assert.Contains("<a href=\"p.png\">p.png</a>", listing);
                 Assert.Contains("<a href=\"sub/\">sub/</a>", listing);
+                VirtualFileInfo owned = new VirtualFileInfo("o.txt", 1, DateTime.Now, DateTime.Now, null) { OwnerID = SystemGuids.ExtensionUser, GroupID = SystemGuids.UsersGroup };
+                Assert.Equal("extension Users", HttpSession.FillListingTemplate(server.GetSite(SystemGuids.DefaultSite).GetServerManager().CreateFileListFormat(),
+                    "%EntryBegin%%FileOwner% %FileGroup%%EntryEnd%", "/", new List<VirtualFileInfo> { owned }, TimeZone.CurrentTimeZone));
                 Assert.Equal(301, Send(port, "GET /Root/alice/sub HTTP/1.1\r\n" + Auth("alice", Password), null, out headers, out body));
                 Assert.Contains("Location: /Root/alice/sub/", headers);
 

@@ -83,7 +83,7 @@ namespace EnterpriseDT.Net.FtpServer.Config
 			"<h1>Index of %FolderPath%</h1>\r\n" +
 			"<pre>\r\n%Name,-Max(FileName)%    Last modified            Size      Description\r\n\r\n" +
 			"<a href=\"..\">Parent Directory</a>\r\n" +
-			"%EntryBegin%<a href=\"%FileName%\">%FileName%</a>%,Pad(FileName)%    %FileModified,-25:yyyy-MM-dd hh:mm%%FileLength,-10%\r\n" +
+			"%EntryBegin%<a href=\"%FileName%\">%FileName%</a>%,Pad(FileName)%    %FileModified,-25:yyyy-MM-dd HH:mm%%FileLength,-10%\r\n" +
 			"%EntryEnd%" +
 			"</pre>\r\n\r\n<address>In the %TimeZoneName% Zone (GMT %TimeZoneOffset:+#;-#;0%)</address>" +
 			"<FORM METHOD=POST ENCTYPE=\"multipart/form-data\" ACTION=\".\"><INPUT TYPE=FILE NAME=\"upfile\"><INPUT TYPE=SUBMIT VALUE=\"Upload File\"></FORM>" +
