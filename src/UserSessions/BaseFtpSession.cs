@@ -767,20 +767,23 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         IPEndPoint endPoint = this.RemoteEndPoint;
         if (endPoint != null)
         {
-            if (hostNames.ContainsKey(endPoint.Address))
+            lock (hostNames)
             {
-                name = hostNames[endPoint.Address];
-            }
-            else
-            {
-                try
+                if (hostNames.ContainsKey(endPoint.Address))
                 {
-                    name = Dns.GetHostEntry(endPoint.Address).HostName;
-                    hostNames[endPoint.Address] = name;
+                    name = hostNames[endPoint.Address];
                 }
-                catch (Exception ex)
+                else
                 {
-                    this.log.Error("Failed to retrieve hostname: ", ex);
+                    try
+                    {
+                        name = Dns.GetHostEntry(endPoint.Address).HostName;
+                        hostNames[endPoint.Address] = name;
+                    }
+                    catch (Exception ex)
+                    {
+                        this.log.Error("Failed to retrieve hostname: ", ex);
+                    }
                 }
             }
         }
