@@ -414,6 +414,10 @@ namespace PlugInManagement
                     e2 = e2.InnerException;
                 }
 
+                lock (PlugInManager.GetLoadRecords())
+                	PlugInManager.GetLoadRecords()[plugIn.PlugInID] = 
+                        new PlugInDescriptor(objectProvider, plugIn, pluginType, DateTime.Now, e2);
+
                 throw new ServerErrorException(e2, "Plug-in {0}: Error while initializing plug-in {1}\n{2}: {3}",
                     plugIn.Name, plugIn.ClassName, e2.GetType().FullName, e2.Message);
             }

@@ -189,12 +189,12 @@ namespace VirtualFileSystem
 
             if (name == "" || name == "." || name == "..")
             {
-                throw new ArgumentException("name", "Invalid child name: " + name);
+                throw new ArgumentException("Invalid child name: " + name, "name");
             }
 
             if (name [0] == '/')
             {
-                throw new ArgumentException("name", "Child name must be relative: " + name);
+                throw new ArgumentException("Child name must be relative: " + name, "name");
             }
 
             List<String> childPathNodes = new List<String>();
@@ -1019,7 +1019,7 @@ namespace VirtualFileSystem
                     if (GetRelativePath() == to.GetRelativePath())
                         return;
                 }
-                else if (node.IsAncestorOf(session, toNode))
+                else if (IsMountPoint() && node.IsAncestorOf(session, toNode))
                 {
                     throw new EnterpriseDT.Net.FtpServer.FileSystem.InvalidOperationException("Cyclic move error {0} -> {1}", CombinePaths(GetPath2(), GetRelativePath()), to.GetPath2());
                 }
@@ -1190,7 +1190,7 @@ namespace VirtualFileSystem
                 if (pathNode == "..")
                 {
                     // Find the previous entry level (full path)
-                    if (cleanPathNodes.Count > 0 && cleanPathNodes [cleanPathNodes.Count - 1] != "..")
+                    if (cleanPathNodes.Count > 0 && cleanPathNodes [cleanPathNodes.Count - 1] != ".." && cleanPathNodes [cleanPathNodes.Count - 1] != "")
                     {
                         cleanPathNodes.RemoveAt(cleanPathNodes.Count - 1);
                     }
@@ -1243,7 +1243,7 @@ namespace VirtualFileSystem
             
             foreach (String pathNode in pathNodes)
             {
-                if (currIndex > startIndex)
+                if (currIndex > startIndex && (itemCount < 0 || currIndex < startIndex + itemCount))
                 {
                     sb.Append(GetSeparatorString());
                 }
