@@ -543,9 +543,10 @@ namespace EmailNotifications
 		}
 
 /// <summary>
-/// Builds a new SmtpClient that takes two settings values as host and port and a third as the SSL
-/// flag. Credentials are set only when the user value is non-null and are cleared otherwise.
-/// Errors, including null settings, are logged and not rethrown.
+/// Disposes the previous SmtpClient, closing its pooled connections, and builds a new one that
+/// takes two settings values as host and port and a third as the SSL flag. Credentials are set
+/// only when the user value is non-null and are cleared otherwise. Errors, including null
+/// settings, are logged and not rethrown.
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 		internal void ConfigureSmtpClient()
@@ -553,6 +554,14 @@ namespace EmailNotifications
 			log.Debug("Setting up SMTP client");
 			try
 			{
+				if (smtpClient != null)
+				{
+					lock (smtpClient)
+					{
+						smtpClient.Dispose();
+					}
+					smtpClient = null;
+				}
 				smtpClient = new System.Net.Mail.SmtpClient(emailSettings.cgIuV5diE6, emailSettings.Hcku0utLvB);
 				smtpClient.EnableSsl = emailSettings.pi5uqvwjNX;
 				if (emailSettings.Wb7umEQ0jR != null)
@@ -608,8 +617,9 @@ namespace EmailNotifications
 				EnterpriseDT.Util.Debug.Logger.SetTag(logTag);
 
 				log.Debug("Starting ProcessMessages()");
-				// Loop until we're told to quit and there are no messages left to process.
-				while (!stopRequested)
+				// Loop until we're told to quit and there are no messages left to process
+				// (or no client left to send them).
+				while (!stopRequested || (messageQueue.Count > 0 && smtpClient != null))
 				{
 					// Dequeue a message.
 					System.Net.Mail.MailMessage message = null;
@@ -631,7 +641,7 @@ namespace EmailNotifications
 					if (message != null)
 						// Process the message, trapping exceptions.
 					{
-						// smtpClient is null when ConfigureSmtpClient failed or after Dispose.
+						// smtpClient is null when ConfigureSmtpClient failed.
 						if (smtpClient != null)
 						{
 							try
@@ -650,18 +660,22 @@ namespace EmailNotifications
 							{
 								log.Error("Error sending e-mail notification to {0}", ex, new object[] { message.To });
 								// Try to create a new SmtpClient in case the earlier one became invalid.
-								smtpClient = null;
-								// After a failed send the client is rebuilt from the current
-								// settings before the next message is tried.
+								// After a failed send the client is disposed and rebuilt from the
+								// current settings before the next message is tried.
 								ConfigureSmtpClient();
 							}
 						}
 						else
 						{
-							// Failed to create SMTP client; wait a bit then try again.
-							// This waits up to 50ms, returning early if the event is set.
+							// Failed to create SMTP client; put the message back, wait a bit then
+							// try again. The event stays set while messages are queued, so this
+							// sleeps for 50ms instead of waiting on it.
 							log.Debug("Waiting to initialize SMTP client");
-							messagesAvailable.WaitOne(50, false);
+							lock (messageQueue)
+							{
+								messageQueue.Enqueue(message);
+							}
+							System.Threading.Thread.Sleep(50);
 						}
 					}
 					else
@@ -678,19 +692,19 @@ namespace EmailNotifications
 			}
 			finally
 			{
+				smtpClient = null;
 				log.Debug("Exiting ProcessMessages()");
 				EnterpriseDT.Util.Debug.Logger.ClearTag();
 			}
 		}
 /// <summary>
-/// Asks the worker to stop, drops the client and sets the event, so a waiting worker wakes, sees
-/// stopRequested and leaves the loop.
+/// Asks the worker to stop and sets the event, so a waiting worker wakes, sends what is still
+/// queued, drops the client and leaves the loop.
 /// </summary>
 [MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispose()
 		{
 			stopRequested = true;
-			smtpClient = null;
 			messagesAvailable.Set();
 		}
 [MethodImpl(MethodImplOptions.NoInlining)]
