@@ -6,19 +6,19 @@ namespace App.FileSystem
 {
     using EnterpriseDT.Net.FtpServer.Core;
     using EnterpriseDT.Net.FtpServer.FileSystem;
-    using OjbgYm4RWgRiGLrDekm;
+    using Services;
     using System;
     using System.Runtime.CompilerServices;
 
-    internal class RootFolder : h5BYX54IZJsFOqdOBBQ.FileSystemFolderBase
+    internal class RootFolder : NodeTypes.NodeTypeInfo
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal RootFolder(FileSystemContext context) : base(context, null)
+        internal RootFolder(VirtualFileSystemProvider provider) : base(provider, null)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override bool IsRootDirectory()
+        public override bool IsSystemPlugIn()
         {
             return true;
         }
@@ -33,7 +33,7 @@ namespace App.FileSystem
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override bool CanListChildren()
+        public override bool CanHaveChildren()
         {
             return true;
         }
@@ -48,12 +48,12 @@ namespace App.FileSystem
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override FileSystemAdapter CreateFileSystem(ISession session)
+        public override FileSystemAdapter CreateAdapter(ISession session)
         {
-            // The context's d6yLFvxhuw receives the session together with the result of PoELD7CbBF
-            // for SystemGuids.VirtualFolder, and its adapter is returned unchanged.
-            FileSystemContext context = this.hMDNGDMjxW();
-            return context.d6yLFvxhuw(session, context.PoELD7CbBF(SystemGuids.VirtualFolder));
+            // The provider's GetFileSystemAdapter receives the session together with the result of
+            // GetNodeType for SystemGuids.VirtualFolder, and its adapter is returned unchanged.
+            VirtualFileSystemProvider provider = this.GetProvider();
+            return provider.GetFileSystemAdapter(session, provider.GetNodeType(SystemGuids.VirtualFolder));
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Runs a background loop that hands one shared timestamp to each registered SiteMonitor through
- * its Kp8Gnohrwq. Start launches Run through the base ztZ7MnDXdWm. AddMonitor and RemoveMonitor
- * change the list under the same lock the loop holds while polling. SignalStop ends the current
+ * its RollWindow. Start launches Run through the base StartThread. AddMonitor and RemoveMonitor
+ * change the list under the same lock the loop holds while polling. StopThread ends the current
  * wait early, and Run keeps logTag as its log tag until it exits.
  */
 namespace App.Monitoring
@@ -12,11 +12,11 @@ namespace App.Monitoring
     using System.Runtime.CompilerServices;
     using System.Threading;
 
-    internal class ServerMonitor : dVT85hKutJ2CUHtd5By.ThreadedWorker
+    internal class ServerMonitor : ThreadRunners.ThreadRunner
     {
         public const int PollIntervalMs = 0x1388;
         private static EnterpriseDT.Util.Debug.Logger log;
-        private List<c83ReuKs0imUPhjNwFO.SiteMonitor> monitors;
+        private List<SiteMonitoring.SiteMonitor> monitors;
         private DateTime lastPollTime;
         private EnterpriseDT.Util.Debug.ILogTag logTag;
         private AutoResetEvent wakeEvent;
@@ -24,7 +24,7 @@ namespace App.Monitoring
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ServerMonitor(EnterpriseDT.Util.Debug.ILogTag tag) : base("ServerMonitor")
         {
-            this.monitors = new List<c83ReuKs0imUPhjNwFO.SiteMonitor>();
+            this.monitors = new List<SiteMonitoring.SiteMonitor>();
             // Created signalled, so the first WaitOne returns at once and the first poll runs as
             // soon as Run starts, not 5000 ms (0x1388) later.
             this.wakeEvent = new AutoResetEvent(true);
@@ -32,7 +32,7 @@ namespace App.Monitoring
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void AddMonitor(c83ReuKs0imUPhjNwFO.SiteMonitor monitor)
+        public void AddMonitor(SiteMonitoring.SiteMonitor monitor)
         {
             lock (this.monitors)
             {
@@ -42,7 +42,7 @@ namespace App.Monitoring
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void RemoveMonitor(c83ReuKs0imUPhjNwFO.SiteMonitor monitor)
+        public void RemoveMonitor(SiteMonitoring.SiteMonitor monitor)
         {
             lock (this.monitors)
             {
@@ -54,14 +54,14 @@ namespace App.Monitoring
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void Start()
         {
-            base.ztZ7MnDXdWm(new ThreadStart(this.Run));
+            base.StartThread(new ThreadStart(this.Run));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal override void SignalStop()
+        internal override void StopThread()
         {
-            base.SignalStop();
-            // Setting the event after the base stop cuts the wait short; the second XBE7MjoVYdN
+            base.StopThread();
+            // Setting the event after the base stop cuts the wait short; the second IsStarted
             // check in Run then leaves the loop without another poll.
             this.wakeEvent.Set();
         }
@@ -72,10 +72,10 @@ namespace App.Monitoring
             try
             {
                 EnterpriseDT.Util.Debug.Logger.SetTag(this.logTag);
-                while (this.XBE7MjoVYdN())
+                while (this.IsStarted())
                 {
-                    this.wakeEvent.WaitOne(0x1388, false);
-                    if (!this.XBE7MjoVYdN())
+                    this.wakeEvent.WaitOne(PollIntervalMs, false);
+                    if (!this.IsStarted())
                     {
                         break;
                     }
@@ -86,9 +86,9 @@ namespace App.Monitoring
                     // sites.
                     lock (this.monitors)
                     {
-                        foreach (c83ReuKs0imUPhjNwFO.SiteMonitor monitor in this.monitors)
+                        foreach (SiteMonitoring.SiteMonitor monitor in this.monitors)
                         {
-                            monitor.Kp8Gnohrwq(this.lastPollTime);
+                            monitor.RollWindow(this.lastPollTime);
                         }
                     }
                 }

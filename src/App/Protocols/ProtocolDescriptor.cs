@@ -13,19 +13,19 @@ namespace App.Protocols
     internal abstract class ProtocolDescriptor
     {
         /// <summary>
-        /// All six are copied once from W5SBikewZVl9vLffntD.CommandNames in the static constructor,
+        /// All six are copied once from FtpServer.Protocols.ProtocolNames in the static constructor,
         /// before any descriptor is created or any of them is read.
         /// </summary>
-        internal static string KeywordOne;
-        internal static string KeywordTwo;
-        internal static string KeywordThree;
-        internal static string KeywordFour;
-        internal static string KeywordFive;
-        internal static string KeywordSix;
+        internal static string HttpName;
+        internal static string FtpName;
+        internal static string FtpsName;
+        internal static string HttpsName;
+        internal static string FtpsImplicitName;
+        internal static string SftpName;
         private int port;
         private string name;
 
-        public abstract GMct0jeLDPpGvMbK1T3.ProtocolHandler CreateHandler(EnterpriseDT.Net.FtpServer.Core.Site site, Socket socket, bool flag, EnterpriseDT.Util.Debug.ILogTag logTag);
+        public abstract FtpServer.Sessions.ConnectionHandler CreateHandler(EnterpriseDT.Net.FtpServer.Core.Site site, Socket socket, bool flag, EnterpriseDT.Util.Debug.ILogTag logTag);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected ProtocolDescriptor(string protocolName, int protocolPort)
@@ -87,12 +87,12 @@ namespace App.Protocols
         [MethodImpl(MethodImplOptions.NoInlining)]
         static ProtocolDescriptor()
         {
-            KeywordOne = W5SBikewZVl9vLffntD.CommandNames.vp2a7yd6lu;
-            KeywordTwo = W5SBikewZVl9vLffntD.CommandNames.mYcaBIyjR3;
-            KeywordThree = W5SBikewZVl9vLffntD.CommandNames.tNlakNChxF;
-            KeywordFour = W5SBikewZVl9vLffntD.CommandNames.dT3aGw8D08;
-            KeywordFive = W5SBikewZVl9vLffntD.CommandNames.j3BaAnqv7U;
-            KeywordSix = W5SBikewZVl9vLffntD.CommandNames.KFcaFtWflt;
+            HttpName = FtpServer.Protocols.ProtocolNames.HttpName;
+            FtpName = FtpServer.Protocols.ProtocolNames.FtpName;
+            FtpsName = FtpServer.Protocols.ProtocolNames.FtpsName;
+            HttpsName = FtpServer.Protocols.ProtocolNames.HttpsName;
+            FtpsImplicitName = FtpServer.Protocols.ProtocolNames.FtpsImplicitName;
+            SftpName = FtpServer.Protocols.ProtocolNames.SftpName;
         }
     }
 }
