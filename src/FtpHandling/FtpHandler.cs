@@ -10,7 +10,7 @@ namespace FtpHandling {
 	/// FTPProtocol interpretor used to interpret the native ftp protocol.
 	/// </summary>
 	internal class FtpHandler : ProtocolHandler {
-		public FtpHandler(int port) : base(ProtocolHandler.PlainName, port) {
+		public FtpHandler(int port) : base(ProtocolHandler.FtpName, port) {
 		}
 
 		/// <summary>
@@ -19,9 +19,9 @@ namespace FtpHandling {
 		/// <param name="secure">True if FTPS Active.</param>
 		public void SetSecureMode(bool secure) {
 			if (secure) {
-				this.Name = ProtocolHandler.SecureName;
+				this.Name = ProtocolHandler.FtpsName;
 			} else {
-				this.Name = ProtocolHandler.PlainName;
+				this.Name = ProtocolHandler.FtpName;
 			}
 		}
 		

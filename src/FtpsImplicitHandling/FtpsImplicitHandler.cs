@@ -10,7 +10,7 @@ namespace FtpsImplicitHandling {
 	/// FTPSImplicitProtocol interpretor used to interpret the native ftp protocol.
 	/// </summary>
 	internal class FtpsImplicitHandler : ProtocolHandler {
-		public FtpsImplicitHandler(int port) : base(ProtocolHandler.ExplicitName, port) {
+		public FtpsImplicitHandler(int port) : base(ProtocolHandler.FtpsImplicitName, port) {
 		}
 
         	

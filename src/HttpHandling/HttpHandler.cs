@@ -11,7 +11,7 @@ namespace HttpHandling {
 	/// HTTP interpretor used to interpret the native http protocol.
 	/// </summary>
 	internal class HttpHandler : ProtocolHandler {
-		public HttpHandler(int port) : base(ProtocolHandler.DefaultName, port) {
+		public HttpHandler(int port) : base(ProtocolHandler.HttpName, port) {
 		}
 
 					

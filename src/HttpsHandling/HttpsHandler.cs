@@ -12,7 +12,7 @@ namespace HttpsHandling {
 	/// the interpretor itself should be an SSL stream.
 	/// </summary>
 	internal class HttpsHandler : ProtocolHandler {
-		public HttpsHandler(int port) : base(ProtocolHandler.ImplicitName, port) {
+		public HttpsHandler(int port) : base(ProtocolHandler.HttpsName, port) {
 		}
 
 					

@@ -11,12 +11,12 @@ namespace ProtocolHandling {
 	/// site by way of a command controller.	
 	/// </summary>
 	internal abstract class ProtocolHandler {
-		static internal string DefaultName;
-		static internal string PlainName;
-		static internal string SecureName;
-		static internal string ImplicitName;
-		static internal string ExplicitName;
-		static internal string LegacyName;
+		static internal string HttpName;
+		static internal string FtpName;
+		static internal string FtpsName;
+		static internal string HttpsName;
+		static internal string FtpsImplicitName;
+		static internal string SftpName;
 		
 		/// <summary>
 		/// The port which this protocol runs on.
@@ -28,12 +28,12 @@ namespace ProtocolHandling {
 		private string protName;
 		
 		static ProtocolHandler() {
-			DefaultName = ProtocolNames.HttpName;
-			PlainName = ProtocolNames.FtpName;
-			SecureName = ProtocolNames.FtpsName;
-			ImplicitName = ProtocolNames.HttpsName;
-			ExplicitName = ProtocolNames.FtpsImplicitName;
-			LegacyName = ProtocolNames.SftpName;
+			HttpName = ProtocolNames.HttpName;
+			FtpName = ProtocolNames.FtpName;
+			FtpsName = ProtocolNames.FtpsName;
+			HttpsName = ProtocolNames.HttpsName;
+			FtpsImplicitName = ProtocolNames.FtpsImplicitName;
+			SftpName = ProtocolNames.SftpName;
 		}
 		
 		/// <summary>

@@ -10,7 +10,7 @@ namespace SshHandling {
 	/// SSH interpretor used to interpret the native SSH2 protocol.
 	/// </summary>
 	internal class SshHandler : ProtocolHandler {
-		public SshHandler(int port) : base(ProtocolHandler.LegacyName, port) {
+		public SshHandler(int port) : base(ProtocolHandler.SftpName, port) {
 		}
 
 					

@@ -407,8 +407,8 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			int userCount = 0;
 			foreach (ProtocolListener protocolListener in protocolListeners)
 			{
-				if((protocolListener.GetParentServer().Name != ProtocolHandler.DefaultName &&
-					protocolListener.GetParentServer().Name != ProtocolHandler.ImplicitName))
+				if((protocolListener.GetParentServer().Name != ProtocolHandler.HttpName &&
+					protocolListener.GetParentServer().Name != ProtocolHandler.HttpsName))
 				{
 					userCount += protocolListener.ConnectionCount();
 				}
@@ -424,8 +424,8 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			int adminUserCount = 0;
 			foreach (ProtocolListener protocolListener in protocolListeners)
 			{
-				if (protocolListener.GetParentServer().Name == ProtocolHandler.DefaultName ||
-					protocolListener.GetParentServer().Name == ProtocolHandler.ImplicitName)
+				if (protocolListener.GetParentServer().Name == ProtocolHandler.HttpName ||
+					protocolListener.GetParentServer().Name == ProtocolHandler.HttpsName)
 				{
 					adminUserCount += protocolListener.ConnectionCount();
 				}
