@@ -28,7 +28,7 @@ namespace FtpSessionAdapter {
 		}
 
 		public EffectivePermissions GetFilePermissions( Guid siteID, string path ) {
-			return this.GetFilePermissions( this.session.Site.GetServerManager().GetFileFromNode( this, siteID, path ) );
+			return this.GetFilePermissions( this.session.Site.GetFileSystemProvider().GetFileFromNode( this, siteID, path ) );
 		}
 
 		public EffectivePermissions GetFilePermissions( VirtualPath path ) {

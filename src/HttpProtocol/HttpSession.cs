@@ -190,8 +190,8 @@ namespace HttpProtocol
 			int max = site.Configuration.MaxConnectionsHTTP;
 			if (max > 0 && GetSiteContext() != null)
 			{
-				// HTTP and HTTPS connections (the listeners of the default and implicit handlers), this one not counted
-				int count = site.CountSpecialSessions();
+				// HTTP and HTTPS connections, this one not counted
+				int count = site.CountHttpConnections();
 				if (Array.IndexOf(GetSiteContext().GetConnections(), this) >= 0)
 					count--;
 				if (count >= max)
@@ -497,7 +497,7 @@ namespace HttpProtocol
 			ConfigDataSet.SiteRow row = GetSiteRow();
 			string template = row.IsNull("HTMLListingTemplate") || row.HTMLListingTemplate.Trim() == ""
 				? Constants.DEFAULT_HTML_LISTING_TEMPLATE : row.HTMLListingTemplate;
-			return FillListingTemplate(site.GetServerManager().CreateFileListFormat(), template,
+			return FillListingTemplate(site.GetFileSystemProvider().CreateFileListFormat(), template,
 				session.GetUserRootRelativePath(folder.GetPath2()), entries, TimeZone.CurrentTimeZone);
 		}
 

@@ -34,9 +34,9 @@ namespace Listening
         private IPAddress[] allowedInterfaces;
 
         /// <summary>
-        /// The server responsible for creating this listener
+        /// The protocol handler responsible for creating this listener
         /// </summary>
-        private ProtocolHandler server;
+        private ProtocolHandler handler;
 
         private List<ConnectionHandler> connections;
 
@@ -48,14 +48,14 @@ namespace Listening
         /// <summary>
         /// Creates a listener for the handler's protocol and port on the given interfaces
         /// </summary>
-        internal ProtocolListener(Site site, ProtocolHandler server, IPAddress[] interfaces) : base(site, DefaultBacklog)
+        internal ProtocolListener(Site site, ProtocolHandler handler, IPAddress[] interfaces) : base(site, DefaultBacklog)
         {
-            this.server = server;
+            this.handler = handler;
             this.allowedInterfaces = interfaces;
-            this.port = server.GetPort();
+            this.port = handler.GetPort();
             this.listeningSockets = new Dictionary<IPAddress, Socket>();
             this.connections = new List<ConnectionHandler>();
-            this.status = new ProtocolStatus(server.Name, server.GetPort());
+            this.status = new ProtocolStatus(handler.Name, handler.GetPort());
         }
 
         /// <summary>
@@ -63,9 +63,9 @@ namespace Listening
         /// </summary>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ProtocolHandler GetParentServer()
+        internal ProtocolHandler GetHandler()
         {
-             return server;
+             return handler;
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace Listening
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return server.ToString() + ":" + this.GetPort();
+                return handler.ToString() + ":" + this.GetPort();
             }
         }
 
@@ -214,7 +214,7 @@ namespace Listening
                             {
                                 if (e.ErrorCode == 10049) // 10049 == WSAEADDRNOTAVAIL
                                 {
-                                    listenerDescription = listenIp + " is not available for " + this.server.ToString();
+                                    listenerDescription = listenIp + " is not available for " + this.handler.ToString();
                                     log.Error("{0}: {1}", null, listenerDescription, e.Message);
 
                                     errors.Add(listenerDescription);
@@ -233,7 +233,7 @@ namespace Listening
                                         }
                                     }
 
-                                    int pid = GetPidUsingArea(tcpTable, ep, processID);
+                                    int pid = GetPidUsingEndPoint(tcpTable, ep, processID);
                                     string message = null;
                                     if (pid >= 0)
                                     {
@@ -304,7 +304,7 @@ namespace Listening
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static int GetPidUsingArea(TcpTable tcpTable, IPEndPoint ep, int processID)
+        private static int GetPidUsingEndPoint(TcpTable tcpTable, IPEndPoint ep, int processID)
         {
             int pid = -1;
             return pid;
@@ -346,7 +346,7 @@ namespace Listening
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void HandleConnection(Socket socket, bool isSecure, ILogTag ftpLogTag)
         {
-            ConnectionHandler conn = server.CreateSession(this.site, socket, isSecure, ftpLogTag);
+            ConnectionHandler conn = handler.CreateSession(this.site, socket, isSecure, ftpLogTag);
             conn.SetSiteContext(this);
             conn.Initialize();
             conn.Open();

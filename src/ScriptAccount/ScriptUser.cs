@@ -361,7 +361,7 @@ namespace ScriptAccount
 		public FileSystemNode GetFile(SessionBase session)
 		{
 			BaseFtpSession ftpSession = (BaseFtpSession)session;
-			return ftpSession.Site.GetServerManager().GetNode(session, Guid.Empty);
+			return ftpSession.Site.GetFileSystemProvider().GetNode(session, Guid.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

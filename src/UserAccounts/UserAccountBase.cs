@@ -2,7 +2,7 @@
  * A user as a site sees it: wraps a stored account (IFtpUserAccount) and adds login
  * (password against the stored hash or a Windows logon; public key against the stored keys),
  * the sessions logged in as this user and the storage they have used. Cached per site under
- * its identifier (Site.GetItemMap, UserManager.GetCachedUser).
+ * its identifier (Site.GetUserCache, UserManager.GetCachedUser).
  */
 using System;
 using System.Collections.Generic;

@@ -209,27 +209,27 @@ namespace UserManagement
             string userIDString = userID.ToString();
 			logger.Debug("GetUserByID: user={0}", userIDString);
 			
-			lock (site.GetItemMap())
+			lock (site.GetUserCache())
 			{
 				if (userID == SystemGuids.ScriptUserConfig)
 				{
 					logger.Debug("Creating new script user: {0}", userIDString);
 					UserAccountBase scriptUser = new UserDelegation.DelegatingUser(this, new ScriptAccount.ScriptUser(), userIDString);
-					site.GetItemMap()[userIDString] = scriptUser;
+					site.GetUserCache()[userIDString] = scriptUser;
 					return scriptUser;
 				}
-				if (!site.GetItemMap().ContainsKey(userIDString))
+				if (!site.GetUserCache().ContainsKey(userIDString))
 				{
 					logger.Debug("Creating new SpecifiedUser: {0}", userIDString);
 					ConfigUserNode cfgUser = server.GetConfig().User.FindByUserID(userID);
 					if (cfgUser == null)
 						return null;
 					UserAccountBase specifiedUser = new UserDelegation.DelegatingUser(this, new ServerUser(cfgUser), userIDString);
-					site.GetItemMap()[userIDString] = specifiedUser;
+					site.GetUserCache()[userIDString] = specifiedUser;
 					return specifiedUser;
 				}
 				logger.Debug("Retrieved user from cache: {0}", userIDString);
-				return site.GetItemMap()[userIDString];
+				return site.GetUserCache()[userIDString];
 			}
 		}
 
@@ -337,18 +337,18 @@ namespace UserManagement
                             "\t" + user;
 
                         // Get User instance from cache, or create new
-					    lock(site.GetItemMap())
+					    lock(site.GetUserCache())
 					    {
-						    if (!site.GetItemMap().ContainsKey(key))
+						    if (!site.GetUserCache().ContainsKey(key))
 						    {
 							    logger.Debug("Creating new ExtensionUser: {0}", key);
 							    UserAccountBase result = new AccountAuthentication.SessionUser(this, templateUserData, key, user);
-							    site.GetItemMap()[key] = result;
+							    site.GetUserCache()[key] = result;
 							    return result;
 						    }
 						    logger.Debug(
 							    "Retrieved user from cache: {0}", key);
-						    return (AccountAuthentication.SessionUser) site.GetItemMap()[key];
+						    return (AccountAuthentication.SessionUser) site.GetUserCache()[key];
 					    }
                     }
                 }
@@ -406,9 +406,9 @@ namespace UserManagement
 		}
         internal void RemoveCachedUser(Site site, UserAccountBase user)
         {
-            lock (site.GetItemMap())
+            lock (site.GetUserCache())
             {
-                site.GetItemMap().Remove(user.HomePath());
+                site.GetUserCache().Remove(user.HomePath());
             }
         }
         #region Groups

@@ -172,7 +172,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return (this.user != null) ? this.site.GetServerManager().GetChildFile(this,
+            return (this.user != null) ? this.site.GetFileSystemProvider().GetChildFile(this,
                 this.user.GetFile(this), ".") : null;
         }
     }
@@ -195,7 +195,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
 
     public Site Site { get { return this.site; } }
 
-    public VirtualFileSystemProvider GetVirtualFileSystem() { return this.site.GetServerManager(); }
+    public VirtualFileSystemProvider GetVirtualFileSystem() { return this.site.GetFileSystemProvider(); }
 
     public UserManager UserManager { get { return this.site.UserManager; } }
 
@@ -401,7 +401,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         {
             if (!restrictToHome)
             {
-                resolved = this.site.GetServerManager().GetFileByPath(this, path);
+                resolved = this.site.GetFileSystemProvider().GetFileByPath(this, path);
             }
             else
             {
@@ -453,7 +453,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
 
     public virtual EffectivePermissions GetFilePermissions(Guid nodeID, String name)
     {
-        VirtualPath path = this.site.GetServerManager().GetFileFromNode(this, nodeID, name);
+        VirtualPath path = this.site.GetFileSystemProvider().GetFileFromNode(this, nodeID, name);
         return GetFilePermissions(path);
     }
 

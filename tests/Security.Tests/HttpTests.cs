@@ -176,7 +176,7 @@ namespace Security.Tests
                 Assert.Contains("<a href=\"p.png\">p.png</a>", listing);
                 Assert.Contains("<a href=\"sub/\">sub/</a>", listing);
                 VirtualFileInfo owned = new VirtualFileInfo("o.txt", 1, DateTime.Now, DateTime.Now, null) { OwnerID = SystemGuids.ExtensionUser, GroupID = SystemGuids.UsersGroup };
-                Assert.Equal("extension Users", HttpSession.FillListingTemplate(server.GetSite(SystemGuids.DefaultSite).GetServerManager().CreateFileListFormat(),
+                Assert.Equal("extension Users", HttpSession.FillListingTemplate(server.GetSite(SystemGuids.DefaultSite).GetFileSystemProvider().CreateFileListFormat(),
                     "%EntryBegin%%FileOwner% %FileGroup%%EntryEnd%", "/", new List<VirtualFileInfo> { owned }, TimeZone.CurrentTimeZone));
                 Assert.Equal(301, Send(port, "GET /Root/alice/sub HTTP/1.1\r\n" + Auth("alice", Password), null, out headers, out body));
                 Assert.Contains("Location: /Root/alice/sub/", headers);

@@ -250,7 +250,7 @@ namespace FtpServer.Listeners
 						// update blocked-connection counter 
 						if (this is ProtocolListener)
 						{
-							MonitorProtocol protocol = ((ProtocolListener)this).GetParentServer().GetProtocol();
+							MonitorProtocol protocol = ((ProtocolListener)this).GetHandler().GetProtocol();
 							site.GetSiteMonitor().Increment(MonitorCounter.FilterBlocks, protocol);
 						}
 

@@ -65,7 +65,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		private SortedList<string, CallRateLimiter> perMethodCallMonitors = new SortedList<string, CallRateLimiter>();
 		private DateTime lastPerMethodMonitorPurge = DateTime.Now;
 
-		private Dictionary<string, UserAccountBase> itemMap =
+		private Dictionary<string, UserAccountBase> userCache =
 		    new Dictionary<string, UserAccountBase>();
 
 		#endregion
@@ -120,9 +120,9 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				new ListenerManager();
 		}
 
-		private void HandleAutoBan(IPAddress a)
+		private void HandleAutoBan(IPAddress address)
 		{
-		    this.server.GetFirewall().BanIP(this.Name, a);
+		    this.server.GetFirewall().BanIP(this.Name, address);
 		}
 
 		#endregion
@@ -140,9 +140,9 @@ namespace EnterpriseDT.Net.FtpServer.Core
 
 		#region Internal properties
 
-        internal Dictionary<string, UserAccountBase> GetItemMap()
+        internal Dictionary<string, UserAccountBase> GetUserCache()
 		{
-            return this.itemMap;
+            return this.userCache;
 		}
 
 		/// <summary>
@@ -325,7 +325,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		/// <summary>
 		/// Retrieves the file system provider of the server
 		/// </summary>
-		internal VirtualFileSystemProvider GetServerManager()
+		internal VirtualFileSystemProvider GetFileSystemProvider()
 		{
 			return server.GetVirtualRootMap();
 		}
@@ -400,37 +400,37 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		}
 
 		/// <summary>
-		/// Get the number of connections on listeners whose protocol is neither the default nor the implicit one
+		/// Get the number of connections on listeners whose protocol is neither HTTP nor HTTPS
 		/// </summary>
-		internal int CountRegularSessions()
+		internal int CountNonHttpConnections()
 		{
-			int userCount = 0;
+			int count = 0;
 			foreach (ProtocolListener protocolListener in protocolListeners)
 			{
-				if((protocolListener.GetParentServer().Name != ProtocolHandler.HttpName &&
-					protocolListener.GetParentServer().Name != ProtocolHandler.HttpsName))
+				if((protocolListener.GetHandler().Name != ProtocolHandler.HttpName &&
+					protocolListener.GetHandler().Name != ProtocolHandler.HttpsName))
 				{
-					userCount += protocolListener.ConnectionCount();
+					count += protocolListener.ConnectionCount();
 				}
 			}
-			return userCount;
+			return count;
 		}
 
 		/// <summary>
-		/// Get the number of connections on listeners whose protocol is the default or the implicit one
+		/// Get the number of connections on listeners whose protocol is HTTP or HTTPS
 		/// </summary>
-		internal int CountSpecialSessions()
+		internal int CountHttpConnections()
 		{
-			int adminUserCount = 0;
+			int count = 0;
 			foreach (ProtocolListener protocolListener in protocolListeners)
 			{
-				if (protocolListener.GetParentServer().Name == ProtocolHandler.HttpName ||
-					protocolListener.GetParentServer().Name == ProtocolHandler.HttpsName)
+				if (protocolListener.GetHandler().Name == ProtocolHandler.HttpName ||
+					protocolListener.GetHandler().Name == ProtocolHandler.HttpsName)
 				{
-					adminUserCount += protocolListener.ConnectionCount();
+					count += protocolListener.ConnectionCount();
 				}
 			}
-			return adminUserCount;
+			return count;
 		}
 
 		/// <summary>
@@ -633,8 +633,8 @@ namespace EnterpriseDT.Net.FtpServer.Core
 
 					// Create and start a new protocol server
 					ConstructorInfo ctor = protocol.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(int) }, null);
-					ProtocolHandler newListener = (ProtocolHandler) ctor.Invoke(new object[] { portNumber });
-					protocolListeners.AddListener(new ProtocolListener(this, newListener, ipAddresses));
+					ProtocolHandler handler = (ProtocolHandler) ctor.Invoke(new object[] { portNumber });
+					protocolListeners.AddListener(new ProtocolListener(this, handler, ipAddresses));
 				}
 				else if (MatchesProtocolListener(listener, portNumber, ipAddresses, protocolDescription))
 				{
@@ -706,12 +706,12 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			return systemIFs;
 		}
 
-		private ProtocolListener GetProtocolListener(Type protocolServerClass)
+		private ProtocolListener GetProtocolListener(Type handlerType)
 		{
 			foreach (ProtocolListener listener in protocolListeners)
 			{
-				if (protocolServerClass.IsInstanceOfType(
-					listener.GetParentServer()))
+				if (handlerType.IsInstanceOfType(
+					listener.GetHandler()))
 				{
 					return listener;
 				}
@@ -826,19 +826,19 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		/// <returns></returns>
 		internal ConnectionHandler[] GetActiveConnections()
 		{
-			List<ConnectionHandler> sessions = new List<ConnectionHandler>();
+			List<ConnectionHandler> connections = new List<ConnectionHandler>();
 
-			foreach (ProtocolListener protocolServer in protocolListeners)
+			foreach (ProtocolListener listener in protocolListeners)
 			{
-				foreach (ConnectionHandler session in protocolServer.GetConnections())
+				foreach (ConnectionHandler connection in listener.GetConnections())
 				{
-					if (session.Session != null)
+					if (connection.Session != null)
 					{
-						sessions.Add(session);
+						connections.Add(connection);
 					}
 				}
 			}
-			return sessions.ToArray();
+			return connections.ToArray();
 		}
 
 		/// <summary>
@@ -849,13 +849,13 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		{
 			List<BaseFtpSession> sessions = new List<BaseFtpSession>();
 
-			foreach (ProtocolListener protocolServer in protocolListeners)
+			foreach (ProtocolListener listener in protocolListeners)
 			{
-				foreach (ConnectionHandler session in protocolServer.GetConnections())
+				foreach (ConnectionHandler connection in listener.GetConnections())
 				{
-					if (session.Session != null)
+					if (connection.Session != null)
 					{
-						sessions.Add(session.Session);
+						sessions.Add(connection.Session);
 					}
 				}
 			}
@@ -868,21 +868,21 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		/// <param name="sessionID">The FTP session id whose connection should be closed.</param>
 		internal void CloseSession(int sessionID)
 		{
-			ConnectionHandler sessionToClose = null;
-			foreach (ProtocolListener protocolServer in protocolListeners)
+			ConnectionHandler connectionToClose = null;
+			foreach (ProtocolListener listener in protocolListeners)
 			{
-				foreach (ConnectionHandler session in protocolServer.GetConnections())
+				foreach (ConnectionHandler connection in listener.GetConnections())
 				{
-					if (session.Session != null && session.Session.GetId() == sessionID)
+					if (connection.Session != null && connection.Session.GetId() == sessionID)
 					{
-						sessionToClose = session;
+						connectionToClose = connection;
 						break;
 					}
 				}
 			}
-			if (sessionToClose != null)
+			if (connectionToClose != null)
 			{
-				sessionToClose.Close();
+				connectionToClose.Close();
 			}
 		}
 
@@ -893,12 +893,12 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		internal int CountUserSessions(string username)
 		{
 			int count = 0;
-			foreach (ProtocolListener protocolServer in protocolListeners)
+			foreach (ProtocolListener listener in protocolListeners)
 			{
-				foreach (ConnectionHandler session in protocolServer.GetConnections())
+				foreach (ConnectionHandler connection in listener.GetConnections())
 				{
-					if (session.Session != null && session.Session.User != null
-						&& session.Session.User.UserName == username)
+					if (connection.Session != null && connection.Session.User != null
+						&& connection.Session.User.UserName == username)
 					{
 						count++;
 					}
@@ -983,19 +983,19 @@ namespace EnterpriseDT.Net.FtpServer.Core
 					List<string> outOfDateMonitors = new List<string>();
 
 					// Find which methods have had no calls within the last minute and purge them
-					foreach (string the_monitorID in this.perMethodCallMonitors.Keys)
+					foreach (string monitorID in this.perMethodCallMonitors.Keys)
 					{
-						elapsed = DateTime.Now - this.perMethodCallMonitors[the_monitorID].GetLastAPICallTime();
+						elapsed = DateTime.Now - this.perMethodCallMonitors[monitorID].GetLastAPICallTime();
 						if (elapsed.TotalMinutes > 1)
 						{
-							outOfDateMonitors.Add(the_monitorID);
+							outOfDateMonitors.Add(monitorID);
 						}
 					}
 
 					// Now purge them
-					foreach (string the_monitorID in outOfDateMonitors)
+					foreach (string monitorID in outOfDateMonitors)
 					{
-						this.perMethodCallMonitors.Remove(the_monitorID);
+						this.perMethodCallMonitors.Remove(monitorID);
 					}
 					this.lastPerMethodMonitorPurge = DateTime.Now;
 				}
