@@ -49,7 +49,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		private PlugInManager plugInManager;
 		private TriggerManager triggerManager;
 		private EmailProcessor emailProcessor;
-		private VirtualFileSystemProvider virtualRootMap;
+		private VirtualFileSystemProvider fileSystemProvider;
 
 		private List<Site> sites = new List<Site>();
 		private FtpMessageCatalog messageStore;
@@ -161,7 +161,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				serverVersion = serverVersion.Substring( 0, serverVersion.LastIndexOf( "." ) );
 				logger.Info( "Software version = {0}", serverVersion );
 
-				if ( serverVersion.ToString() != configVersion )
+				if ( serverVersion != configVersion )
 				{
 					throw new ConfigException(
 						"The version of the configuration file, {0}, does not " +
@@ -263,7 +263,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 
 				// Create file-system
 				logger.Debug( "Creating virtual file-system" );
-				virtualRootMap = new VirtualFileSystemProvider( plugInManager, configStore );
+				fileSystemProvider = new VirtualFileSystemProvider( plugInManager, configStore );
 
 				// Create cuser manager
 				logger.Debug( "Creating user-manager" );
@@ -831,9 +831,9 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			return clusterManager;
 		}
 
-		internal VirtualFileSystemProvider GetVirtualRootMap()
+		internal VirtualFileSystemProvider GetFileSystemProvider()
 		{
-			return virtualRootMap;
+			return fileSystemProvider;
 		}
 
 		internal FtpMessageCatalog GetMessageStore()
@@ -973,7 +973,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				case "server":
 					return this;
 				case "filesystem":
-					return virtualRootMap;
+					return fileSystemProvider;
 				case "resolver":
 					return ipFilterNameResolver;
 			}

@@ -327,7 +327,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		/// </summary>
 		internal VirtualFileSystemProvider GetFileSystemProvider()
 		{
-			return server.GetVirtualRootMap();
+			return server.GetFileSystemProvider();
 		}
 
 		/// <summary>
@@ -500,7 +500,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
         /// <returns>The home directory node</returns>
 		internal FileSystemNode GetHomeDirectory(ISession session)
 		{
-		    return server.GetVirtualRootMap().GetNode(session, siteRow.DefaultHomeDirID);
+		    return server.GetFileSystemProvider().GetNode(session, siteRow.DefaultHomeDirID);
 		}
 
 		/// <summary>
