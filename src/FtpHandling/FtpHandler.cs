@@ -30,14 +30,14 @@ namespace FtpHandling {
 		/// </summary>
 		/// <param name="site">The site which this interpretor is associated with.</param>
 		public override ConnectionHandler CreateSession(Site site, Socket socket, 
-								bool useSSL, ILogTag log) {
+								bool alwaysAllowed, ILogTag log) {
 			
 			site.GetSiteMonitor().Increment(MonitorCounter.Connections,
 												  MonitorProtocol.FTP);	
 			return new FtpSession(site,
 										  (ProtocolHandler)MemberwiseClone(),
 										  socket,
- 								  		  useSSL,
+ 								  		  alwaysAllowed,
 										  log);
 		}
 		

@@ -19,7 +19,7 @@ namespace FtpsImplicitHandling {
 		/// </summary>
 		/// <param name="site">The site which this interpretor is associated with.</param>
 		public override ConnectionHandler CreateSession(Site site, Socket socket, 
-								bool useSSL, ILogTag log) {
+								bool alwaysAllowed, ILogTag log) {
 		
 			site.GetSiteMonitor().Increment(MonitorCounter.Connections,
 												  MonitorProtocol.FTPSImplicit);			
@@ -27,7 +27,7 @@ namespace FtpsImplicitHandling {
 			return new FtpsImplicitSession(site,
 										  (ProtocolHandler)MemberwiseClone(),
 										  socket,
-										  useSSL,
+										  alwaysAllowed,
 										  log);
 		}
 		

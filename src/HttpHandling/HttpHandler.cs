@@ -20,7 +20,7 @@ namespace HttpHandling {
 		/// </summary>
 		/// <param name="site">The site which this interpretor is associated with.</param>
 		public override ConnectionHandler CreateSession(Site site, 
-											Socket socket, bool useSSL, ILogTag log) {
+											Socket socket, bool alwaysAllowed, ILogTag log) {
 			
 			site.GetSiteMonitor().Increment(MonitorCounter.Connections,
 												  MonitorProtocol.HTTP);
@@ -29,7 +29,7 @@ namespace HttpHandling {
 										  (ProtocolHandler)MemberwiseClone(),
 										  socket,
 										  false,
-										  useSSL,
+										  alwaysAllowed,
 										  log);
 		}
 		

@@ -49,7 +49,7 @@ namespace HttpProtocol
 
 		public override string GetProtocolName()
 		{
-			return GetConnectionInfo().Name;
+			return GetProtocolHandler().Name;
 		}
 
 		internal override void Initialize()
@@ -93,8 +93,8 @@ namespace HttpProtocol
 				log.Debug("Closing: {0}", ex.Message);
 			}
 			Logout();
-			if (GetSiteContext() != null)
-				GetSiteContext().ConnectionClosed(this);
+			if (GetListener() != null)
+				GetListener().ConnectionClosed(this);
 		}
 
 		/// <summary>The keep-alive timeout (TimeoutHTTP, ms); 0 waits without limit.</summary>
@@ -188,11 +188,11 @@ namespace HttpProtocol
 				return false;
 			}
 			int max = site.Configuration.MaxConnectionsHTTP;
-			if (max > 0 && GetSiteContext() != null)
+			if (max > 0 && GetListener() != null)
 			{
 				// HTTP and HTTPS connections, this one not counted
 				int count = site.CountHttpConnections();
-				if (Array.IndexOf(GetSiteContext().GetConnections(), this) >= 0)
+				if (Array.IndexOf(GetListener().GetConnections(), this) >= 0)
 					count--;
 				if (count >= max)
 				{
@@ -369,7 +369,7 @@ namespace HttpProtocol
 			}
 			authentication = session.ActivateAuthentication();
 			session.SetLoggedIn(true);
-			site.GetSiteMonitor().Increment(MonitorCounter.Logins, GetConnectionInfo().GetProtocol());
+			site.GetSiteMonitor().Increment(MonitorCounter.Logins, GetProtocolHandler().GetProtocol());
 			return true;
 		}
 
@@ -462,8 +462,8 @@ namespace HttpProtocol
 			{
 				file.Close();
 				path.CloseReadStream(session, file, sent, error);
-				site.GetSiteMonitor().Increment(MonitorCounter.FilesDownloaded, GetConnectionInfo().GetProtocol());
-				site.GetSiteMonitor().Add(MonitorCounter.BytesDownloaded, GetConnectionInfo().GetProtocol(), (int)sent);
+				site.GetSiteMonitor().Increment(MonitorCounter.FilesDownloaded, GetProtocolHandler().GetProtocol());
+				site.GetSiteMonitor().Add(MonitorCounter.BytesDownloaded, GetProtocolHandler().GetProtocol(), (int)sent);
 			}
 		}
 
@@ -575,8 +575,8 @@ namespace HttpProtocol
 				file.Close();
 				files[file].CloseWriteStream(session, file, length, ex);
 				session.SetStorageUsed(length);
-				site.GetSiteMonitor().Increment(MonitorCounter.FilesUploaded, GetConnectionInfo().GetProtocol());
-				site.GetSiteMonitor().Add(MonitorCounter.BytesUploaded, GetConnectionInfo().GetProtocol(), (int)length);
+				site.GetSiteMonitor().Increment(MonitorCounter.FilesUploaded, GetProtocolHandler().GetProtocol());
+				site.GetSiteMonitor().Add(MonitorCounter.BytesUploaded, GetProtocolHandler().GetProtocol(), (int)length);
 				log.Info("Uploaded {0} ({1} bytes{2})", files[file].GetPath2(), length, ex == null ? "" : ", " + ex.Message);
 			});
 			keepAlive = keepAlive && body.Skip();

@@ -21,7 +21,7 @@ namespace HttpsHandling {
 		/// </summary>
 		/// <param name="site">The site which this interpretor is associated with.</param>
 		public override ConnectionHandler CreateSession(Site site, 
-								Socket socket, bool useSSL, ILogTag log) {
+								Socket socket, bool alwaysAllowed, ILogTag log) {
 		
 			site.GetSiteMonitor().Increment(MonitorCounter.Connections,
 												  MonitorProtocol.HTTP);
@@ -30,7 +30,7 @@ namespace HttpsHandling {
 										  (ProtocolHandler)MemberwiseClone(),
 										  socket,
 										  true,
-										  useSSL,
+										  alwaysAllowed,
 										  log);
 		}
 		

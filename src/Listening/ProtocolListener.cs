@@ -341,13 +341,13 @@ namespace Listening
         /// SocketListener implementation
         /// </summary>
         /// <param name="socket"></param>
-        /// <param name="isSecure"></param>
+        /// <param name="alwaysAllowed"></param>
         /// <param name="ftpLogTag"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void HandleConnection(Socket socket, bool isSecure, ILogTag ftpLogTag)
+        protected override void HandleConnection(Socket socket, bool alwaysAllowed, ILogTag ftpLogTag)
         {
-            ConnectionHandler conn = handler.CreateSession(this.site, socket, isSecure, ftpLogTag);
-            conn.SetSiteContext(this);
+            ConnectionHandler conn = handler.CreateSession(this.site, socket, alwaysAllowed, ftpLogTag);
+            conn.SetListener(this);
             conn.Initialize();
             conn.Open();
             this.AddConnection(conn);

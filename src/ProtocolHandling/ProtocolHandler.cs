@@ -72,12 +72,12 @@ namespace ProtocolHandling {
 		/// <param name="site">The site which this session will 
 		/// monitor.</param>
 		/// <param name="socket">The socket to interpret.</param>
-		/// <param name="useSSL">Should the protocol be secured.
-		/// Not all protocols will be SSL encoded.  FTPS for instance.</param>
+		/// <param name="alwaysAllowed">True if the IP filter's action for the client
+		/// was AllowAlways.</param>
 		/// <param name="log">Logger in which to write debug info</param>
 		/// <returns>The new session.</returns>
 		public abstract ConnectionHandler CreateSession(Site site, Socket socket, 
-											bool useSSL, ILogTag log);
+											bool alwaysAllowed, ILogTag log);
 		
 		/// <summary>
 		/// Getter which returns the MonitorProtocol enumerator for the 

@@ -20,7 +20,7 @@ namespace SshHandling {
 		/// <param name="site">The site which this interpretor is 
 		/// associated with.</param>
 		public override ConnectionHandler CreateSession(Site site, Socket socket, 
-								bool useSSL, ILogTag log) {
+								bool alwaysAllowed, ILogTag log) {
 			
 			site.GetSiteMonitor().Increment(MonitorCounter.Connections,
 												  MonitorProtocol.SSH);
@@ -28,7 +28,7 @@ namespace SshHandling {
 			return new SshSession(site,
 										 (ProtocolHandler)MemberwiseClone(),
 										 socket,
-										 useSSL,
+										 alwaysAllowed,
 										 log);
 		}
 

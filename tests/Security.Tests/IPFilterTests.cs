@@ -148,7 +148,7 @@ namespace Security.Tests
                 client.GetStream().Read(new byte[256], 0, 256);
                 for (int i = 0; i < 100 && !site.GetActiveConnections().Any(c => c.GetRemoteEndPoint().Equals(client.Client.LocalEndPoint)); i++)
                     Thread.Sleep(20);
-                return site.GetActiveConnections().Single(c => c.GetRemoteEndPoint().Equals(client.Client.LocalEndPoint)).IsSecure();
+                return site.GetActiveConnections().Single(c => c.GetRemoteEndPoint().Equals(client.Client.LocalEndPoint)).IsAlwaysAllowed();
             }
         }
 

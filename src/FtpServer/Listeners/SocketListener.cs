@@ -27,7 +27,7 @@ namespace FtpServer.Listeners
 
 		internal abstract void Start();
 		protected abstract ILogTag GetLogTag();
-		protected abstract void HandleConnection(Socket sock, bool allowed, ILogTag logTag);
+		protected abstract void HandleConnection(Socket sock, bool alwaysAllowed, ILogTag logTag);
 		internal abstract void Close();
 
 		/// <summary>
@@ -143,9 +143,9 @@ namespace FtpServer.Listeners
 					CloseSocket(ref sock);
 				}
 				
-				bool allowed = true;
+				bool alwaysAllowed = true;
 				if (sock != null)
-					CheckIPFilter(ref sock, ref allowed);
+					CheckIPFilter(ref sock, ref alwaysAllowed);
 				if (sock == null)
 				{
 					log.Debug("Returning from OnAccept - no socket");
@@ -185,7 +185,7 @@ namespace FtpServer.Listeners
 						return;
 					}
 
-					HandleConnection(sock, allowed, logTag);
+					HandleConnection(sock, alwaysAllowed, logTag);
 				}
 				catch (ObjectDisposedException)
 				{
@@ -210,9 +210,9 @@ namespace FtpServer.Listeners
 			}
 		}
 
-		private void CheckIPFilter(ref Socket sock, ref bool allowed)
+		private void CheckIPFilter(ref Socket sock, ref bool alwaysAllowed)
 		{
-			allowed = true;
+			alwaysAllowed = true;
 
 			// see if this specific connection should be blocked or not...
 			// this also includes auto-banning
@@ -226,7 +226,7 @@ namespace FtpServer.Listeners
 				lock (site.IPFilter)
 				{
 					action = site.IPFilter.GetFilterAction(remoteep.Address, User == null ? (Guid?)null : User.UserID);
-					allowed = (action == IPFilterAction.AllowAlways);
+					alwaysAllowed = (action == IPFilterAction.AllowAlways);
 
 					// so why was the connection allowed or denied - for logging purposes
 					if (action != IPFilterAction.Deny)

@@ -31,14 +31,14 @@ namespace FtpServer.Sessions
 		internal abstract void Initialize();
 
 		protected Site site;							// the site
-		private ProtocolListener siteContext;			// the listener that accepted the connection
+		private ProtocolListener listener;				// the listener that accepted the connection
 		private BaseFtpSession session;					// session data
 		private ProtocolHandler protocolHandler;		// the protocol handler
 		protected IPEndPoint localEndPoint;			// the socket's local endpoint
 		protected IPEndPoint remoteEndPoint;			// the sockets remote endpoint
 		private DateTime created;						// when the session started
 		private bool closing;							// is the connection closing?
-		private bool secure;							// is the connection secure?
+		private bool alwaysAllowed;						// was the IP filter's action AllowAlways?
 		private SessionLogTag logTag;					// the log tag
 
 		/// <summary>
@@ -46,31 +46,31 @@ namespace FtpServer.Sessions
 		/// </summary>
 		/// <param name="site">The site.</param>
 		/// <param name="handler">the protocol handler</param>
-		internal ConnectionHandler(Site site, ProtocolHandler handler, bool secure, ILogTag tag)
+		internal ConnectionHandler(Site site, ProtocolHandler handler, bool alwaysAllowed, ILogTag tag)
 		{
 			created = DateTime.Now;
 			this.site = site;
 			protocolHandler = handler;
-			this.secure = secure;
+			this.alwaysAllowed = alwaysAllowed;
 			logTag = (SessionLogTag)tag;
 		}
 
 		/// <returns></returns>
-		internal ProtocolHandler GetConnectionInfo()
+		internal ProtocolHandler GetProtocolHandler()
 		{
 			return protocolHandler;
 		}
 
 		/// <returns></returns>
-		internal ProtocolListener GetSiteContext()
+		internal ProtocolListener GetListener()
 		{
-			return siteContext;
+			return listener;
 		}
 
 		/// <param name="value"></param>
-		internal void SetSiteContext(ProtocolListener value)
+		internal void SetListener(ProtocolListener value)
 		{
-			siteContext = value;
+			listener = value;
 		}
 
 		internal IPEndPoint GetLocalEndPoint()
@@ -85,7 +85,7 @@ namespace FtpServer.Sessions
 	
 		internal Site Site
 		{
-			get { return siteContext.Site; }
+			get { return listener.Site; }
 		}
 
 		internal BaseFtpSession Session
@@ -103,7 +103,7 @@ namespace FtpServer.Sessions
 			return logTag;
 		}
 
-		internal FtpMessageCatalog GetServer()
+		internal FtpMessageCatalog GetMessageCatalog()
 		{
 			return this.site.Server.GetMessageStore();
 		}
@@ -123,9 +123,9 @@ namespace FtpServer.Sessions
 			closing = value;
 		}
 
-		public bool IsSecure()
+		public bool IsAlwaysAllowed()
 		{
-			return secure;
+			return alwaysAllowed;
 		}
 
 		/// <summary>The site's row, read live.</summary>

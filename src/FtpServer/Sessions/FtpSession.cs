@@ -59,15 +59,15 @@ namespace FtpServer.Sessions
 		private Thread transfer;
 		private volatile bool aborted;
 
-		internal FtpSession(Site site, ProtocolHandler handler, Socket socket, bool secure, ILogTag tag)
-			: base(site, handler, secure, tag)
+		internal FtpSession(Site site, ProtocolHandler handler, Socket socket, bool alwaysAllowed, ILogTag tag)
+			: base(site, handler, alwaysAllowed, tag)
 		{
 			this.socket = socket;
 		}
 
 		public override string GetProtocolName()
 		{
-			return GetConnectionInfo().Name;
+			return GetProtocolHandler().Name;
 		}
 
 		internal override void Initialize()
@@ -134,8 +134,8 @@ namespace FtpServer.Sessions
 				if (authentication != null)
 					authentication.Dispose();
 			}
-			if (GetSiteContext() != null)
-				GetSiteContext().ConnectionClosed(this);
+			if (GetListener() != null)
+				GetListener().ConnectionClosed(this);
 		}
 
 		/// <summary>The connection's thread: greeting, then one command per line until QUIT or the end.</summary>
@@ -194,7 +194,7 @@ namespace FtpServer.Sessions
 				return false;
 			}
 			int max = site.Configuration.MaxConnections;
-			if (max > 0 && GetSiteContext() != null && site.GetTotalNumConnections() >= max)
+			if (max > 0 && GetListener() != null && site.GetTotalNumConnections() >= max)
 			{
 				Reply(421, MessageID.TooManyConnections);
 				return false;
@@ -238,7 +238,7 @@ namespace FtpServer.Sessions
 		/// <summary>Sends the catalog's reply; a text of several lines goes as a multi-line reply.</summary>
 		internal void Reply(int code, MessageID id, params object[] args)
 		{
-			SendReply(code, GetServer().FormatMessage(culture, id, args));
+			SendReply(code, GetMessageCatalog().FormatMessage(culture, id, args));
 		}
 
 		private void SendReply(int code, string text)
@@ -534,7 +534,7 @@ namespace FtpServer.Sessions
 			}
 			authentication = session.ActivateAuthentication();
 			session.SetLoggedIn(true);
-			site.GetSiteMonitor().Increment(MonitorCounter.Logins, GetConnectionInfo().GetProtocol());
+			site.GetSiteMonitor().Increment(MonitorCounter.Logins, GetProtocolHandler().GetProtocol());
 			Reply(230, MessageID.LoggedIn, session.UserName);
 		}
 
@@ -635,7 +635,7 @@ namespace FtpServer.Sessions
 				Reply(504, MessageID.InvalidLangName);
 				return;
 			}
-			if (requested.Name != "en-US" && !GetServer().IsLanguageSupported(requested))
+			if (requested.Name != "en-US" && !GetMessageCatalog().IsLanguageSupported(requested))
 			{
 				Reply(504, MessageID.InvalidLangName);
 				return;
@@ -709,8 +709,8 @@ namespace FtpServer.Sessions
 			controlStream = AuthenticateTls(plainStream);
 			secured = true;
 			protectData = type == "TLS-P";
-			if (GetConnectionInfo() is FtpHandler)
-				((FtpHandler)GetConnectionInfo()).SetSecureMode(true);
+			if (GetProtocolHandler() is FtpHandler)
+				((FtpHandler)GetProtocolHandler()).SetSecureMode(true);
 		}
 
 		private void Pbsz()
@@ -1157,8 +1157,8 @@ namespace FtpServer.Sessions
 			{
 				file.Close();
 				path.CloseReadStream(session, file, bytes, ex);
-				site.GetSiteMonitor().Increment(MonitorCounter.FilesDownloaded, GetConnectionInfo().GetProtocol());
-				site.GetSiteMonitor().Add(MonitorCounter.BytesDownloaded, GetConnectionInfo().GetProtocol(), (int)bytes);
+				site.GetSiteMonitor().Increment(MonitorCounter.FilesDownloaded, GetProtocolHandler().GetProtocol());
+				site.GetSiteMonitor().Add(MonitorCounter.BytesDownloaded, GetProtocolHandler().GetProtocol(), (int)bytes);
 			});
 		}
 
@@ -1210,8 +1210,8 @@ namespace FtpServer.Sessions
 				file.Close();
 				path.CloseWriteStream(session, file, bytes, ex);
 				session.SetStorageUsed(bytes);
-				site.GetSiteMonitor().Increment(MonitorCounter.FilesUploaded, GetConnectionInfo().GetProtocol());
-				site.GetSiteMonitor().Add(MonitorCounter.BytesUploaded, GetConnectionInfo().GetProtocol(), (int)bytes);
+				site.GetSiteMonitor().Increment(MonitorCounter.FilesUploaded, GetProtocolHandler().GetProtocol());
+				site.GetSiteMonitor().Add(MonitorCounter.BytesUploaded, GetProtocolHandler().GetProtocol(), (int)bytes);
 			});
 		}
 
@@ -1394,7 +1394,7 @@ namespace FtpServer.Sessions
 			int listenPort = ((IPEndPoint)listener.LocalEndpoint).Port;
 			if (extended)
 			{
-				SendReply(229, GetServer().FormatMessage(culture, MessageID.EnteringPassiveMode, new object[] { "(|||" + listenPort + "|)" }));
+				SendReply(229, GetMessageCatalog().FormatMessage(culture, MessageID.EnteringPassiveMode, new object[] { "(|||" + listenPort + "|)" }));
 				return;
 			}
 			IPAddress shown = address;

@@ -13,8 +13,8 @@ namespace FtpServer.Sessions
 	{
 		private static Logger log = Logger.GetLogger("FtpsImplicitSession");
 
-		internal FtpsImplicitSession(Site site, ProtocolHandler handler, Socket socket, bool secure, ILogTag tag)
-			: base(site, handler, socket, secure, tag)
+		internal FtpsImplicitSession(Site site, ProtocolHandler handler, Socket socket, bool alwaysAllowed, ILogTag tag)
+			: base(site, handler, socket, alwaysAllowed, tag)
 		{
 		}
 

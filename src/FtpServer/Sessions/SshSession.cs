@@ -49,15 +49,15 @@ namespace FtpServer.Sessions
 		private readonly Dictionary<int, SshChannel> channels = new Dictionary<int, SshChannel>();
 		private int nextChannelId;
 
-		internal SshSession(Site site, ProtocolHandler handler, Socket socket, bool secure, ILogTag tag)
-			: base(site, handler, secure, tag)
+		internal SshSession(Site site, ProtocolHandler handler, Socket socket, bool alwaysAllowed, ILogTag tag)
+			: base(site, handler, alwaysAllowed, tag)
 		{
 			this.socket = socket;
 		}
 
 		public override string GetProtocolName()
 		{
-			return GetConnectionInfo().Name;
+			return GetProtocolHandler().Name;
 		}
 
 		internal override void Initialize()
@@ -105,8 +105,8 @@ namespace FtpServer.Sessions
 				if (authentication != null)
 					authentication.Dispose();
 			}
-			if (GetSiteContext() != null)
-				GetSiteContext().ConnectionClosed(this);
+			if (GetListener() != null)
+				GetListener().ConnectionClosed(this);
 		}
 
 		internal override bool IsOpen()
@@ -124,12 +124,12 @@ namespace FtpServer.Sessions
 				log.Debug("{0}: client version {1}", this, clientVersion);
 				if (IsRefusedWhileRestricted())
 				{
-					Disconnect(7, GetServer().FormatMessage(site.Configuration.DefaultCulture,
+					Disconnect(7, GetMessageCatalog().FormatMessage(site.Configuration.DefaultCulture,
 						site.Server.GetServerMode() == ServerMode.DeveloperMode ? MessageID.DeveloperMode : MessageID.RestrictedMode, null));
 					return;
 				}
 				int max = site.Configuration.MaxConnections;
-				if (max > 0 && GetSiteContext() != null && site.GetTotalNumConnections() >= max)
+				if (max > 0 && GetListener() != null && site.GetTotalNumConnections() >= max)
 				{
 					Disconnect(2, "Too many connections");
 					return;
@@ -769,7 +769,7 @@ namespace FtpServer.Sessions
 			}
 			int perUser = site.Configuration.MaxConnectionsPerUser;
 			// The count includes this connection once its listener tracks it.
-			if (perUser > 0 && site.CountUserSessions(session.User.UserName) - (GetSiteContext() != null ? 1 : 0) >= perUser)
+			if (perUser > 0 && site.CountUserSessions(session.User.UserName) - (GetListener() != null ? 1 : 0) >= perUser)
 			{
 				log.Info("{0}: too many connections for '{1}'", this, userName);
 				Disconnect(2, "Too many connections for this user");
@@ -777,7 +777,7 @@ namespace FtpServer.Sessions
 			}
 			authentication = session.ActivateAuthentication();
 			session.SetLoggedIn(true);
-			site.GetSiteMonitor().Increment(MonitorCounter.Logins, GetConnectionInfo().GetProtocol());
+			site.GetSiteMonitor().Increment(MonitorCounter.Logins, GetProtocolHandler().GetProtocol());
 			authenticated = true;
 			session.StartIdleTimeout();
 			Send(Message(PacketType.SSH_MSG_USERAUTH_SUCCESS));
