@@ -27,7 +27,7 @@ namespace AutoBan
         private AutoBanEventHandler autobannedAddress;
         private Logger log;
         private ConfigDataSet config;
-        private ConfigDataSet.SiteRow site;
+        private ConfigDataSet.SiteRow siteRow;
         /// <summary>
         /// Every attempt in arrival order, oldest first; attemptsByAddress holds the same objects
         /// split per address, also oldest first. PurgeExpiredAttempts relies on both orders
@@ -87,7 +87,7 @@ namespace AutoBan
             autobannedAddress += handler;
         }
 
-        public AutoBanManager(ConfigDataSet config, ConfigDataSet.SiteRow site)
+        public AutoBanManager(ConfigDataSet config, ConfigDataSet.SiteRow siteRow)
         {
             log = Logger.GetLogger("AutoBanner");
             attempts = new List<ConnectionAttempt>();
@@ -95,7 +95,7 @@ namespace AutoBan
             bans = new Dictionary<IPAddress, TemporaryBan>();
             syncLock = new Object();
             this.config = config;
-            this.site = site;
+            this.siteRow = siteRow;
         }
 
 
@@ -104,7 +104,7 @@ namespace AutoBan
         {
             lock (syncLock)
             {
-                return site.AutoBanTriggerCount;
+                return siteRow.AutoBanTriggerCount;
             }
         }
 
@@ -114,7 +114,7 @@ namespace AutoBan
         {
             lock (syncLock)
             {
-                return site.AutoBanTriggerPeriod;
+                return siteRow.AutoBanTriggerPeriod;
             }
         }
 
@@ -124,7 +124,7 @@ namespace AutoBan
         {
             lock (syncLock)
             {
-                return site.AutoBanDuration;
+                return siteRow.AutoBanDuration;
             }
         }
 
@@ -149,7 +149,7 @@ namespace AutoBan
         {
             // This check runs before any ban lookup, so such addresses pass even if a ban exists
             // for them.
-            if (site.System && LocalAddress.IsAddressLocal(address, config.MachineIPAddresses))
+            if (siteRow.System && LocalAddress.IsAddressLocal(address, config.MachineIPAddresses))
             {
                 return true;
             }
@@ -187,7 +187,7 @@ namespace AutoBan
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public bool RecordFailedAttempt(IPAddress address)
         {
-            if (site.System && LocalAddress.IsAddressLocal(address, config.MachineIPAddresses))
+            if (siteRow.System && LocalAddress.IsAddressLocal(address, config.MachineIPAddresses))
             {
                 return false;
             }

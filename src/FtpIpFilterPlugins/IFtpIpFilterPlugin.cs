@@ -6,6 +6,6 @@ namespace FtpIpFilterPlugins
 {
     internal interface IFtpIpFilterPlugin : IFtpIpFilter, IPlugIn, IDisposable
     {
-        IPFilterAction GetFilterAction(IPAddress address, Guid? siteId);
+        IPFilterAction GetFilterAction(IPAddress address, Guid? userID);
     }
 }

@@ -121,17 +121,17 @@ namespace IpFilterPlugin
         {
             lock (filters)
             {
-                foreach (string filterFilename in this.plugInManager.GetPlugInNamesByType(IpFilterPlugInType))
+                foreach (string plugInName in this.plugInManager.GetPlugInNamesByType(IpFilterPlugInType))
                 {
                     try
                     {
-                        IPlugIn plugIn = plugInManager.CreatePlugIn(objectProvider, filterFilename, false);
-                        filters[filterFilename] = (IFtpIpFilter)(object)plugIn;
-                        log.Debug("Created IP filter {0}", filterFilename);
+                        IPlugIn plugIn = plugInManager.CreatePlugIn(objectProvider, plugInName, false);
+                        filters[plugInName] = (IFtpIpFilter)plugIn;
+                        log.Debug("Created IP filter {0}", plugInName);
                     }
                     catch (Exception ex)
                     {
-                        log.Error("Error loading IP filter {0}", ex, filterFilename);
+                        log.Error("Error loading IP filter {0}", ex, plugInName);
                     }
                 }
             }

@@ -26,7 +26,7 @@ namespace IpFilterResolver
 		/// <summary> 
 		/// Log tag to add to thread.
 		/// </summary>
-		private ILogTag fLogTag = new LogTag("IPFilter");
+		private ILogTag logTag = new LogTag("IPFilter");
 
 
 		/// <summary>
@@ -81,7 +81,7 @@ namespace IpFilterResolver
 		/// </summary>
 		public ILogTag GetLogTag()
 		{
-			return fLogTag;
+			return logTag;
 		}
 
 
@@ -90,7 +90,7 @@ namespace IpFilterResolver
 		/// </summary>
 		public void SetLogTag(ILogTag value)
 		{
-			fLogTag = value;
+			logTag = value;
 		}
 		#endregion Properties
 
@@ -133,7 +133,7 @@ namespace IpFilterResolver
 		{
 			try
 			{
-				Logger.SetTag(fLogTag);
+				Logger.SetTag(logTag);
 
 				while (IsStarted())
 				{
@@ -328,7 +328,7 @@ namespace IpFilterResolver
 		{
 			lock (_rules)
 			{
-				ResolvedEntry data = FindIPFilterData(row);
+				ResolvedEntry data = FindEntry(row);
 
 				if (data == null)
 				{
@@ -351,7 +351,7 @@ namespace IpFilterResolver
 		/// </summary>
 		/// <param name="row"></param>
 		/// <returns></returns>
-		private ResolvedEntry FindIPFilterData(ConfigDataSet.IPFilterRuleRow row)
+		private ResolvedEntry FindEntry(ConfigDataSet.IPFilterRuleRow row)
 		{
 			lock (_rules)
 			{

@@ -278,38 +278,38 @@ namespace EnterpriseDT.Net.FtpServer.Core
             // 1. Domain filters
             // ================================================
 
-            ConfigDataSet.IPFilterRuleRow approvedDomain = resolver?.GetRuleForAddress(address);
+            ConfigDataSet.IPFilterRuleRow domainRule = resolver?.GetRuleForAddress(address);
             if (
-                approvedDomain != null && 
-                approvedDomain.IPFilterID == FilterRow.IPFilterID &&
-                this.IsRuleAvailable(approvedDomain) &&
-                UserMatchesRule(userID, approvedDomain))
+                domainRule != null && 
+                domainRule.IPFilterID == FilterRow.IPFilterID &&
+                this.IsRuleAvailable(domainRule) &&
+                UserMatchesRule(userID, domainRule))
             {
-                if (approvedDomain.Action == (int)IPFilterAction.Deny)
+                if (domainRule.Action == (int)IPFilterAction.Deny)
                 {
                     if (FilterRow.IsDenyBeforeAllow)
                     {
-                        this.reason = approvedDomain.ToString();
-                        return (IPFilterAction)approvedDomain.Action;
+                        this.reason = domainRule.ToString();
+                        return (IPFilterAction)domainRule.Action;
                     }
                     else
                     {
                         deny = true;
-                        denyReason = approvedDomain.ToString();
+                        denyReason = domainRule.ToString();
                     }
                 }
                 else
                 {
                     if (FilterRow.IsDenyBeforeAllow == false)
                     {
-                        this.reason = approvedDomain.ToString();
-                        return (IPFilterAction)approvedDomain.Action;
+                        this.reason = domainRule.ToString();
+                        return (IPFilterAction)domainRule.Action;
                     }
                     else
                     {
                         allow = true;
-                        always = approvedDomain.Action == (int)IPFilterAction.AllowAlways;
-                        allowReason = approvedDomain.ToString();
+                        always = domainRule.Action == (int)IPFilterAction.AllowAlways;
+                        allowReason = domainRule.ToString();
                     }
                 }
 
@@ -461,12 +461,12 @@ namespace EnterpriseDT.Net.FtpServer.Core
                 return true;
             }
 
-            string[] masks = mask.Split('.');
+            string[] maskParts = mask.Split('.');
             if (addressString.StartsWith(mask))
             {
                 // String with trailing dot doing prefix comparison
                 string prefix = mask;
-                if (masks.Length == 4)
+                if (maskParts.Length == 4)
                 {
                     // IP address mask could not do a 
                     // network match anyway
@@ -492,8 +492,8 @@ namespace EnterpriseDT.Net.FtpServer.Core
                 }
             }
 
-            string[] ips = addressString.Split('.');         
-            if (ips.Length < masks.Length)
+            string[] addressParts = addressString.Split('.');         
+            if (addressParts.Length < maskParts.Length)
             {
                 // Address doesn't match and in-line 
                 // masks are too long
@@ -501,27 +501,27 @@ namespace EnterpriseDT.Net.FtpServer.Core
             }
 
             // A shorter mask checks the address's leading parts
-            for (int i = 0; i < masks.Length; i++)
+            for (int i = 0; i < maskParts.Length; i++)
             {
-                string ip = ips[i];
-                string mask2 = masks[i];
-                if (ip == mask2)
+                string addressPart = addressParts[i];
+                string maskPart = maskParts[i];
+                if (addressPart == maskPart)
                 {
                     // Try next portion of address
                     continue;
                 }
 
-                if (mask2.Contains("-"))
+                if (maskPart.Contains("-"))
                 {
                     // x.x-y.x
                     // x.x.x.x-x
 
                     try
                     {
-                        int dash = mask2.IndexOf('-');
-                        int startPart = dash > 0 ? int.Parse(mask2.Substring(0, dash)) : 1;
-                        int endPart = dash < mask2.Length - 1 ? int.Parse(mask2.Substring(dash + 1)) : 255;
-                        int addressPortion = int.Parse(ip);
+                        int dash = maskPart.IndexOf('-');
+                        int startPart = dash > 0 ? int.Parse(maskPart.Substring(0, dash)) : 1;
+                        int endPart = dash < maskPart.Length - 1 ? int.Parse(maskPart.Substring(dash + 1)) : 255;
+                        int addressPortion = int.Parse(addressPart);
                         if (addressPortion >= startPart && addressPortion <= endPart)
                         {
                             // In range: try next portion of address
