@@ -306,8 +306,7 @@ namespace Listening
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static int GetPidUsingEndPoint(TcpTable tcpTable, IPEndPoint ep, int processID)
         {
-            int pid = -1;
-            return pid;
+            return -1;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -225,7 +225,7 @@ namespace FtpServer.Listeners
 				IPFilterAction action;
 				lock (site.IPFilter)
 				{
-					action = site.IPFilter.GetFilterAction(remoteep.Address, User == null ? (Guid?)null : User.UserID);
+					action = site.IPFilter.GetFilterAction(remoteep.Address, User == null ? null : User.UserID);
 					alwaysAllowed = (action == IPFilterAction.AllowAlways);
 
 					// so why was the connection allowed or denied - for logging purposes

@@ -719,7 +719,7 @@ namespace FtpServer.Sessions
 				UserAccountBase user = site.UserManager.FindUser(site, session, userName);
 				if (user == null)
 					return false;
-				PublicKey[] keys = algorithm == PublicKeyAlgorithm.RSA ? (PublicKey[])user.SSHPublicKeyRSA : user.SSHPublicKeyDSA;
+				PublicKey[] keys = algorithm == PublicKeyAlgorithm.RSA ? user.SSHPublicKeyRSA : user.SSHPublicKeyDSA;
 				string offered = Convert.ToBase64String(keyBlob);
 				foreach (PublicKey key in keys ?? new PublicKey[0])
 				{

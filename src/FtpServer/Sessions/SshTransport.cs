@@ -358,7 +358,7 @@ namespace FtpServer.Sessions
 
 		internal static byte[] Hash(bool sha256, byte[] data)
 		{
-			using (HashAlgorithm hash = sha256 ? (HashAlgorithm)SHA256.Create() : SHA1.Create())
+			using (HashAlgorithm hash = sha256 ? SHA256.Create() : SHA1.Create())
 				return hash.ComputeHash(data);
 		}
 

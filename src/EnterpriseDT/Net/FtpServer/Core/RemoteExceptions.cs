@@ -36,27 +36,27 @@ namespace EnterpriseDT.Net.FtpServer.Core
 
 	public class RemoteSoapException : RemoteException
 	{
-		private ServerFault ft;
+		private ServerFault serverFault;
 
 		public RemoteSoapException(SoapFault fault) : 
 			base()
 		{
-			this.ft = (ServerFault)fault.Detail;
+			this.serverFault = (ServerFault)fault.Detail;
 		}
 
 		public override string Message
 		{
-			get { return this.ft.ExceptionMessage; }
+			get { return this.serverFault.ExceptionMessage; }
 		}
 
 		public override string StackTrace
 		{
-			get { return this.ft.StackTrace + "\n   (trace below is server-side)\n" + base.StackTrace; }
+			get { return this.serverFault.StackTrace + "\n   (trace below is server-side)\n" + base.StackTrace; }
 		}
 
 		public string ExceptionTypeName
 		{
-			get { return this.ft.ExceptionType; }
+			get { return this.serverFault.ExceptionType; }
 		}
 	}
 }
