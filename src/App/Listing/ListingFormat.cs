@@ -18,21 +18,21 @@ namespace App.Listing
         private static ListingFormat unix = new ListingFormat("UNIX", "Unix", "UNIX Type: L8");
         private static ListingFormat filename = new ListingFormat("FILENAME", "FilenameOnly", "");
 
-        private static List<ListingFormat> allLidingFormats = new List<ListingFormat>();
+        private static List<ListingFormat> allListingFormats = new List<ListingFormat>();
         static ListingFormat()
         {
-            allLidingFormats.Add(windows);
-            allLidingFormats.Add(unix);
-            allLidingFormats.Add(filename);
+            allListingFormats.Add(windows);
+            allListingFormats.Add(unix);
+            allListingFormats.Add(filename);
         }
 
         private String id;
         private String name;
         private String system;
 
-        private ListingFormat(String type, String name, String system)
+        private ListingFormat(String id, String name, String system)
         {
-            this.id = type;
+            this.id = id;
             this.name = name;
             this.system = system;
         }
@@ -126,7 +126,7 @@ namespace App.Listing
         {
             get
             {
-                return allLidingFormats;
+                return allListingFormats;
             }
         }
     }
