@@ -9,8 +9,8 @@ namespace SiteMonitoring
  private static readonly List<MonitorProtocol> protocols;
  
  private readonly Guid siteId;
- private readonly int[,,] history = new int[100, 9, 4];
- private readonly int[,] current = new int[9, 4];
+ private readonly int[,,] history = new int[100, 9, (int) MonitorProtocol.COUNT];
+ private readonly int[,] current = new int[9, (int) MonitorProtocol.COUNT];
  private int nextSlot;
  private DateTime lastUpdate;
  private int lastSlot = 99;
@@ -43,7 +43,7 @@ namespace SiteMonitoring
  lastUpdate = time;
  for (var i = 0; i < 9; ++i)
  {
- for (var j = 0; j < 4; ++j)
+ for (var j = 0; j < (int) MonitorProtocol.COUNT; ++j)
  {
  history[nextSlot, i, j] = current[i, j];
  current[i, j] = 0;
