@@ -30,7 +30,8 @@ internal class ConfigStore
     private ConfigStore()
 	  {
 		  currentMachineID=MachineIdentity.MachineSid.GetMachineSid();
-	  }    /// Initializes a new instance of the ConfigStore class. 
+	  }
+    /// Initializes a new instance of the ConfigStore class. 
     public ConfigStore(
       string filename, 
       string machineID,
@@ -70,7 +71,8 @@ internal class ConfigStore
         // Now set the debug-level based on the configuration
         Server.SetLoggingLevel(GetDataSet().MachineServerRow);
 
-        this.dataSet.TimestampingEnabled=true;        this.backupManager=new BackupManagement.BackupManager(filename);
+        this.dataSet.TimestampingEnabled=true;
+        this.backupManager=new BackupManagement.BackupManager(filename);
         if(updateServerRow)
         {
           SaveMachineSpecificFields();
@@ -227,9 +229,7 @@ internal class ConfigStore
     void GetKeyValues(DataRow row, DataColumn[] columns, ref object[] values)
     {
       DataRowVersion version=row.RowState==DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
-      for(int i=0;
-      i<columns.Length;
-      i++)
+      for(int i=0; i<columns.Length; i++)
       {
         values[i]=row[columns[i], version];
       }
@@ -256,7 +256,7 @@ internal class ConfigStore
           source.TimestampingEnabled=false;
           
           // delete data of existing
-          DeleteAllRows2();
+          DeleteAllRows();
           
           // insert all rows explicitly into tables because adding
           // the dataset will not work properly, since it tries to
@@ -264,9 +264,9 @@ internal class ConfigStore
           source.EnforceConstraints=false;
           source.AcceptChanges();
 
-          foreach(DataTable dt4 in source.Tables)
+          foreach(DataTable table in source.Tables)
           {
-            foreach(DataRow row in dt4.Rows)
+            foreach(DataRow row in table.Rows)
             {
               row.SetAdded();              
             }   
@@ -407,7 +407,7 @@ internal class ConfigStore
     /// <summary>
     /// Deletes all rows from all tables except RuntimeVariables
     /// </summary>
-    public void DeleteAllRows2()
+    public void DeleteAllRows()
     {
       log.Debug("DeleteAllRows()");
       List<DataTable> primaryTables=new List<DataTable>();
@@ -596,10 +596,10 @@ internal class ConfigStore
       }
     }
 
-    void LogConcurrencyError(DBConcurrencyException a)
+    void LogConcurrencyError(DBConcurrencyException ex)
     {
-      log.Error("Database inconsistency: {0}", a.Message);
-      DataRow row=a.Row;
+      log.Error("Database inconsistency: {0}", ex.Message);
+      DataRow row=ex.Row;
       log.Error("Row type = {0}", row.GetType().Name);
       log.Error("Original:\n  {0}", ConfigDataSet.GetRowAsText(row, ", ", DataRowVersion.Original));
       if (row.HasVersion(DataRowVersion.Proposed))
@@ -624,20 +624,20 @@ internal class ConfigStore
     public void CopyConfigTo(string filename)
     {
       // handle paths
-      string temp;
+      string targetPath;
       if (Path.IsPathRooted(filename))
       {
-        temp=filename;
+        targetPath=filename;
       }
       else
       {
         string dir=Path.GetDirectoryName(dbFilename);
-        temp=Path.Combine(dir, filename);
+        targetPath=Path.Combine(dir, filename);
       }
       // copying is allowed while using data-source
       lock(tableAdapterManager)
       {
-        File.Copy(dbFilename, temp);
+        File.Copy(dbFilename, targetPath);
       }
     }
 
@@ -650,17 +650,17 @@ internal class ConfigStore
           if (!string.IsNullOrEmpty(dr.RowError))
           {
             DataColumn[] dc=dt.PrimaryKey;
-            object[] profile=new object[dc.Length];            
+            object[] keyValues=new object[dc.Length];            
 
-            GetKeyValues(dr, dc, ref profile);
+            GetKeyValues(dr, dc, ref keyValues);
             
             List<string> values=new List<string>();
             for(int i=0; i<dc.Length; i++)
             {
-              values.Add(dc[i].ColumnName + "=" + profile[i]);
+              values.Add(dc[i].ColumnName + "=" + keyValues[i]);
             }
-            string profile2=CommaSeparatedList.ToString<string>(values.ToArray());
-            log.Error(dr.RowError + ": " + profile2);
+            string keyText=CommaSeparatedList.ToString<string>(values.ToArray());
+            log.Error(dr.RowError + ": " + keyText);
           }
         }
       }
