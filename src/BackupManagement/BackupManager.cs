@@ -52,8 +52,8 @@ namespace BackupManagement
 				//
 				foreach (string oldFile in oldBackupSdfs) {
 					var oldFileInfo = new FileInfo (oldFile);
-					string namePart = ConfigStore.ReadVersionFromFile (this.sdfName, "{0}{1}{2}");
-					string newFile = PathForNewBackup ("update", namePart, oldFileInfo.CreationTime);
+					string versionPart = ConfigStore.ReadVersionFromFile (this.sdfName, "{0}{1}{2}");
+					string newFile = PathForNewBackup ("update", versionPart, oldFileInfo.CreationTime);
 					File.Move (oldFile, newFile);
 					try {
 						var newFileInfo = new FileInfo (newFile);
@@ -93,7 +93,7 @@ namespace BackupManagement
 			if (lastBackupDate.Date == DateTime.Today)
 				return null;
 			
-			return this.CreateBackup (			"daily");
+			return this.CreateBackup ("daily");
 		}
 		
 		public string CreateUpdateBackup ()
@@ -106,21 +106,21 @@ namespace BackupManagement
 			return this.CreateBackup ("overwrite");
 		}
 		
-		private string CreateBackup (string commandType)
+		private string CreateBackup (string backupType)
 		{
 			string backupFolder = this.BackupFolder (true);
 
 			string versionPart = ConfigStore.ReadVersionFromFile (this.sdfName, "{0}{1}{2}");
-			string namePart = PathForNewBackup (commandType, versionPart, DateTime.Now);
+			string backupPath = PathForNewBackup (backupType, versionPart, DateTime.Now);
 			
-			File.Copy (this.sdfName, namePart);
-			File.SetLastWriteTime (namePart, DateTime.Now);
-			log.Debug ("Copied backup {0} to {1}", this.sdfName, namePart);
+			File.Copy (this.sdfName, backupPath);
+			File.SetLastWriteTime (backupPath, DateTime.Now);
+			log.Debug ("Copied backup {0} to {1}", this.sdfName, backupPath);
 			
 			//
 			// Remove the oldest backup
 			//
-			var backupFiles = GetBackupList (backupFolder, commandType + "_*.sdf");
+			var backupFiles = GetBackupList (backupFolder, backupType + "_*.sdf");
 			while (backupFiles.Count > 15) {
 				string deletedName = backupFiles[0].FullName;
 				backupFiles[0].Delete ();
@@ -128,7 +128,7 @@ namespace BackupManagement
 				log.Debug ("Deleted old backup {0}", deletedName);
 			}
 
-			return namePart;
+			return backupPath;
 		}
 		
 		private string BackupFolder (bool create)
@@ -146,7 +146,7 @@ namespace BackupManagement
 			return backupFolder;
 		}
 		
-		private string PathForNewBackup (string commandType, string sdfName, DateTime time)
+		private string PathForNewBackup (string backupType, string versionPart, DateTime time)
 		{
 			int numSuffix = 1;
 			
@@ -154,23 +154,23 @@ namespace BackupManagement
 				//
 				// The path consists of <type>_<name>_<date>.sdf
 				//
-				string namePart = Path.Combine (this.BackupFolder (true), string.Format ("{0}_{1}_{2:yyyyMMdd}.sdf", commandType, sdfName, time));
+				string path = Path.Combine (this.BackupFolder (true), string.Format ("{0}_{1}_{2:yyyyMMdd}.sdf", backupType, versionPart, time));
 		
 				//
 				// Attach "-<n>" to the name on further attempts
 				//
 				if (numSuffix > 1) {
-					string basePath = Path.Combine (Path.GetDirectoryName (namePart), Path.GetFileNameWithoutExtension (namePart));
-					string extPart = Path.GetExtension (namePart);
-					namePart = basePath + "-" + numSuffix + extPart;
+					string basePath = Path.Combine (Path.GetDirectoryName (path), Path.GetFileNameWithoutExtension (path));
+					string extPart = Path.GetExtension (path);
+					path = basePath + "-" + numSuffix + extPart;
 				}
 				
 				//
 				// See if that name already exists - name our files differently
 				// to prevent clashes
 				//
-				if (!File.Exists (namePart))
-					return namePart;
+				if (!File.Exists (path))
+					return path;
 				numSuffix++;
 			}
 		}
