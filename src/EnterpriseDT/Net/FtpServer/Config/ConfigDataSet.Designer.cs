@@ -74,8 +74,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 if (syncRow == null) {
                     throw new Core.ServerErrorException("No synchronization info available.");
                 }
-                ChangeSetRow changeSetRow = syncRow.ChangeSetRow;
-                return changeSetRow.ChangeSetID;
+                return syncRow.ChangeSetRow.ChangeSetID;
             }
         }
         public System.Guid LatestChangeSetID {
@@ -171,26 +170,26 @@ namespace EnterpriseDT.Net.FtpServer.Config {
             get {
                 if (tableIDs == null) {
                     tableIDs = new System.Collections.Generic.Dictionary<System.Data.DataTable, byte>();
-                    tableIDs[Authenticator] = (byte)1;
-                    tableIDs[Global] = (byte)2;
-                    tableIDs[Group] = (byte)3;
-                    tableIDs[GroupPlugInPermission] = (byte)4;
-                    tableIDs[IPFilter] = (byte)5;
-                    tableIDs[IPFilterRule] = (byte)6;
-                    tableIDs[Language] = (byte)7;
-                    tableIDs[LanguageMessage] = (byte)8;
-                    tableIDs[Membership] = (byte)9;
-                    tableIDs[Message] = (byte)10;
-                    tableIDs[MimeType] = (byte)11;
-                    tableIDs[Node] = (byte)12;
-                    tableIDs[NodeType] = (byte)13;
-                    tableIDs[PlugIn] = (byte)14;
-                    tableIDs[Server] = (byte)15;
-                    tableIDs[ServerSite] = (byte)16;
-                    tableIDs[Site] = (byte)17;
-                    tableIDs[SiteUser] = (byte)18;
-                    tableIDs[User] = (byte)19;
-                    tableIDs[UserPlugInPermission] = (byte)20;
+                    tableIDs[Authenticator] = 1;
+                    tableIDs[Global] = 2;
+                    tableIDs[Group] = 3;
+                    tableIDs[GroupPlugInPermission] = 4;
+                    tableIDs[IPFilter] = 5;
+                    tableIDs[IPFilterRule] = 6;
+                    tableIDs[Language] = 7;
+                    tableIDs[LanguageMessage] = 8;
+                    tableIDs[Membership] = 9;
+                    tableIDs[Message] = 10;
+                    tableIDs[MimeType] = 11;
+                    tableIDs[Node] = 12;
+                    tableIDs[NodeType] = 13;
+                    tableIDs[PlugIn] = 14;
+                    tableIDs[Server] = 15;
+                    tableIDs[ServerSite] = 16;
+                    tableIDs[Site] = 17;
+                    tableIDs[SiteUser] = 18;
+                    tableIDs[User] = 19;
+                    tableIDs[UserPlugInPermission] = 20;
                 }
                 return tableIDs;
             }
@@ -240,23 +239,23 @@ namespace EnterpriseDT.Net.FtpServer.Config {
         #region Events
         public event System.EventHandler ChangesUndone {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.dataSetChanged += value; }
+            add { this.changesUndone += value; }
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.dataSetChanged -= value; }
+            remove { this.changesUndone -= value; }
         }
 
         public event System.Data.DataRowChangeEventHandler RowChanging {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.rowChanged += value; }
+            add { this.rowChanging += value; }
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.rowChanged -= value; }
+            remove { this.rowChanging -= value; }
         }
 
         public event System.EventHandler LogLevelChanged {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { this.relationsChanged += value; }
+            add { this.logLevelChanged += value; }
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { this.relationsChanged -= value; }
+            remove { this.logLevelChanged -= value; }
         }
         #endregion
         #region Public Methods
@@ -316,8 +315,8 @@ namespace EnterpriseDT.Net.FtpServer.Config {
         }
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChangeSetRow NewChangeSet() {
-            ChangeSetRow changeSet = (ChangeSetRow)(ChangeSet.AddChangeSetRow(System.Guid.NewGuid(),
-                GetMaxSequence() + 1, System.DateTime.UtcNow, System.DateTime.UtcNow, this.MachineServerRow.IsPrimary));
+            ChangeSetRow changeSet = ChangeSet.AddChangeSetRow(System.Guid.NewGuid(),
+                GetMaxSequence() + 1, System.DateTime.UtcNow, System.DateTime.UtcNow, this.MachineServerRow.IsPrimary);
             log.Debug("Created new change-set (seq={0},t={1:yyyy/MM/dd hh:mm:ss},id={2}", changeSet.Sequence, changeSet.ModifiedTime,
                     changeSet.ChangeSetID);
             return changeSet;
@@ -391,10 +390,10 @@ namespace EnterpriseDT.Net.FtpServer.Config {
         #region Event Handlers
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnAnyRowChanging(object sender, System.Data.DataRowChangeEventArgs e) {
-            if (rowChanged != null) {
+            if (rowChanging != null) {
                 if ((e.Action == System.Data.DataRowAction.Add) || (e.Action == System.Data.DataRowAction.Change)
                 || (e.Action == System.Data.DataRowAction.Delete)) {
-                    rowChanged(sender, e);
+                    rowChanging(sender, e);
                 }
             }
         }
@@ -419,13 +418,13 @@ namespace EnterpriseDT.Net.FtpServer.Config {
                 if (timestampingEnabled && (e.Action == System.Data.DataRowAction.Change) && e.Row.Table.Columns.Contains("ModifiedTime")) {
                     e.Row["ModifiedTime"] = System.DateTime.Now;
                 }
-                if (relationsChanged != null) {
+                if (logLevelChanged != null) {
                     if ((e.Row is ServerRow) && e.Row.HasVersion(System.Data.DataRowVersion.Original) && e.Row.HasVersion(System.Data.DataRowVersion.Current)) {
                         try {
                             string originalValue = e.Row[this.Server.LogLevelColumn, System.Data.DataRowVersion.Original].ToString();
                             string currentValue = e.Row[this.Server.LogLevelColumn, System.Data.DataRowVersion.Current].ToString();
                             if (originalValue != currentValue) {
-                                relationsChanged(e.Row, new EventArgs());
+                                logLevelChanged(e.Row, new EventArgs());
                             }
                         } catch { }
                     }

@@ -692,8 +692,8 @@ namespace EnterpriseDT.Net.FtpServer.Config {
         /// </summary>
         public void UndoChanges() {
             base.RejectChanges();
-            if (dataSetChanged!=null) {
-                dataSetChanged(this, new EventArgs());
+            if (changesUndone!=null) {
+                changesUndone(this, new EventArgs());
             }
         }
         

@@ -37,9 +37,9 @@ namespace EnterpriseDT.Net.FtpServer.Config {
         private bool timestampingEnabled;
         private bool overrideSystemProtection;
 
-        private EventHandler dataSetChanged;
-        private DataRowChangeEventHandler rowChanged;
-        private EventHandler relationsChanged;
+        private EventHandler changesUndone;
+        private DataRowChangeEventHandler rowChanging;
+        private EventHandler logLevelChanged;
 
         private GroupDataTable tableGroup;
         private MembershipDataTable tableMembership;
