@@ -138,7 +138,7 @@ namespace EnterpriseDT.Net.FtpServer.Config
 			mimeTypes.Add ("jpeg", "image/jpeg");
 			mimeTypes.Add ("js", "application/javascript");
 			mimeTypes.Add ("jss", Constants.TEXT_HTML_MIME_TYPE);
-			mimeTypes.Add ("json", "application/json");
+			mimeTypes.Add ("json", Constants.JSON_MIME_TYPE);
 			mimeTypes.Add ("midi", "audio/x-midi");
 			mimeTypes.Add ("mid", "audio/midi");
 			mimeTypes.Add ("mp3", "audio/mpeg");
