@@ -79,22 +79,22 @@ namespace Bootstrap
 
                 switch (option)
                 {
-                    case 109:
+                    case 'm':
                         installer.SetManagerPath(getOpt.OptArg);
                         log.Info("Will update CompleteFTP Manager's connection settings: {0}", installer.GetManagerPath());
                         break;
 
-                    case 116:
+                    case 't':
                         log.Info("Trial installation");
                         installer.SetNeedsActivationKey(true);
                         break;
 
-                    case 117:
+                    case 'u':
                         log.Info("Uninstalling");
                         operation = Operation.Uninstall;
                         break;
 
-                    case 102:
+                    case 'f':
                         log.Info("Free mode");
                         freeMode = true;
                         break;

@@ -70,9 +70,8 @@ namespace Bootstrap
 					sequence.WriteTrace("Database {0} is up to date", installer.GetDatabasePath());
 				foreach (UpgradeScript script in scripts)
 				{
-					UpgradeScript step = script;
-					sequence.WriteTrace("Running {0}", System.IO.Path.GetFileName(step.FilePath()));
-					sequence.OnWorkerThread(delegate { installer.RunScript(step); });
+					sequence.WriteTrace("Running {0}", System.IO.Path.GetFileName(script.FilePath()));
+					sequence.OnWorkerThread(delegate { installer.RunScript(script); });
 				}
 				if (freeMode)
 				{
