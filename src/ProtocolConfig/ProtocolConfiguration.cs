@@ -4,7 +4,7 @@
  * where that encoding is unavailable, only when read, and a built-in default is returned when the
  * row has none.
  */
-namespace qtnHL5equ4R99cbvtOK
+namespace ProtocolConfig
 {
     using EnterpriseDT.Net.FtpServer.Config;
     using EnterpriseDT.Util.Debug;
@@ -52,13 +52,12 @@ namespace qtnHL5equ4R99cbvtOK
         [MethodImpl(MethodImplOptions.NoInlining), SpecialName]
         public virtual int GetLoginTimeout()
         {
-            ConfigDataSet.SiteRow row = this.siteRow;
             // A DBNull timeout reads as -1, the UnsetLoginTimeout value.
-            if (row.IsTimeoutLoginNull())
+            if (this.siteRow.IsTimeoutLoginNull())
             {
-                return -1;
+                return UnsetLoginTimeout;
             }
-            return row.TimeoutLogin;
+            return this.siteRow.TimeoutLogin;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), SpecialName]
@@ -88,15 +87,14 @@ namespace qtnHL5equ4R99cbvtOK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                ConfigDataSet.SiteRow row = this.siteRow;
-                if (row.IsWelcomeMessageNull())
+                if (this.siteRow.IsWelcomeMessageNull())
                 {
                     return DefaultWelcomeMessage;
                 }
                 // The stored text is re-encoded into this.encoding, and characters that encoding
                 // lacks are replaced by its fallback, so the returned string can differ from what
                 // was set.
-                byte[] utf8Bytes = Encoding.UTF8.GetBytes(row.WelcomeMessage);
+                byte[] utf8Bytes = Encoding.UTF8.GetBytes(this.siteRow.WelcomeMessage);
                 byte[] convertedBytes = Encoding.Convert(Encoding.UTF8, this.encoding, utf8Bytes);
                 return this.encoding.GetString(convertedBytes);
             }
