@@ -4,14 +4,14 @@
  */
 using System.Runtime.CompilerServices;
 
-namespace Startup2
+namespace Initialization
 {
-    internal sealed class Bootstrap2
+    internal sealed class StartupInitializer
     {
         #region ctor()
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Bootstrap2() {
+        StartupInitializer() {
             Initialization.StartupHelper.EnsureInitialized();
         }
 
