@@ -2,9 +2,9 @@
 
 namespace Bootstrapping {
     
-    internal class Bootstrapper2 {
+    internal class Bootstrapper {
         
-        public Bootstrapper2() {
+        public Bootstrapper() {
         }
     }
 }
