@@ -52,7 +52,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		private ServerConfiguration.SiteSettings siteSettings;
 		private FtpSettings ftpSettings;
 		private WebProtocols.WebProtocolSettings webProtocolSettings;
-		private ProtocolFlags.ProtocolSettings2 sftpProtocolSettings;
+		private ProtocolFlags.SftpSettings sftpProtocolSettings;
 		private IpFilterManager ipFilterManager;
 		private AutoBanManager autoBanner;
 		private SiteMonitor siteMonitor;
@@ -96,7 +96,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 				new WebProtocols.WebProtocolSettings(siteRow);
 			
 			this.sftpProtocolSettings =
-				new ProtocolFlags.ProtocolSettings2(siteRow);
+				new ProtocolFlags.SftpSettings(siteRow);
 			
 			this.ipFilterManager =
 				new IpFilterManager(server.GetConfig(), siteRow, server.PlugInManager,this);
@@ -301,7 +301,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		/// <summary>
 		/// Retrieves the SFTP settings for this site
 		/// </summary>
-		internal ProtocolFlags.ProtocolSettings2 GetSftpSettings()
+		internal ProtocolFlags.SftpSettings GetSftpSettings()
 		{
 			return sftpProtocolSettings;
 		}

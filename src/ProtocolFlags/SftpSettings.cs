@@ -5,8 +5,8 @@ namespace ProtocolFlags {
 	/// <summary>
 	/// SFTP, SCP and SSH terminal settings of a site, read live from its row.
 	/// </summary>
-	internal class ProtocolSettings2 : ProtocolConfiguration {
-		internal ProtocolSettings2(ConfigDataSet.SiteRow siteRow) : base(siteRow) {
+	internal class SftpSettings : ProtocolConfiguration {
+		internal SftpSettings(ConfigDataSet.SiteRow siteRow) : base(siteRow) {
 		}
 
 		public bool SFTPEnabled {
