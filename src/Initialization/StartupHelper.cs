@@ -1,6 +1,6 @@
 /*
- * The start-up hook that the obfuscated build called from its constructors. It has no behaviour of
- * the program's own, so here it does nothing.
+ * The start-up hook that some constructors call. It has no behaviour of the program's own, so it
+ * does nothing.
  */
 namespace Initialization
 {
