@@ -27,7 +27,7 @@ namespace FtpConfig {
 			return siteRow.PortFTP;
 		}
 
-		public int GetFtpsPort() {
+		public int GetFtpsImplicitPort() {
 			return siteRow.PortFTPSImplicit;
 		}
 

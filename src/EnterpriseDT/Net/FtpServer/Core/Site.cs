@@ -578,7 +578,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			UpdateProtocolListener(
 				typeof(FtpsImplicitHandler),
 				GetFtpSettings().FTPSImplicitEnabled,
-				GetFtpSettings().GetFtpsPort(),
+				GetFtpSettings().GetFtpsImplicitPort(),
 				FTPInterfaces,
 				systemInterfaces,
 				"FTPS-implicit");
