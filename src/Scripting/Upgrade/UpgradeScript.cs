@@ -12,7 +12,7 @@ namespace Scripting.Upgrade
 
 		static UpgradeScript()
 		{
-			fileNamePattern = new Regex(@"^upgrade_(?<F1>[0-9]+)-(?<F2>[0-9]+)-(?<F3>[0-9]+)_to_(?<T1>[0-9]+)-(?<T2>[0-9]+)-(?<T3>[0-9]+)\.sql$");
+			fileNamePattern = new Regex(@"^upgrade_(?<FromMajor>[0-9]+)-(?<FromMiddle>[0-9]+)-(?<FromMinor>[0-9]+)_to_(?<ToMajor>[0-9]+)-(?<ToMiddle>[0-9]+)-(?<ToMinor>[0-9]+)\.sql$");
 		}
 
 		internal UpgradeScript(string path)
@@ -27,8 +27,8 @@ namespace Scripting.Upgrade
 			Match match = fileNamePattern.Match(System.IO.Path.GetFileName(path));
 			if (match.Success)
 			{
-				fromVersion = new Versioning.SemanticVersion(int.Parse(match.Groups["F1"].Value), int.Parse(match.Groups["F2"].Value), int.Parse(match.Groups["F3"].Value));
-				toVersion = new Versioning.SemanticVersion(int.Parse(match.Groups["T1"].Value), int.Parse(match.Groups["T2"].Value), int.Parse(match.Groups["T3"].Value));
+				fromVersion = new Versioning.SemanticVersion(int.Parse(match.Groups["FromMajor"].Value), int.Parse(match.Groups["FromMiddle"].Value), int.Parse(match.Groups["FromMinor"].Value));
+				toVersion = new Versioning.SemanticVersion(int.Parse(match.Groups["ToMajor"].Value), int.Parse(match.Groups["ToMiddle"].Value), int.Parse(match.Groups["ToMinor"].Value));
 				return;
 			}
 			throw new System.ApplicationException("Invalid script-file name" + System.IO.Path.GetFileName(path));
