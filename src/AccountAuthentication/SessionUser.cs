@@ -5,13 +5,10 @@ using EnterpriseDT.Net.Ftp.Ssh;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Net.FtpServer.Core;
 using LoginSessions;
-using M0FOWF8o4v1rQ9IyiH;
-using T4bCrjbu3PHNvBPwwP6;
+using GroupAdapters;
 using UserAccounts;
-using UserAccounts2;
 using UserManagement;
 using UserSessions;
-using Xmp5RXrHF6EgZh6h5u;
 
 namespace AccountAuthentication
 {
@@ -104,7 +101,7 @@ namespace AccountAuthentication
 				salt = session.Authenticator.LoadedUserInfo.PasswordSalt;
 			}
 			passwordHash = PasswordHasher.HashToString(salt, password);
-			AvetA2ZyN8Ia7sSH6h request = new AvetA2ZyN8Ia7sSH6h(session, userName, password, session.Site.Configuration.DefaultDomain);
+			AuthenticationInfo request = new AuthenticationInfo(session, userName, password, session.Site.Configuration.DefaultDomain);
 			session.Authenticator.Authenticate(request);
 			if (session.Authenticator.LoadedUserInfo != null)
 			{
@@ -135,7 +132,7 @@ namespace AccountAuthentication
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override LoginResult VerifyPublicKey(BaseFtpSession session, PublicKeyAlgorithm algorithm, byte[] keyBlob, byte[] signature)
 		{
-			AvetA2ZyN8Ia7sSH6h request = new AvetA2ZyN8Ia7sSH6h(session, userName, algorithm, keyBlob, signature, session.Site.Configuration.DefaultDomain);
+			AuthenticationInfo request = new AuthenticationInfo(session, userName, algorithm, keyBlob, signature, session.Site.Configuration.DefaultDomain);
 			if (session.Authenticator.LoadedUserInfo == null)
 			{
 				session.Authenticator.LoadedUserInfo = new LoadedUserInfo();

@@ -12,7 +12,7 @@ using Services;
 using VirtualFileSystem;
 using NodeTypes;
 using ProcessIdentity;
-using CIZrlAb7ePa6PJRrpyJ;
+using FtpSessionContracts;
 
 namespace FileSystemNodes
 {

@@ -11,7 +11,7 @@ using UserManagement;
 using UserSessions;
 using VirtualFileSystem;
 namespace FtpSessionAdapter {
-	class SessionWrapper : CIZrlAb7ePa6PJRrpyJ.SessionBase, ISession, IObjectProvider, IPlugInProvider {
+	class SessionWrapper : FtpSessionContracts.SessionBase, ISession, IObjectProvider, IPlugInProvider {
 		// fields:
 		BaseFtpSession session;
 		IFtpUserAccount account;

@@ -21,7 +21,7 @@ using UserManagement;
 using VirtualFileSystem;
 
 
-namespace CIZrlAb7ePa6PJRrpyJ
+namespace FtpSessionContracts
 {
     internal interface SessionBase : ISession, IObjectProvider, IPlugInProvider
     {

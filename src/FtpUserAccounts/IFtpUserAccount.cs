@@ -4,8 +4,8 @@ using X9pJpjdkRx5D78RkA0R;
 using EnterpriseDT.Net.Ssh;
 using jTCjuHwqnN9BrIF1pG1;
 using FileSystemNodes;
-using CIZrlAb7ePa6PJRrpyJ;
-using T4bCrjbu3PHNvBPwwP6;
+using FtpSessionContracts;
+using GroupAdapters;
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 namespace FtpUserAccounts

@@ -7,7 +7,7 @@ using EnterpriseDT.Net.FtpServer.Config;
 using EnterpriseDT.Util.Debug;
 using UserAccounts;
 
-namespace T4bCrjbu3PHNvBPwwP6{
+namespace GroupAdapters{
 
 	internal class FtpAccessRequest{
 

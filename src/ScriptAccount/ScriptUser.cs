@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
-using CIZrlAb7ePa6PJRrpyJ;
+using FtpSessionContracts;
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using FileSystemNodes;
 using FtpUserAccounts;
 using jTCjuHwqnN9BrIF1pG1;
 using Platform;
-using T4bCrjbu3PHNvBPwwP6;
+using GroupAdapters;
 using UserSessions;
 using X9pJpjdkRx5D78RkA0R;
 

@@ -13,8 +13,7 @@ namespace Services
     using PlugInManagement;
     using ServerConfig;
     using VirtualFileSystem;
-    using VirtualFileSystem2;
-    using CIZrlAb7ePa6PJRrpyJ;
+    using FtpSessionContracts;
 
     /// <summary>
     /// A virtual file system that offers virtual folders and mount points. Commands are 

@@ -9,12 +9,11 @@ using ConfigUserNode = EnterpriseDT.Net.FtpServer.Config.ConfigDataSet.UserRow;
 using ConfigGroupNode = EnterpriseDT.Net.FtpServer.Config.ConfigDataSet.GroupRow;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using UserAccounts;
-using UserAccounts2;
 using UserSessions;
 using FtpUserAccounts;
 using VirtualFileSystem;
-using FtpAccessRequest = T4bCrjbu3PHNvBPwwP6.FtpAccessRequest;
-using UserNameValidation = M0FOWF8o4v1rQ9IyiH.UserNameValidation;
+using FtpAccessRequest = GroupAdapters.FtpAccessRequest;
+using UserNameValidation = AccountAuthentication.UserNameValidation;
 using NameParser = WindowsAccountTools.NameParser;
 
 using EnterpriseDT.Util.Debug;

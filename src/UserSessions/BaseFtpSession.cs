@@ -4,7 +4,7 @@ using System.IO;
 using System.Net;
 using System.Runtime.CompilerServices;
 using System.Security.Principal;
-using CIZrlAb7ePa6PJRrpyJ;
+using FtpSessionContracts;
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using EnterpriseDT.Net.FtpServer.Utility;

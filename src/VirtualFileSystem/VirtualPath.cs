@@ -14,7 +14,7 @@ using FileSystemNodes;
 using SessionAdapters;
 using Services;
 using UserSessions;
-using CIZrlAb7ePa6PJRrpyJ;
+using FtpSessionContracts;
 
 namespace VirtualFileSystem
 {

@@ -11,12 +11,12 @@ using EnterpriseDT.Net.FtpServer.FileSystem;
 using FtpUserAccounts;
 using FileSystemNodes;
 using SecretCodec;
-using CIZrlAb7ePa6PJRrpyJ;
+using FtpSessionContracts;
 using jTCjuHwqnN9BrIF1pG1;
-using T4bCrjbu3PHNvBPwwP6;
+using GroupAdapters;
 using X9pJpjdkRx5D78RkA0R;
 
-namespace UserAccounts2
+namespace UserAccounts
 {
 	/// <summary>
 	/// Wraps XML config file structure in a user friendly

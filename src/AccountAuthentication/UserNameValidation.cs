@@ -1,6 +1,6 @@
 using EnterpriseDT.Net.FtpServer.Core;
 
-namespace M0FOWF8o4v1rQ9IyiH
+namespace AccountAuthentication
 {
 	/// <summary>The IUserInfo a session offers an authentication extension (CheckUserName, SetPassword).</summary>
 	internal class UserNameValidation : IUserInfo

@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
-using M0FOWF8o4v1rQ9IyiH;
 
-namespace Xmp5RXrHF6EgZh6h5u
+namespace AccountAuthentication
 {
 	/// <summary>
 	/// The IAuthenticationInfo a session hands to Authenticator.Authenticate: a password, or a
@@ -11,7 +10,7 @@ namespace Xmp5RXrHF6EgZh6h5u
 	/// directory, groups and tags. The user name was already accepted by the authenticator's
 	/// CheckUserName (UserManager.FindUser), so it starts valid.
 	/// </summary>
-	internal class AvetA2ZyN8Ia7sSH6h : UserNameValidation, IAuthenticationInfo
+	internal class AuthenticationInfo : UserNameValidation, IAuthenticationInfo
 	{
 		private AuthenticationMethod method;
 		private string password;
@@ -25,7 +24,7 @@ namespace Xmp5RXrHF6EgZh6h5u
 		private List<string> groups;
 		private Dictionary<string, object> tags;
 
-		internal AvetA2ZyN8Ia7sSH6h(ISession session, string userName, string password, string domainName)
+		internal AuthenticationInfo(ISession session, string userName, string password, string domainName)
 			: base(session, userName, domainName)
 		{
 			method = AuthenticationMethod.UsernamePassword;
@@ -33,7 +32,7 @@ namespace Xmp5RXrHF6EgZh6h5u
 			this.password = password;
 		}
 
-		internal AvetA2ZyN8Ia7sSH6h(ISession session, string userName, PublicKeyAlgorithm algorithm, byte[] keyCheckData, byte[] signature, string domainName)
+		internal AuthenticationInfo(ISession session, string userName, PublicKeyAlgorithm algorithm, byte[] keyCheckData, byte[] signature, string domainName)
 			: base(session, userName, domainName)
 		{
 			method = AuthenticationMethod.PublicKey;

@@ -8,7 +8,7 @@ using System;
 using System.Runtime.CompilerServices;
 using Services;
 
-namespace VirtualFileSystem2
+namespace NodeTypes
 {
 	internal class AdapterFactory : NodeTypeInfo
 	{
