@@ -248,7 +248,7 @@ namespace HttpProtocol
 					Upload(request, path, body, ref keepAlive);
 				else if (path.DirectoryExists(session))
 					SendListing(request, path, keepAlive);
-				else if (path.FileExists2(session))
+				else if (path.FileExists(session))
 					SendFile(request, path, keepAlive);
 				else
 					throw new VirtualFileNotFoundException(request.Path);
@@ -379,7 +379,7 @@ namespace HttpProtocol
 			BaseFtpSession session = Session;
 			if (session == null)
 				return;
-			session.ReleaseResources2();
+			session.ReleaseResources();
 			if (authentication != null)
 				authentication.Dispose();
 			authentication = null;
@@ -428,9 +428,9 @@ namespace HttpProtocol
 				log.Info("{0}: no MIME type for {1}", request.Path, path.Name);
 				throw new VirtualFileNotFoundException(request.Path);
 			}
-			long length = path.GetFileLength2(session);
+			long length = path.GetFileLength(session);
 			Dictionary<string, string> headers = new Dictionary<string, string>();
-			headers["Last-Modified"] = path.GetModifiedTime2(session).ToUniversalTime().ToString("r", CultureInfo.InvariantCulture);
+			headers["Last-Modified"] = path.GetModifiedTime(session).ToUniversalTime().ToString("r", CultureInfo.InvariantCulture);
 			if (request.Method == "HEAD")
 			{
 				SendHead(200, mimeType, length, keepAlive, headers);
@@ -498,7 +498,7 @@ namespace HttpProtocol
 			string template = row.IsNull("HTMLListingTemplate") || row.HTMLListingTemplate.Trim() == ""
 				? Constants.DEFAULT_HTML_LISTING_TEMPLATE : row.HTMLListingTemplate;
 			return FillListingTemplate(site.GetServerManager().CreateFileListFormat(), template,
-				session.GetUserRootRelativePath(folder.GetPath2()), entries, TimeZone.CurrentTimeZone);
+				session.GetUserRootRelativePath(folder.GetPath()), entries, TimeZone.CurrentTimeZone);
 		}
 
 		/// <summary>Fills a listing template: the rules' entry fields, %FolderPath% and the server's time zone;
@@ -540,7 +540,7 @@ namespace HttpProtocol
 			BaseFtpSession session = Session;
 			if (!folder.DirectoryExists(session))
 			{
-				if (folder.FileExists2(session))
+				if (folder.FileExists(session))
 					throw new HttpException(405, "Uploads go to a folder");
 				throw new VirtualDirectoryNotFoundException(request.Path);
 			}
@@ -565,7 +565,7 @@ namespace HttpProtocol
 					throw new InvalidVirtualPathException("Invalid file name: {0}", fileName);
 				VirtualPath path = folder.GetChild(session, fileName);
 				if (path.DirectoryExists(session))
-					throw new VirtualFilePermissionException(PermissionBits.FileWrite, session.GetUserRootRelativePath(path.GetPath2()));
+					throw new VirtualFilePermissionException(PermissionBits.FileWrite, session.GetUserRootRelativePath(path.GetPath()));
 				Stream file = path.OpenWrite(session, VirtualFileMode.OpenOrCreate);
 				file.SetLength(0);
 				files[file] = path;
@@ -577,10 +577,10 @@ namespace HttpProtocol
 				session.SetStorageUsed(length);
 				site.GetSiteMonitor().Increment(MonitorCounter.FilesUploaded, GetConnectionInfo().GetProtocol());
 				site.GetSiteMonitor().Add(MonitorCounter.BytesUploaded, GetConnectionInfo().GetProtocol(), (int)length);
-				log.Info("Uploaded {0} ({1} bytes{2})", files[file].GetPath2(), length, ex == null ? "" : ", " + ex.Message);
+				log.Info("Uploaded {0} ({1} bytes{2})", files[file].GetPath(), length, ex == null ? "" : ", " + ex.Message);
 			});
 			keepAlive = keepAlive && body.Skip();
-			log.Debug("{0} file(s) uploaded to {1}", count, folder.GetPath2());
+			log.Debug("{0} file(s) uploaded to {1}", count, folder.GetPath());
 			if (RedirectToFolder(request, keepAlive))
 				return;
 			SendPage(request, 200, Encoding.UTF8.GetBytes(FormatListing(folder)), keepAlive, null);

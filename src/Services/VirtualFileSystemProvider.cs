@@ -402,7 +402,7 @@ namespace Services
                 VirtualPath node = this.GetFile(session, rowNode.NodeID);
                 if (!node.DirectoryExists(session))
                 {
-                    node.CreateDirectory2(session);
+                    node.CreateDirectory(session);
                 }
 
                 // done

@@ -179,7 +179,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
 
     public String GetCurrentRelativePath()
     {
-        return this.GetUserRootRelativePath(this.GetCurrentDirectory().GetPath2());
+        return this.GetUserRootRelativePath(this.GetCurrentDirectory().GetPath());
     }
 
     internal VirtualPath GetCurrentDirectory()
@@ -279,10 +279,10 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
                 this.connection.Close();
             }
         }
-        ReleaseResources2();
+        ReleaseResources();
     }
 
-    internal virtual void ReleaseResources2()
+    internal virtual void ReleaseResources()
     {
         this.log.Debug("ReleaseResources()");
         SetLoggedIn(false);
@@ -323,11 +323,11 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         VirtualPath newPath = unrestricted ? this.ResolvePath(ExtPath, false) : this.ResolveVirtualDirectory(ExtPath);
         if (!newPath.DirectoryExists(this))
         {
-            throw new VirtualDirectoryNotFoundException(newPath.GetPath2());
+            throw new VirtualDirectoryNotFoundException(newPath.GetPath());
         }
         if (!GetFilePermissions(newPath)[PermissionBits.DirChange])
         {
-            throw new VirtualFilePermissionException(PermissionBits.DirChange, GetUserRootRelativePath(newPath.GetPath2()));
+            throw new VirtualFilePermissionException(PermissionBits.DirChange, GetUserRootRelativePath(newPath.GetPath()));
         }
         SetCurrentDirectory(newPath);
     }
@@ -414,7 +414,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         }
         if (restrictToHome)
         {
-            String resolvedPath = PathUtil.EnsureTrailingSeparator(resolved.GetPath2());
+            String resolvedPath = PathUtil.EnsureTrailingSeparator(resolved.GetPath());
             String homePath = PathUtil.EnsureTrailingSeparator(this.FullHomePath);
             if (!resolvedPath.StartsWith(homePath))
             {
@@ -427,8 +427,8 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     internal VirtualPath CreateDirectory(String path)
     {
         VirtualPath directory = this.ResolveVirtualDirectory(path);
-        directory.CreateDirectory2(this);
-        this.log.Debug("Create directory '{0}'", directory.GetPath2());
+        directory.CreateDirectory(this);
+        this.log.Debug("Create directory '{0}'", directory.GetPath());
         return directory;
     }
 
@@ -441,8 +441,8 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
             if (allowExisting) return directory;
             throw new InvalidVirtualPathException("Directory {0} already exists", path);
         }
-        directory.CreateDirectory2(this);
-        this.log.Debug("Create directory '{0}'", directory.GetPath2());
+        directory.CreateDirectory(this);
+        this.log.Debug("Create directory '{0}'", directory.GetPath());
         return directory;
     }
 
@@ -687,7 +687,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return (this.user == null) ? null : this.HomeDirectory.GetPath2();
+            return (this.user == null) ? null : this.HomeDirectory.GetPath();
         }
     }
 
@@ -727,7 +727,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         if (this.site.Configuration.HomeDirectoryIsRoot())
         {
-            string userRootPath = this.HomeDirectory.GetPath2();
+            string userRootPath = this.HomeDirectory.GetPath();
 
             if (value == userRootPath)
             {
@@ -739,7 +739,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
             }
             else
             {
-                return GetCurrentDirectory().GetPath2();
+                return GetCurrentDirectory().GetPath();
             }
         }
         else
@@ -817,12 +817,12 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     public string GetAdapterFilePath(string extPath)
     {
         VirtualPath node = this.ResolvePath(extPath, false);
-        return node.GetAdapterFilePath2(this);
+        return node.GetAdapterFilePath(this);
     }
 
     public bool FileExists(string extPath)
     {
-        return ResolveVirtualDirectory(extPath).FileExists2(this);
+        return ResolveVirtualDirectory(extPath).FileExists(this);
     }
 
     public bool DirectoryExists(string extPath)

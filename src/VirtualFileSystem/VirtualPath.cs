@@ -126,7 +126,7 @@ namespace VirtualFileSystem
         /// <summary>
         /// Absolute path string.
         /// </summary>
-		public String GetPath2()
+		public String GetPath()
 		{
             String result = JoinAll(pathNodes);
             return result == "" ? "/" : result;
@@ -233,7 +233,7 @@ namespace VirtualFileSystem
         // the root directory is acceptable path
         public VirtualPath Resolve(ISession session, String path)
         {
-			String absolutePath = CombinePaths(GetPath2(), path);
+			String absolutePath = CombinePaths(GetPath(), path);
 			absolutePath = PathAfterFollowingSpecialReferences(absolutePath);
             if (absolutePath == String.Empty)
                 absolutePath = "/";
@@ -245,7 +245,7 @@ namespace VirtualFileSystem
             return vfsProvider.GetFileByPath(session, path);
         }
         
-        public String GetAdapterFilePath2(ISession session)
+        public String GetAdapterFilePath(ISession session)
         {
             try
             {
@@ -276,7 +276,7 @@ namespace VirtualFileSystem
             String filePath;
             try
             {
-                filePath = GetAdapterFilePath2(session);
+                filePath = GetAdapterFilePath(session);
             }
             catch
             {
@@ -288,13 +288,13 @@ namespace VirtualFileSystem
                     filePath = "";
             }
             
-            return GetPath2() + (filePath != null ? " (" + filePath + ")" : "");
+            return GetPath() + (filePath != null ? " (" + filePath + ")" : "");
         }
 
         /// <summary>
         /// True if the file exists within the VFS (and is not a directory).
         /// </summary>
-        public bool FileExists2(ISession session)
+        public bool FileExists(ISession session)
         {
             try
             {
@@ -322,7 +322,7 @@ namespace VirtualFileSystem
                     try
                     {
                         log.Warn("File-system ({0}) reports that the directory {1} to which {2} is mapped doesn't exist",
-                                    fileSystem.ExtensionName, GetAdapterFilePath2(session), GetPath2());
+                                    fileSystem.ExtensionName, GetAdapterFilePath(session), GetPath());
                     }
                     catch (Exception ex)
                     {
@@ -344,7 +344,7 @@ namespace VirtualFileSystem
         /// </summary>
         public bool CanReadFile(ISession session)
         {
-            if (FileExists2(session) && GetPermissions(session) [PermissionBits.FileRead])
+            if (FileExists(session) && GetPermissions(session) [PermissionBits.FileRead])
                 return true;
             return false;
         }
@@ -377,7 +377,7 @@ namespace VirtualFileSystem
             {
                 if (!GetPermissions(session)[PermissionBits.FileRead])
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.FileRead, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.FileRead, session.GetUserRootRelativePath(GetPath()));
                 }
                 return GetAdapter(session).GetReadStream(session, GetFileSystemNode(session), GetRelativePath());
             }
@@ -403,7 +403,7 @@ namespace VirtualFileSystem
                 throw;
             }
             if (session is SessionBase)
-                ((SessionBase)session).LogTransferFailure(GetPath2(), finalOffset, ex);
+                ((SessionBase)session).LogTransferFailure(GetPath(), finalOffset, ex);
         }
         
         /// <summary>
@@ -418,12 +418,12 @@ namespace VirtualFileSystem
                 if (!GetPermissions(session)[PermissionBits.IgnoreFilters] &&
 			        ! ((SessionBase)session).Site.Configuration.IsAllowedFilename(Name))
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.IgnoreFilters, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.IgnoreFilters, session.GetUserRootRelativePath(GetPath()));
                 }
 				
                 if (!GetPermissions(session)[PermissionBits.FileWrite])
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.FileWrite, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.FileWrite, session.GetUserRootRelativePath(GetPath()));
                 }
                 
                 return GetAdapter(session).GetWriteStream(session, GetFileSystemNode(session), GetRelativePath(), mode);
@@ -445,7 +445,7 @@ namespace VirtualFileSystem
                 GetAdapter(session).OnWriteStreamClosed(session, GetFileSystemNode(session), GetRelativePath(), stream);
                 
                 if (session is SessionBase)
-                    ((SessionBase)session).LogTransferComplete(GetPath2(), finalOffset, ex);
+                    ((SessionBase)session).LogTransferComplete(GetPath(), finalOffset, ex);
             }
             catch (VirtualFileSystemException exc)
             {
@@ -488,7 +488,7 @@ namespace VirtualFileSystem
             {
                 if (!GetPermissions(session)[PermissionBits.DirList])
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.DirList, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.DirList, session.GetUserRootRelativePath(GetPath()));
                 }
 
                 FileSystemAdapter fileSystem = GetAdapter(session);
@@ -548,7 +548,7 @@ namespace VirtualFileSystem
             if (!GetPermissions(session)[PermissionBits.FileRead] &&
                 !GetPermissions(session)[PermissionBits.DirList])
             {
-                throw new VirtualFilePermissionException(PermissionBits.AllRead, session.GetUserRootRelativePath(GetPath2()));
+                throw new VirtualFilePermissionException(PermissionBits.AllRead, session.GetUserRootRelativePath(GetPath()));
             }
 
             IFileSystemNode node = GetFileSystemNode(session);
@@ -593,7 +593,7 @@ namespace VirtualFileSystem
         /// <summary>
         /// Returns true iff the length of the file is known.
         /// </summary>
-        public bool IsFileLengthKnown2(ISession session)
+        public bool IsFileLengthKnown(ISession session)
         {
             try
             {
@@ -601,7 +601,7 @@ namespace VirtualFileSystem
                 {
                     if (!GetPermissions(session)[PermissionBits.AllRead])
                     {
-                        throw new VirtualFilePermissionException(PermissionBits.AllRead, session.GetUserRootRelativePath(GetPath2()));
+                        throw new VirtualFilePermissionException(PermissionBits.AllRead, session.GetUserRootRelativePath(GetPath()));
                     }
 
                     return GetAdapter(session).IsFileLengthKnown(session, GetFileSystemNode(session), GetRelativePath());
@@ -623,7 +623,7 @@ namespace VirtualFileSystem
         /// <summary>
         /// Returns the length of the file.
         /// </summary>
-        public long GetFileLength2(ISession session)
+        public long GetFileLength(ISession session)
         {
             try
             {
@@ -631,7 +631,7 @@ namespace VirtualFileSystem
                 {
                     if (!GetPermissions(session)[PermissionBits.AllRead])
                     {
-                        throw new VirtualFilePermissionException(PermissionBits.AllRead, session.GetUserRootRelativePath(GetPath2()));
+                        throw new VirtualFilePermissionException(PermissionBits.AllRead, session.GetUserRootRelativePath(GetPath()));
                     }
                     return GetAdapter(session).GetFileLength(session, GetFileSystemNode(session),
                                                                  GetRelativePath());
@@ -660,7 +660,7 @@ namespace VirtualFileSystem
             {
                 if (!GetPermissions(session)[PermissionBits.AllRead])
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.AllRead, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.AllRead, session.GetUserRootRelativePath(GetPath()));
                 }
                 
                 IFileSystemNode node = GetFileSystemNode(session);
@@ -682,13 +682,13 @@ namespace VirtualFileSystem
         /// <summary>
         /// Last modified time of the file system object.
         /// </summary>
-        public DateTime GetModifiedTime2(ISession session)
+        public DateTime GetModifiedTime(ISession session)
         {
             try
             {
                 if (!GetPermissions(session)[PermissionBits.AllRead])
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.AllRead, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.AllRead, session.GetUserRootRelativePath(GetPath()));
                 }
 
                 IFileSystemNode node = GetFileSystemNode(session);
@@ -710,13 +710,13 @@ namespace VirtualFileSystem
         /// <summary>
         /// Last modified time of the file system object.
         /// </summary>
-        public void SetModifiedTime2(ISession session, DateTime value)
+        public void SetModifiedTime(ISession session, DateTime value)
         {
             try
             {
                 if (!GetPermissions(session)[PermissionBits.FileWrite])
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.FileWrite, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.FileWrite, session.GetUserRootRelativePath(GetPath()));
                 }
 
                 IFileSystemNode node = GetFileSystemNode(session);
@@ -740,14 +740,14 @@ namespace VirtualFileSystem
         /// <summary>
         /// Create the VFS directory.
         /// </summary>
-        public void CreateDirectory2(ISession session)
+        public void CreateDirectory(ISession session)
         {
             Exception ex = null;
             try
             {
                 if (!GetPermissions(session)[PermissionBits.DirCreate])
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.DirCreate, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.DirCreate, session.GetUserRootRelativePath(GetPath()));
                 }
                 
                 GetAdapter(session).CreateDirectory(session, GetFileSystemNode(session), GetRelativePath());
@@ -766,21 +766,21 @@ namespace VirtualFileSystem
             finally
             {
                 if (session is SessionBase)
-                    ((SessionBase)session).LogError(GetPath2(), ex);
+                    ((SessionBase)session).LogError(GetPath(), ex);
             }
         }
 
         /// <summary>
         /// Delete the VFS file.
         /// </summary>
-        public void DeleteFile2(ISession session)
+        public void DeleteFile(ISession session)
         {
             Exception ex = null;
             try
             {
                 if (!GetPermissions(session)[PermissionBits.FileDelete])
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.FileDelete, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.FileDelete, session.GetUserRootRelativePath(GetPath()));
                 }
 
                 GetAdapter(session).DeleteFile(session, GetFileSystemNode(session), GetRelativePath());
@@ -799,7 +799,7 @@ namespace VirtualFileSystem
             finally
             {
                 if (session is SessionBase)
-                    ((SessionBase)session).LogWarning(GetPath2(), ex);
+                    ((SessionBase)session).LogWarning(GetPath(), ex);
             }
         }
 
@@ -818,7 +818,7 @@ namespace VirtualFileSystem
 
                 if (!GetPermissions(session)[PermissionBits.DirDelete])
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.DirDelete, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.DirDelete, session.GetUserRootRelativePath(GetPath()));
                 }
 
                 GetAdapter(session).DeleteDirectory(session, GetFileSystemNode(session), GetRelativePath());
@@ -837,7 +837,7 @@ namespace VirtualFileSystem
             finally
             {
                 if (session is SessionBase)
-                    ((SessionBase)session).LogInformation(GetPath2(), ex);
+                    ((SessionBase)session).LogInformation(GetPath(), ex);
             }
         }
 
@@ -862,12 +862,12 @@ namespace VirtualFileSystem
                 
                 if (!GetPermissions(session)[PermissionBits.DirDelete])
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.DirDelete, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.DirDelete, session.GetUserRootRelativePath(GetPath()));
                 }
 
                 if (!GetPermissions(session)[PermissionBits.DirList])
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.DirList, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.DirList, session.GetUserRootRelativePath(GetPath()));
                 }
                 
                 FileSystemAdapter fileSystem = GetAdapter(session);
@@ -882,7 +882,7 @@ namespace VirtualFileSystem
                     }
                     else
                     {
-                        path.DeleteFile2(session);
+                        path.DeleteFile(session);
                     }
                 }
                 
@@ -902,7 +902,7 @@ namespace VirtualFileSystem
             finally
             {
                 if (session is SessionBase)
-                    ((SessionBase)session).LogInformation(GetPath2(), ex);
+                    ((SessionBase)session).LogInformation(GetPath(), ex);
             }
         }
 
@@ -911,48 +911,48 @@ namespace VirtualFileSystem
         /// </summary>
         public void MoveTo(ISession session, VirtualPath to)
         {
-            bool isFile = FileExists2(session);
+            bool isFile = FileExists(session);
             bool isDir = DirectoryExists(session);
             
             Exception ex = null;
             try
             {
                 if (!isFile && !isDir)
-                    throw new VirtualNotFoundException(GetPath2());
+                    throw new VirtualNotFoundException(GetPath());
 
                 if (isFile && !GetPermissions(session)[PermissionBits.IgnoreFilters]
                     && ! ((BaseFtpSession)session).Site.Configuration.IsAllowedFilename(to.Name))
                 {
-                    throw new VirtualFilePermissionException(PermissionBits.IgnoreFilters, session.GetUserRootRelativePath(to.GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.IgnoreFilters, session.GetUserRootRelativePath(to.GetPath()));
                 }
                 
-                if (GetParentPath(GetPath2()) == GetParentPath(to.GetPath2()))
+                if (GetParentPath(GetPath()) == GetParentPath(to.GetPath()))
                 {
                     if (isFile && !GetPermissions(session)[PermissionBits.FileRename])
-                        throw new VirtualFilePermissionException(PermissionBits.FileRename, session.GetUserRootRelativePath(GetPath2()));
+                        throw new VirtualFilePermissionException(PermissionBits.FileRename, session.GetUserRootRelativePath(GetPath()));
                     if (isDir && !GetPermissions(session)[PermissionBits.DirRename])
-                        throw new VirtualFilePermissionException(PermissionBits.DirRename, session.GetUserRootRelativePath(GetPath2()));
+                        throw new VirtualFilePermissionException(PermissionBits.DirRename, session.GetUserRootRelativePath(GetPath()));
                 }
                 else
                 {
                     if (isFile)
                     {
                         if (!GetPermissions(session)[PermissionBits.FileDelete])
-                            throw new VirtualFilePermissionException(PermissionBits.FileDelete, session.GetUserRootRelativePath(GetPath2()));
+                            throw new VirtualFilePermissionException(PermissionBits.FileDelete, session.GetUserRootRelativePath(GetPath()));
                         if (!to.GetPermissions(session)[PermissionBits.FileWrite])
-                            throw new VirtualFilePermissionException(PermissionBits.FileWrite, session.GetUserRootRelativePath(to.GetPath2()));
+                            throw new VirtualFilePermissionException(PermissionBits.FileWrite, session.GetUserRootRelativePath(to.GetPath()));
                     }
                     if (isDir)
                     {
                         if (!GetPermissions(session)[PermissionBits.DirDelete])
-                            throw new VirtualFilePermissionException(PermissionBits.DirDelete, session.GetUserRootRelativePath(GetPath2()));
+                            throw new VirtualFilePermissionException(PermissionBits.DirDelete, session.GetUserRootRelativePath(GetPath()));
                         if (!to.GetPermissions(session)[PermissionBits.DirCreate])
-                            throw new VirtualFilePermissionException(PermissionBits.DirCreate, session.GetUserRootRelativePath(to.GetPath2()));
+                            throw new VirtualFilePermissionException(PermissionBits.DirCreate, session.GetUserRootRelativePath(to.GetPath()));
                     }
                 }
                 
-                if (to.FileExists2(session))
-                    throw new EnterpriseDT.Net.FtpServer.FileSystem.InvalidOperationException("Target file already exists {0}", to.GetPath2());
+                if (to.FileExists(session))
+                    throw new EnterpriseDT.Net.FtpServer.FileSystem.InvalidOperationException("Target file already exists {0}", to.GetPath());
                 
                 IFileSystemNode node = GetFileSystemNode(session);
                 IFileSystemNode toNode = to.GetFileSystemNode(session);
@@ -964,7 +964,7 @@ namespace VirtualFileSystem
                 }
                 else if (IsMountPoint() && node.IsAncestorOf(session, toNode))
                 {
-                    throw new EnterpriseDT.Net.FtpServer.FileSystem.InvalidOperationException("Cyclic move error {0} -> {1}", CombinePaths(GetPath2(), GetRelativePath()), to.GetPath2());
+                    throw new EnterpriseDT.Net.FtpServer.FileSystem.InvalidOperationException("Cyclic move error {0} -> {1}", CombinePaths(GetPath(), GetRelativePath()), to.GetPath());
                 }
                 
                 VirtualPath source = vfsProvider.GetChildFile(session, node, GetRelativePath());
@@ -986,10 +986,10 @@ namespace VirtualFileSystem
                 if (session is SessionBase)
                 {
                     if (isFile)
-                        ((SessionBase)session).LogCommandError(to.GetPath2(), GetPath2(), ex);
+                        ((SessionBase)session).LogCommandError(to.GetPath(), GetPath(), ex);
                     else
                     if (isDir)
-                        ((SessionBase)session).LogCommandWarning(to.GetPath2(), GetPath2(), ex);
+                        ((SessionBase)session).LogCommandWarning(to.GetPath(), GetPath(), ex);
                 }
             }
         }
@@ -1003,13 +1003,13 @@ namespace VirtualFileSystem
             {
                 DirectoryExists(session);
 
-                if (!FileExists2(session) && !DirectoryExists(session))
-                    throw new VirtualNotFoundException(GetPath2());
+                if (!FileExists(session) && !DirectoryExists(session))
+                    throw new VirtualNotFoundException(GetPath());
                 
                 if (!GetPermissions(session)[PermissionBits.FileRead])
-                    throw new VirtualFilePermissionException(PermissionBits.FileRead, session.GetUserRootRelativePath(GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.FileRead, session.GetUserRootRelativePath(GetPath()));
                 if (!to.GetPermissions(session)[PermissionBits.FileWrite])
-                    throw new VirtualFilePermissionException(PermissionBits.FileWrite, session.GetUserRootRelativePath(to.GetPath2()));
+                    throw new VirtualFilePermissionException(PermissionBits.FileWrite, session.GetUserRootRelativePath(to.GetPath()));
                 
                 IFileSystemNode node = GetFileSystemNode(session);
                 IFileSystemNode toNode = to.GetFileSystemNode(session);
@@ -1021,7 +1021,7 @@ namespace VirtualFileSystem
                 }
                 else if (IsMountPoint() && node.IsAncestorOf(session, toNode))
                 {
-                    throw new EnterpriseDT.Net.FtpServer.FileSystem.InvalidOperationException("Cyclic move error {0} -> {1}", CombinePaths(GetPath2(), GetRelativePath()), to.GetPath2());
+                    throw new EnterpriseDT.Net.FtpServer.FileSystem.InvalidOperationException("Cyclic move error {0} -> {1}", CombinePaths(GetPath(), GetRelativePath()), to.GetPath());
                 }
                 
                 DoCopyTo(session, to);
@@ -1038,22 +1038,22 @@ namespace VirtualFileSystem
             IFileSystemNode node = GetFileSystemNode(session);
             IFileSystemNode toNode = to.GetFileSystemNode(session);
 
-            bool isFile = FileExists2(session);
+            bool isFile = FileExists(session);
             bool isDir = DirectoryExists(session);
 
             if (!isFile && !isDir)
-                throw new VirtualNotFoundException(GetPath2());
+                throw new VirtualNotFoundException(GetPath());
 
             if (isFile)
             {
-                if (to.FileExists2(session))
+                if (to.FileExists(session))
                 {
                     log.Debug("{0} exists - deleting", to);
                     
                     if (!to.GetPermissions(session)[PermissionBits.FileDelete])
-                        throw new VirtualFilePermissionException(PermissionBits.FileDelete, session.GetUserRootRelativePath(to.GetPath2()));
+                        throw new VirtualFilePermissionException(PermissionBits.FileDelete, session.GetUserRootRelativePath(to.GetPath()));
                                             
-                    to.DeleteFile2(session);
+                    to.DeleteFile(session);
                 }
                 
                 VirtualPath source = vfsProvider.GetChildFile(session, node, GetRelativePath());
@@ -1063,15 +1063,15 @@ namespace VirtualFileSystem
             {
                 if (!to.DirectoryExists(session))
                 {
-                    to.CreateDirectory2(session);
+                    to.CreateDirectory(session);
                 }
                 
                 foreach (VirtualFileInfo fileInfo in ListFiles(session, null))
                 {
-                    String childPath = PathUtil.Combine(GetPath2(), fileInfo.Name);
+                    String childPath = PathUtil.Combine(GetPath(), fileInfo.Name);
                     VirtualPath child = vfsProvider.GetFileByPath(session, childPath);
                     
-                    String toChildPath = PathUtil.Combine(to.GetPath2(), fileInfo.Name);
+                    String toChildPath = PathUtil.Combine(to.GetPath(), fileInfo.Name);
                     VirtualPath toChild = vfsProvider.GetFileByPath(session, toChildPath);
                     
                     child.DoCopyTo(session, toChild);
@@ -1082,7 +1082,7 @@ namespace VirtualFileSystem
         /// <summary>
         /// Access to size watcher.
         /// </summary>
-        public ISizeWatcher GetSizeWatcher2(ISession session)
+        public ISizeWatcher GetSizeWatcher(ISession session)
         {
             return GetAdapter(session).GetSizeWatcher(session, GetFileSystemNode(session), GetRelativePath());
         }
@@ -1140,7 +1140,7 @@ namespace VirtualFileSystem
         /// </summary>
         static public String operator + (VirtualPath pathLeft, VirtualPath pathRight)
         {
-            return CombinePaths(pathLeft.GetPath2(), pathRight.GetPath2());
+            return CombinePaths(pathLeft.GetPath(), pathRight.GetPath());
         }
 
         /// <summary>
@@ -1148,7 +1148,7 @@ namespace VirtualFileSystem
         /// </summary>
         static public String operator + (VirtualPath pathLeft, String pathRight)
         {
-            return CombinePaths(pathLeft.GetPath2(), pathRight);
+            return CombinePaths(pathLeft.GetPath(), pathRight);
         }
 
         /// <summary>
@@ -1277,7 +1277,7 @@ namespace VirtualFileSystem
         /// </summary>
         public override String ToString()
         {
-            return GetPath2() + " (" + vfsParentNode + "/" + GetRelativePath() + ")";
+            return GetPath() + " (" + vfsParentNode + "/" + GetRelativePath() + ")";
         }
 
         private EffectivePermissions GetPermissions(ISession session)

@@ -130,7 +130,7 @@ namespace FtpServer.Sessions
 			BaseFtpSession session = Session;
 			if (session != null)
 			{
-				session.ReleaseResources2();
+				session.ReleaseResources();
 				if (authentication != null)
 					authentication.Dispose();
 			}
@@ -794,12 +794,12 @@ namespace FtpServer.Sessions
 				Reply(550, MessageID.IsADirectory, arg);
 				return;
 			}
-			if (!path.FileExists2(Session))
+			if (!path.FileExists(Session))
 			{
 				Reply(550, MessageID.NoSuchFile, arg);
 				return;
 			}
-			path.DeleteFile2(Session);
+			path.DeleteFile(Session);
 			Reply(250, MessageID.CommandOK, "DELE");
 		}
 
@@ -813,13 +813,13 @@ namespace FtpServer.Sessions
 				Reply(550, MessageID.DirectoryExists, arg);
 				return;
 			}
-			if (path.FileExists2(Session))
+			if (path.FileExists(Session))
 			{
 				Reply(550, MessageID.FileExists, arg);
 				return;
 			}
 			Session.CreateDirectory(arg);
-			Reply(257, MessageID.CreatedDir, Session.GetUserRootRelativePath(path.GetPath2()));
+			Reply(257, MessageID.CreatedDir, Session.GetUserRootRelativePath(path.GetPath()));
 		}
 
 		private void Rmd(string arg)
@@ -829,7 +829,7 @@ namespace FtpServer.Sessions
 			VirtualPath path = Resolve(arg);
 			if (!path.DirectoryExists(Session))
 			{
-				Reply(550, path.FileExists2(Session) ? MessageID.IsAFile : MessageID.NoSuchFile, arg);
+				Reply(550, path.FileExists(Session) ? MessageID.IsAFile : MessageID.NoSuchFile, arg);
 				return;
 			}
 			path.RemoveDirectory(Session);
@@ -868,7 +868,7 @@ namespace FtpServer.Sessions
 			}
 			catch (VirtualFilePermissionException)
 			{
-				if (from.FileExists2(Session) && !site.Configuration.IsAllowedFilename(to.Name))
+				if (from.FileExists(Session) && !site.Configuration.IsAllowedFilename(to.Name))
 				{
 					Reply(553, MessageID.FilenameNotAllowed);
 					return;
@@ -886,7 +886,7 @@ namespace FtpServer.Sessions
 				Reply(550, MessageID.IsADirectory, arg);
 				return null;
 			}
-			if (!path.FileExists2(Session))
+			if (!path.FileExists(Session))
 			{
 				Reply(550, MessageID.NoSuchFile, arg);
 				return null;
@@ -900,7 +900,7 @@ namespace FtpServer.Sessions
 				return;
 			VirtualPath path = ResolveFile(arg);
 			if (path != null)
-				Reply(213, MessageID.FileSize, path.GetFileLength2(Session));
+				Reply(213, MessageID.FileSize, path.GetFileLength(Session));
 		}
 
 		private static string FormatTime(DateTime time)
@@ -927,7 +927,7 @@ namespace FtpServer.Sessions
 			}
 			VirtualPath path = ResolveFile(arg);
 			if (path != null)
-				Reply(213, MessageID.FileTimestamp, FormatTime(path.GetModifiedTime2(Session)));
+				Reply(213, MessageID.FileTimestamp, FormatTime(path.GetModifiedTime(Session)));
 		}
 
 		private void Mfmt(string arg)
@@ -952,7 +952,7 @@ namespace FtpServer.Sessions
 			VirtualPath path = ResolveFile(file);
 			if (path == null)
 				return;
-			path.SetModifiedTime2(Session, time.ToLocalTime());
+			path.SetModifiedTime(Session, time.ToLocalTime());
 			Reply(code, MessageID.SetFileTimestamp, FormatTime(time), file);
 		}
 
@@ -1052,7 +1052,7 @@ namespace FtpServer.Sessions
 			List<VirtualFileInfo> infos;
 			if (!folder.DirectoryExists(Session))
 			{
-				if (!folder.FileExists2(Session))
+				if (!folder.FileExists(Session))
 					throw new VirtualFileNotFoundException(path);
 				infos = new List<VirtualFileInfo>();
 				infos.Add(folder.GetFileInfo(Session));

@@ -171,7 +171,7 @@ namespace FtpServer.Sessions
 								if (!recursive)
 									throw new IOException("Directory given without -r");
 								if (!created.IsMountPoint() && !created.DirectoryExists(session))
-									created.CreateDirectory2(session);
+									created.CreateDirectory(session);
 								parents.Push(directory);
 								directory = created;
 								modified = null;
@@ -255,7 +255,7 @@ namespace FtpServer.Sessions
 				return;
 			}
 			if (modified.HasValue)
-				file.SetModifiedTime2(session, modified.Value);
+				file.SetModifiedTime(session, modified.Value);
 			Ok();
 		}
 
@@ -287,7 +287,7 @@ namespace FtpServer.Sessions
 					ReadAck();
 					return;
 				}
-				if (!item.FileExists2(session))
+				if (!item.FileExists(session))
 				{
 					Error(name + ": No such file or directory");
 					return;

@@ -148,7 +148,7 @@ namespace FtpServer.Sessions
 					case FXP_OPENDIR: return OpenDirectory(id, reader.ReadText());
 					case FXP_READDIR: return ReadDirectory(id, GetHandle(reader.ReadText()));
 					case FXP_REMOVE:
-						Existing(reader.ReadText()).DeleteFile2(session);
+						Existing(reader.ReadText()).DeleteFile(session);
 						return Status(id, FX_OK, "");
 					case FXP_MKDIR:
 						session.CreateDirectory(reader.ReadText());
@@ -161,7 +161,7 @@ namespace FtpServer.Sessions
 						{
 							VirtualPath from = Existing(reader.ReadText());
 							VirtualPath to = session.ResolveVirtualDirectory(reader.ReadText());
-							if (to.FileExists2(session) || to.DirectoryExists(session))
+							if (to.FileExists(session) || to.DirectoryExists(session))
 								return Status(id, FX_FAILURE, "Target exists");
 							from.MoveTo(session, to);
 							return Status(id, FX_OK, "");
@@ -188,8 +188,8 @@ namespace FtpServer.Sessions
 		private VirtualPath Existing(string path)
 		{
 			VirtualPath resolved = session.ResolveVirtualDirectory(path);
-			if (!resolved.IsMountPoint() && !resolved.FileExists2(session) && !resolved.DirectoryExists(session))
-				throw new VirtualFileNotFoundException(session.GetUserRootRelativePath(resolved.GetPath2()));
+			if (!resolved.IsMountPoint() && !resolved.FileExists(session) && !resolved.DirectoryExists(session))
+				throw new VirtualFileNotFoundException(session.GetUserRootRelativePath(resolved.GetPath()));
 			return resolved;
 		}
 
@@ -242,7 +242,7 @@ namespace FtpServer.Sessions
 			handle.Path = file;
 			if ((flags & FXF_WRITE) != 0)
 			{
-				bool exists = file.FileExists2(session);
+				bool exists = file.FileExists(session);
 				if (exists && (flags & FXF_EXCL) != 0)
 					return Status(id, FX_FAILURE, "File exists");
 				if (!exists && (flags & FXF_CREAT) == 0)
@@ -259,7 +259,7 @@ namespace FtpServer.Sessions
 			}
 			else
 			{
-				if (!file.FileExists2(session))
+				if (!file.FileExists(session))
 					return Status(id, FX_NO_SUCH_FILE, "No such file");
 				handle.Stream = file.OpenRead(session);
 			}
@@ -315,7 +315,7 @@ namespace FtpServer.Sessions
 		private SshPacketBuilder SetAttributes(int id, VirtualPath path, Attributes attributes)
 		{
 			if (attributes.ModifiedTime.HasValue)
-				path.SetModifiedTime2(session, attributes.ModifiedTime.Value);
+				path.SetModifiedTime(session, attributes.ModifiedTime.Value);
 			return Status(id, FX_OK, "");
 		}
 
@@ -353,7 +353,7 @@ namespace FtpServer.Sessions
 		private SshPacketBuilder RealPath(int id, string path)
 		{
 			VirtualPath resolved = session.ResolveVirtualDirectory(path.Length == 0 ? "." : path);
-			string name = session.GetUserRootRelativePath(resolved.GetPath2());
+			string name = session.GetUserRootRelativePath(resolved.GetPath());
 			if (name.Length == 0)
 				name = "/";
 			SshPacketBuilder reply = Reply(FXP_NAME, id);

@@ -101,7 +101,7 @@ namespace FtpServer.Sessions
 			BaseFtpSession session = Session;
 			if (session != null)
 			{
-				session.ReleaseResources2();
+				session.ReleaseResources();
 				if (authentication != null)
 					authentication.Dispose();
 			}
