@@ -7,10 +7,10 @@ namespace FtpUserSessions
     internal interface IFtpUserSessionHost
     {
         BaseFtpSession UserSession { get; set; }
-        ConnectionHandler GetSessionState();
-        VirtualFileSystemProvider GetAuthentication();
-        Uri GetBaseUri();
-        void LogCommand(string command, string detail, bool succeeded, string message, bool verbose);
-        void Reset();
+        ConnectionHandler GetConnection();
+        VirtualFileSystemProvider GetFileSystem();
+        Uri GetUri();
+        void Login(string userName, string password, bool persistent, string domain, bool force);
+        void Logout();
     }
 }

@@ -27,31 +27,31 @@ namespace RequestContextAdapter {
 		}
 
 		// methods:
-		public ConnectionHandler GetSessionState() {
+		public ConnectionHandler GetConnection() {
 			return this.connection;
 		}
 
-		public void PlugInHost( ConnectionHandler connection ) {
+		public void SetConnection( ConnectionHandler connection ) {
 			this.connection = connection;
 		}
 
-		public VirtualFileSystemProvider GetAuthentication() {
+		public VirtualFileSystemProvider GetFileSystem() {
 			return this.fileSystem;
 		}
 
-		public void Request( VirtualFileSystemProvider fileSystem ) {
+		public void SetFileSystem( VirtualFileSystemProvider fileSystem ) {
 			this.fileSystem = fileSystem;
 		}
 
-		public Uri GetBaseUri() {
+		public Uri GetUri() {
 			throw new NotImplementedException( "RequestContext.Uri" );
 		}
 
-		public void LogCommand( string userName, string password, bool persistent, string domain, bool force ) {
+		public void Login( string userName, string password, bool persistent, string domain, bool force ) {
 			throw new NotImplementedException( "RequestContext.Login" );
 		}
 
-		public void Reset() {
+		public void Logout() {
 			throw new NotImplementedException( "RequestContext.Logout" );
 		}
 	}
