@@ -27,8 +27,8 @@ namespace FtpSessionAdapter {
 			return this.GetFilePermissions( this.session.ResolveVirtualDirectory( path ) );
 		}
 
-		public EffectivePermissions GetFilePermissions( Guid siteID, string path ) {
-			return this.GetFilePermissions( this.session.Site.GetServerManager().GetFileFromNode( this, siteID, path ) );
+		public EffectivePermissions GetFilePermissions( Guid nodeID, string name ) {
+			return this.GetFilePermissions( this.session.Site.GetServerManager().GetFileFromNode( this, nodeID, name ) );
 		}
 
 		public EffectivePermissions GetFilePermissions( VirtualPath path ) {
@@ -153,8 +153,8 @@ namespace FtpSessionAdapter {
 			this.session.AddPlugIn( tag, plugin );
 		}
 
-		public VirtualPath ResolvePath( string path, bool allowStub ) {
-			return this.session.ResolvePath( path, allowStub );
+		public VirtualPath ResolvePath( string path, bool restrictToHome ) {
+			return this.session.ResolvePath( path, restrictToHome );
 		}
 
 		public UserManager UserManager {
@@ -173,32 +173,32 @@ namespace FtpSessionAdapter {
 			get { return this.session.HomeDirectory; }
 		}
 
-		public void LogTransferFailure( string src, long bytes, Exception e ) {
-			this.session.LogTransferFailure( src, bytes, e );
+		public void NotifyDownload( string path, long bytes, Exception ex ) {
+			this.session.NotifyDownload( path, bytes, ex );
 		}
 
-		public void LogTransferComplete( string name, long bytes, Exception ex ) {
-			this.session.LogTransferComplete( name, bytes, ex );
+		public void NotifyUpload( string path, long bytes, Exception ex ) {
+			this.session.NotifyUpload( path, bytes, ex );
 		}
 
-		public void LogError( string path, Exception ex ) {
-			this.session.LogError( path, ex );
+		public void NotifyFolderCreated( string path, Exception ex ) {
+			this.session.NotifyFolderCreated( path, ex );
 		}
 
-		public void LogWarning( string target, Exception ex ) {
-			this.session.LogWarning( target, ex );
+		public void NotifyFileDeleted( string path, Exception ex ) {
+			this.session.NotifyFileDeleted( path, ex );
 		}
 
-		public void LogInformation( string target, Exception e ) {
-			this.session.LogInformation( target, e );
+		public void NotifyFolderDeleted( string path, Exception ex ) {
+			this.session.NotifyFolderDeleted( path, ex );
 		}
 
-		public void LogCommandError( string src, string dest, Exception e ) {
-			this.session.LogCommandError( src, dest, e );
+		public void NotifyFileRenamed( string path, string oldPath, Exception ex ) {
+			this.session.NotifyFileRenamed( path, oldPath, ex );
 		}
 
-		public void LogCommandWarning( string src, string dest, Exception e ) {
-			this.session.LogCommandWarning( src, dest, e );
+		public void NotifyFolderRenamed( string path, string oldPath, Exception ex ) {
+			this.session.NotifyFolderRenamed( path, oldPath, ex );
 		}
 
 		public IPlugIn GetPlugIn( string tag ) {

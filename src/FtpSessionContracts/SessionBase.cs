@@ -1,6 +1,6 @@
 /*
  * Defines the session contract the FTP server works against, extending ISession, IObjectProvider
- * and IPlugInProvider. Its Log* methods fire the file-operation trigger events (download and upload
+ * and IPlugInProvider. Its Notify* methods fire the file-operation trigger events (download and upload
  * finished, folder created, file deleted, folder deleted, file and folder renamed). It also adds
  * accessors for the session id, local endpoint, path resolution, home directory, the plug-in cache
  * (also the lock for it), user, user manager, site and connection. BaseFtpSession and
@@ -25,21 +25,21 @@ namespace FtpSessionContracts
 {
     internal interface SessionBase : ISession, IObjectProvider, IPlugInProvider
     {
-       void LogError(string p0, Exception p1);
+       void NotifyFolderCreated(string path, Exception ex);
 
         int GetId();
 
-        void LogTransferFailure(string p0, long p1, Exception p2);
+        void NotifyDownload(string path, long bytes, Exception ex);
 
-        void LogTransferComplete(string p0, long p1, Exception p2);
+        void NotifyUpload(string path, long bytes, Exception ex);
 
-        void LogWarning(string p0, Exception p1);
+        void NotifyFileDeleted(string path, Exception ex);
 
-        void LogInformation(string p0, Exception p1);
+        void NotifyFolderDeleted(string path, Exception ex);
 
-        void LogCommandError(string p0, string p1, Exception p2);
+        void NotifyFileRenamed(string path, string oldPath, Exception ex);
 
-        void LogCommandWarning(string p0, string p1, Exception p2);
+        void NotifyFolderRenamed(string path, string oldPath, Exception ex);
 
         VirtualFileSystemProvider GetVirtualFileSystem();
 
@@ -47,7 +47,7 @@ namespace FtpSessionContracts
 
         IPEndPoint GetLocalEndPoint();
 
-        VirtualPath ResolvePath(string p0, bool p1);
+        VirtualPath ResolvePath(string path, bool restrictToHome);
 
         string GetFullHomeRelativePath();
 

@@ -585,39 +585,39 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         return "Login-" + this.GetId();
     }
 
-    public void LogTransferFailure(String path, long bytes, Exception ex)
+    public void NotifyDownload(String path, long bytes, Exception ex)
     {
         this.Site.Server.GetTriggerManager().Download(this, path, bytes, ex);
     }
 
-    public void LogTransferComplete(String path, long bytes, Exception ex)
+    public void NotifyUpload(String path, long bytes, Exception ex)
     {
         this.Site.Server.GetTriggerManager().Upload(this, path, bytes, ex);
     }
 
-    public void LogError(String message, Exception ex)
+    public void NotifyFolderCreated(String path, Exception ex)
     {
-        this.Site.Server.GetTriggerManager().CreateFolder(this, message, ex);
+        this.Site.Server.GetTriggerManager().CreateFolder(this, path, ex);
     }
 
-    public void LogWarning(String message, Exception ex)
+    public void NotifyFileDeleted(String path, Exception ex)
     {
-        this.Site.Server.GetTriggerManager().DeleteFile(this, message, ex);
+        this.Site.Server.GetTriggerManager().DeleteFile(this, path, ex);
     }
 
-    public void LogInformation(String message, Exception ex)
+    public void NotifyFolderDeleted(String path, Exception ex)
     {
-        this.Site.Server.GetTriggerManager().DeleteFolder(this, message, ex);
+        this.Site.Server.GetTriggerManager().DeleteFolder(this, path, ex);
     }
 
-    public void LogCommandError(String command, String message, Exception ex)
+    public void NotifyFileRenamed(String path, String oldPath, Exception ex)
     {
-        this.Site.Server.GetTriggerManager().RenameFile(this, command, message, ex);
+        this.Site.Server.GetTriggerManager().RenameFile(this, path, oldPath, ex);
     }
 
-    public void LogCommandWarning(String command, String message, Exception ex)
+    public void NotifyFolderRenamed(String path, String oldPath, Exception ex)
     {
-        this.Site.Server.GetTriggerManager().RenameFolder(this, command, message, ex);
+        this.Site.Server.GetTriggerManager().RenameFolder(this, path, oldPath, ex);
     }
 
     public Object GetObject(String name)

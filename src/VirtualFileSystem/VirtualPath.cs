@@ -403,7 +403,7 @@ namespace VirtualFileSystem
                 throw;
             }
             if (session is SessionBase)
-                ((SessionBase)session).LogTransferFailure(GetPath(), finalOffset, ex);
+                ((SessionBase)session).NotifyDownload(GetPath(), finalOffset, ex);
         }
         
         /// <summary>
@@ -445,7 +445,7 @@ namespace VirtualFileSystem
                 GetAdapter(session).OnWriteStreamClosed(session, GetFileSystemNode(session), GetRelativePath(), stream);
                 
                 if (session is SessionBase)
-                    ((SessionBase)session).LogTransferComplete(GetPath(), finalOffset, ex);
+                    ((SessionBase)session).NotifyUpload(GetPath(), finalOffset, ex);
             }
             catch (VirtualFileSystemException exc)
             {
@@ -766,7 +766,7 @@ namespace VirtualFileSystem
             finally
             {
                 if (session is SessionBase)
-                    ((SessionBase)session).LogError(GetPath(), ex);
+                    ((SessionBase)session).NotifyFolderCreated(GetPath(), ex);
             }
         }
 
@@ -799,7 +799,7 @@ namespace VirtualFileSystem
             finally
             {
                 if (session is SessionBase)
-                    ((SessionBase)session).LogWarning(GetPath(), ex);
+                    ((SessionBase)session).NotifyFileDeleted(GetPath(), ex);
             }
         }
 
@@ -837,7 +837,7 @@ namespace VirtualFileSystem
             finally
             {
                 if (session is SessionBase)
-                    ((SessionBase)session).LogInformation(GetPath(), ex);
+                    ((SessionBase)session).NotifyFolderDeleted(GetPath(), ex);
             }
         }
 
@@ -902,7 +902,7 @@ namespace VirtualFileSystem
             finally
             {
                 if (session is SessionBase)
-                    ((SessionBase)session).LogInformation(GetPath(), ex);
+                    ((SessionBase)session).NotifyFolderDeleted(GetPath(), ex);
             }
         }
 
@@ -986,10 +986,10 @@ namespace VirtualFileSystem
                 if (session is SessionBase)
                 {
                     if (isFile)
-                        ((SessionBase)session).LogCommandError(to.GetPath(), GetPath(), ex);
+                        ((SessionBase)session).NotifyFileRenamed(to.GetPath(), GetPath(), ex);
                     else
                     if (isDir)
-                        ((SessionBase)session).LogCommandWarning(to.GetPath(), GetPath(), ex);
+                        ((SessionBase)session).NotifyFolderRenamed(to.GetPath(), GetPath(), ex);
                 }
             }
         }
