@@ -30,17 +30,17 @@ namespace FtpUserAccounts
         bool SSHForwardingEnabled { get; }
         bool JSSEnabled { get; }
         bool SharingEnabled { get; }
-        bool IsLocked();
+        bool IsSystem();
         string AuthenticationMethod { get; }
         Platform.HostPlatform GetHomeDirectory();
         SSHAuthenticationType GetAuthenticationType();
         bool IsAnonymous();
-        Authorization.AuthorizationKind GetSshSettings();
-        bool IsPasswordEnabled();
+        Authorization.AuthorizationKind GetAuthorizationType();
+        bool HasWindowsAuthorization();
         string PasswordHash { get; }
         bool CanLogin();
-        bool IsAdministrator();
-        bool IsFolderLocked();
+        bool HasSSHPublicKeyDSA();
+        bool HasSSHPublicKeyRSA();
         DsaPublicKey[] SSHPublicKeyDSA { get; }
         RsaPublicKey[] SSHPublicKeyRSA { get; }
         bool HasQuota();
@@ -51,10 +51,10 @@ namespace FtpUserAccounts
         long QuotaSpeedDownload { get; }
         bool IsDeleted { get; }
         UserPermissions Permissions { get; }
-        FileSystemNode[] ListFiles(SessionBase session);
-        FileSystemNode GetFile(SessionBase session);
+        FileSystemNode[] GetUserNodes(SessionBase session);
+        FileSystemNode GetHomeNode(SessionBase session);
         bool IsSiteAllowed(Site site);
-        string HashPassword(string password);
+        string DecryptPassword(string key);
         void SetPassword(string password);
         bool CheckAccess(FtpAccessRequest request);
         string[] Groups { get; }

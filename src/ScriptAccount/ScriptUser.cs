@@ -8,7 +8,6 @@ using FtpUserAccounts;
 using jTCjuHwqnN9BrIF1pG1;
 using Platform;
 using GroupAdapters;
-using UserSessions;
 using X9pJpjdkRx5D78RkA0R;
 
 namespace ScriptAccount
@@ -276,7 +275,7 @@ namespace ScriptAccount
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public bool IsLocked()
+		public bool IsSystem()
 		{
 			return true;
 		}
@@ -297,14 +296,14 @@ namespace ScriptAccount
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public Authorization.AuthorizationKind GetSshSettings()
+		public Authorization.AuthorizationKind GetAuthorizationType()
 		{
 			return Authorization.AuthorizationKind.SERVER;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public bool IsPasswordEnabled()
+		public bool HasWindowsAuthorization()
 		{
 			return false;
 		}
@@ -318,14 +317,14 @@ namespace ScriptAccount
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public bool IsAdministrator()
+		public bool HasSSHPublicKeyDSA()
 		{
 			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public bool IsFolderLocked()
+		public bool HasSSHPublicKeyRSA()
 		{
 			return false;
 		}
@@ -352,16 +351,15 @@ namespace ScriptAccount
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public FileSystemNode[] ListFiles(SessionBase session)
+		public FileSystemNode[] GetUserNodes(SessionBase session)
 		{
 			return new FileSystemNode[0];
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public FileSystemNode GetFile(SessionBase session)
+		public FileSystemNode GetHomeNode(SessionBase session)
 		{
-			BaseFtpSession ftpSession = (BaseFtpSession)session;
-			return ftpSession.Site.GetServerManager().GetNode(session, Guid.Empty);
+			return session.Site.GetServerManager().GetNode(session, Guid.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -371,7 +369,7 @@ namespace ScriptAccount
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public string HashPassword(string password)
+		public string DecryptPassword(string key)
 		{
 			return null;
 		}

@@ -202,7 +202,7 @@ namespace UserAccounts
 		/// <summary>
 		/// Gets if this is a system user.
 		/// </summary>
-		public bool IsLocked ()
+		public bool IsSystem ()
 		{
 			return this.root.System;
 		}
@@ -210,7 +210,7 @@ namespace UserAccounts
 		/// <summary>
 		/// Checks if DSA public keys are set for this user.
 		/// </summary>
-		public bool IsAdministrator ()
+		public bool HasSSHPublicKeyDSA ()
 		{
 			return !this.root.IsSSHPublicKeyDSANull ();
 		}
@@ -243,7 +243,7 @@ namespace UserAccounts
 		/// <summary>
 		/// Checks if RSA public keys are set for this user.
 		/// </summary>
-		public bool IsFolderLocked ()
+		public bool HasSSHPublicKeyRSA ()
 		{
 			return !this.root.IsSSHPublicKeyRSANull ();
 		}
@@ -293,7 +293,7 @@ namespace UserAccounts
 		/// Gets the authorization type of this user. This can be either
 		/// LocalUser ot WindowsUser and controls how we check file permissions.
 		/// </summary>
-		public Authorization.AuthorizationKind GetSshSettings ()
+		public Authorization.AuthorizationKind GetAuthorizationType ()
 		{
 			return Authorization.AuthorizationKind.GetAuthorizationType (this.root.AuthorizationTypeID);
 		}
@@ -301,9 +301,9 @@ namespace UserAccounts
 		/// <summary>
 		/// Checks if this user has windows authorization on the file system.
 		/// </summary>
-	 	public bool IsPasswordEnabled ()
+	 	public bool HasWindowsAuthorization ()
 		{
-			return GetSshSettings ().GetCode () == Authorization.AuthorizationKind.WINDOWS.GetCode ();
+			return GetAuthorizationType ().GetCode () == Authorization.AuthorizationKind.WINDOWS.GetCode ();
 		}
 
 		/// <summary>
@@ -480,7 +480,7 @@ namespace UserAccounts
 		/// <returns>
 		/// Password in plain text.
 		/// </returns>
-		public String HashPassword (string key)
+		public String DecryptPassword (string key)
 		{
 			if (this.root.IsPasswordEncryptedNull ())
 				return null;
@@ -491,7 +491,7 @@ namespace UserAccounts
 		/// <summary>
 		/// Gets an array of the nodes related to this user for the session's site.
 		/// </summary>
-		public FileSystemNode[] ListFiles (SessionBase session)
+		public FileSystemNode[] GetUserNodes (SessionBase session)
 		{
 			List<FileSystemNode> nodes = new List<FileSystemNode>();
 			foreach (ConfigDataSet.NodeRow nodeRow in this.root.GetNodeRows ()) {
@@ -525,7 +525,7 @@ namespace UserAccounts
 		/// <summary>
 		/// Gets the folder node related to this user on the session's site.
 		/// </summary>
-		public FileSystemNode GetFile (SessionBase session)
+		public FileSystemNode GetHomeNode (SessionBase session)
 		{
 			ConfigDataSet.SiteUserRow siteUserRow = session.Site.Server.GetConfig ().SiteUser.FindBySiteIDUserID (session.Site.SiteID, this.UserID);
 			if (siteUserRow == null)

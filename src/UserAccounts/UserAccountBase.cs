@@ -56,7 +56,7 @@ namespace UserAccounts
 		}
 
 		/// <summary>The key of this user in the site's user cache.</summary>
-		internal string HomePath()
+		internal string GetIdentifier()
 		{
 			return identifier;
 		}
@@ -217,16 +217,16 @@ namespace UserAccounts
 		public bool SSHForwardingEnabled { get { return wrappedUser.SSHForwardingEnabled; } }
 		public bool JSSEnabled { get { return wrappedUser.JSSEnabled; } }
 		public bool SharingEnabled { get { return wrappedUser.SharingEnabled; } }
-		public bool IsLocked() { return wrappedUser.IsLocked(); }
+		public bool IsSystem() { return wrappedUser.IsSystem(); }
 		public string AuthenticationMethod { get { return wrappedUser.AuthenticationMethod; } }
 		public HostPlatform GetHomeDirectory() { return wrappedUser.GetHomeDirectory(); }
 		public SSHAuthenticationType GetAuthenticationType() { return wrappedUser.GetAuthenticationType(); }
 		public bool IsAnonymous() { return wrappedUser.IsAnonymous(); }
-		public Authorization.AuthorizationKind GetSshSettings() { return wrappedUser.GetSshSettings(); }
-		public bool IsPasswordEnabled() { return wrappedUser.IsPasswordEnabled(); }
+		public Authorization.AuthorizationKind GetAuthorizationType() { return wrappedUser.GetAuthorizationType(); }
+		public bool HasWindowsAuthorization() { return wrappedUser.HasWindowsAuthorization(); }
 		public bool CanLogin() { return wrappedUser.CanLogin(); }
-		public bool IsAdministrator() { return wrappedUser.IsAdministrator(); }
-		public bool IsFolderLocked() { return wrappedUser.IsFolderLocked(); }
+		public bool HasSSHPublicKeyDSA() { return wrappedUser.HasSSHPublicKeyDSA(); }
+		public bool HasSSHPublicKeyRSA() { return wrappedUser.HasSSHPublicKeyRSA(); }
 		public DsaPublicKey[] SSHPublicKeyDSA { get { return wrappedUser.SSHPublicKeyDSA; } }
 		public RsaPublicKey[] SSHPublicKeyRSA { get { return wrappedUser.SSHPublicKeyRSA; } }
 		public bool HasQuota() { return wrappedUser.HasQuota(); }
@@ -237,10 +237,10 @@ namespace UserAccounts
 		public long QuotaSpeedDownload { get { return wrappedUser.QuotaSpeedDownload; } }
 		public bool IsDeleted { get { return wrappedUser.IsDeleted; } }
 		public UserPermissions Permissions { get { return wrappedUser.Permissions; } }
-		public FileSystemNode[] ListFiles(SessionBase session) { return wrappedUser.ListFiles(session); }
-		public FileSystemNode GetFile(SessionBase session) { return wrappedUser.GetFile(session); }
+		public FileSystemNode[] GetUserNodes(SessionBase session) { return wrappedUser.GetUserNodes(session); }
+		public FileSystemNode GetHomeNode(SessionBase session) { return wrappedUser.GetHomeNode(session); }
 		public bool IsSiteAllowed(Site site) { return wrappedUser.IsSiteAllowed(site); }
-		public string HashPassword(string password) { return wrappedUser.HashPassword(password); }
+		public string DecryptPassword(string key) { return wrappedUser.DecryptPassword(key); }
 		public void SetPassword(string password) { wrappedUser.SetPassword(password); }
 
 		public event EventHandler Changed

@@ -385,7 +385,7 @@ namespace UserManagement
 			{
 				return new EffectivePermissions(PermissionBits.All);
 			}
-			else if (user.IsPasswordEnabled() && virtualObject.GetAdapter(session).HandlesPermissions)
+			else if (user.HasWindowsAuthorization() && virtualObject.GetAdapter(session).HandlesPermissions)
             {
                     return new EffectivePermissions(PermissionBits.All)
                         .And(user.Permissions.PermissionBits)
@@ -407,7 +407,7 @@ namespace UserManagement
         {
             lock (site.GetItemMap())
             {
-                site.GetItemMap().Remove(user.HomePath());
+                site.GetItemMap().Remove(user.GetIdentifier());
             }
         }
         #region Groups

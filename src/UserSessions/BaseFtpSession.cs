@@ -173,7 +173,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         get
         {
             return (this.user != null) ? this.site.GetServerManager().GetChildFile(this,
-                this.user.GetFile(this), ".") : null;
+                this.user.GetHomeNode(this), ".") : null;
         }
     }
 
@@ -810,7 +810,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return (this.user == null) ? Guid.Empty : this.user.GetFile(this).Identifier;
+            return (this.user == null) ? Guid.Empty : this.user.GetHomeNode(this).Identifier;
         }
     }
 
