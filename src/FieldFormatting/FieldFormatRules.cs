@@ -30,19 +30,19 @@ namespace FieldFormatting
 		private Dictionary<string, FieldFormatter> formatters = new Dictionary<string, FieldFormatter>();
 
 		/// <summary>Marker that opens an entry (e.g. %EntryBegin%).</summary>
-		internal void SetHostName(string marker)
+		internal void SetEntryBegin(string marker)
 		{
 			entryBegin = marker;
 		}
 
 		/// <summary>Marker that closes an entry (e.g. %EntryEnd%).</summary>
-		internal void SetUserName(string marker)
+		internal void SetEntryEnd(string marker)
 		{
 			entryEnd = marker;
 		}
 
 		/// <summary>The field takes the value of the named property of the listed object.</summary>
-		internal void ApplySetting(string field, string propertyName)
+		internal void MapProperty(string field, string propertyName)
 		{
 			properties[field] = propertyName;
 		}

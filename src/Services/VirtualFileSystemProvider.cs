@@ -41,13 +41,13 @@ namespace Services
         /// <summary>
         /// Creates a new virtual file system instance with the given default implementations.
         /// </summary>
-        /// <param name="defaultProvider"></param>
+        /// <param name="plugInManager"></param>
         /// <param name="configStore"></param>
-        internal VirtualFileSystemProvider(PlugInManager defaultProvider, ConfigStore configStore)
+        internal VirtualFileSystemProvider(PlugInManager plugInManager, ConfigStore configStore)
             : this()
         {
             this.configStore = configStore;
-            this.plugInManager = defaultProvider;
+            this.plugInManager = plugInManager;
         }
 
         /// <summary>
@@ -119,12 +119,12 @@ namespace Services
         public FieldFormatRules CreateFileListFormat()
         {
             FieldFormatRules format = new FieldFormatRules();
-            format.SetHostName("%EntryBegin%");
-            format.SetUserName("%EntryEnd%");
-            format.ApplySetting("%FileName%", "Name");
-            format.ApplySetting("%FileModified%", "LastWriteTime");
-            format.ApplySetting("%FileCreated%", "CreationTime");
-            format.ApplySetting("%FileLength%", "Length");
+            format.SetEntryBegin("%EntryBegin%");
+            format.SetEntryEnd("%EntryEnd%");
+            format.MapProperty("%FileName%", "Name");
+            format.MapProperty("%FileModified%", "LastWriteTime");
+            format.MapProperty("%FileCreated%", "CreationTime");
+            format.MapProperty("%FileLength%", "Length");
             format.RegisterCalculator("%FileType%", delegate(string formatString, object data)
                 {
                     if (!(data is VirtualFileInfo)) { return null; }

@@ -347,7 +347,7 @@ namespace UserManagement
 						    }
 						    logger.Debug(
 							    "Retrieved user from cache: {0}", key);
-						    return (AccountAuthentication.SessionUser) site.GetItemMap()[key];
+						    return site.GetItemMap()[key];
 					    }
                     }
                 }

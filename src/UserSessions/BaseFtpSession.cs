@@ -245,7 +245,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
 
     public Guid SiteID { get { return this.site.SiteID; } }
 
-    internal FtpMessageCatalog GetServerConfig() { return this.site.Server.GetMessageStore(); }
+    internal FtpMessageCatalog GetMessageCatalog() { return this.site.Server.GetMessageStore(); }
 
     public Object GetPlugInsDictionary() { return this.plugIns; }
 
@@ -317,10 +317,10 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         }
     }
 
-    internal void ChangeDirectory(String ExtPath, bool unrestricted)
+    internal void ChangeDirectory(String extPath, bool unrestricted)
     {
-        this.log.Debug("Change directory to '" + ExtPath + "'");
-        VirtualPath newPath = unrestricted ? this.ResolvePath(ExtPath, false) : this.ResolveVirtualDirectory(ExtPath);
+        this.log.Debug("Change directory to '" + extPath + "'");
+        VirtualPath newPath = unrestricted ? this.ResolvePath(extPath, false) : this.ResolveVirtualDirectory(extPath);
         if (!newPath.DirectoryExists(this))
         {
             throw new VirtualDirectoryNotFoundException(newPath.GetPath());

@@ -46,11 +46,11 @@ namespace Security.Tests
         public void ListingTemplateAlignsEntriesAndEscapesNames()
         {
             FieldFormatRules rules = new FieldFormatRules();
-            rules.SetHostName("%EntryBegin%");
-            rules.SetUserName("%EntryEnd%");
-            rules.ApplySetting("%FileName%", "Name");
-            rules.ApplySetting("%FileModified%", "LastWriteTime");
-            rules.ApplySetting("%FileLength%", "Length");
+            rules.SetEntryBegin("%EntryBegin%");
+            rules.SetEntryEnd("%EntryEnd%");
+            rules.MapProperty("%FileName%", "Name");
+            rules.MapProperty("%FileModified%", "LastWriteTime");
+            rules.MapProperty("%FileLength%", "Length");
             DateTime time = new DateTime(2024, 5, 6, 13, 7, 0);
             List<VirtualFileInfo> entries = new List<VirtualFileInfo>
             {
