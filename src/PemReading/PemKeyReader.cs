@@ -79,7 +79,7 @@ namespace PemReading {
 				}
 				sb2.Append(line);
 			}
-			return dfmLDNwwlBtR2fvO4rK.Base64Codec.Decode(System.Text.Encoding.ASCII.GetBytes(sb2.ToString()));
+			return Codecs.Base64Codec.Decode(System.Text.Encoding.ASCII.GetBytes(sb2.ToString()));
 		}
 		/// <summary>decipher bytes by passphrase</summary>
 		private byte[] DecryptData(byte[] data, string passphrase) {

@@ -44,7 +44,7 @@ namespace PemWriting {
 			}
 			
 			/* data */
-			string encoded = System.Text.Encoding.ASCII.GetString(dfmLDNwwlBtR2fvO4rK.Base64Codec.Encode(KeyData));
+			string encoded = System.Text.Encoding.ASCII.GetString(Codecs.Base64Codec.Encode(KeyData));
 
 			int cnt = 0;
 			int remaining = encoded.Length;

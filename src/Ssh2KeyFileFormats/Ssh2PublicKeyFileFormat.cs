@@ -12,7 +12,7 @@ using System.Text;
 
 using EnterpriseDT.Util.Debug;
 using CryptoTransforms;
-using dfmLDNwwlBtR2fvO4rK;
+using Codecs;
 
 namespace Ssh2KeyFileFormats
 {

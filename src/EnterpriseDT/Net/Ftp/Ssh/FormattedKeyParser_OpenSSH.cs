@@ -32,7 +32,7 @@ namespace EnterpriseDT.Net.Ftp.Ssh
 			{
 				throw new SFTPException("Invalid OpenSSH public key line");
 			}
-			return dfmLDNwwlBtR2fvO4rK.Base64Codec.Decode(Encoding.ASCII.GetBytes(fields[1]));
+			return Codecs.Base64Codec.Decode(Encoding.ASCII.GetBytes(fields[1]));
 		}
 	}
 }

@@ -110,7 +110,7 @@ namespace EnterpriseDT.Net.Ftp.Ssh
 				}
 				sb.Append(line.Trim());
 			}
-			return dfmLDNwwlBtR2fvO4rK.Base64Codec.Decode(Encoding.ASCII.GetBytes(sb.ToString()));
+			return Codecs.Base64Codec.Decode(Encoding.ASCII.GetBytes(sb.ToString()));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

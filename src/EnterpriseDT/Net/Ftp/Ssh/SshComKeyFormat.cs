@@ -95,7 +95,7 @@ namespace EnterpriseDT.Net.Ftp.Ssh
 				inHeader = false;
 				body.Append(line.Trim());
 			}
-			return dfmLDNwwlBtR2fvO4rK.Base64Codec.Decode(Encoding.ASCII.GetBytes(body.ToString()));
+			return Codecs.Base64Codec.Decode(Encoding.ASCII.GetBytes(body.ToString()));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -33,7 +33,7 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public byte[] ToByteArrayOpenSSH(string comment)
 		{
-			string line = KeyAlgorithmParser.GetPublicKeyAlgName(this.Algorithm) + " " + Encoding.ASCII.GetString(dfmLDNwwlBtR2fvO4rK.Base64Codec.Encode(this.ToBlob()));
+			string line = KeyAlgorithmParser.GetPublicKeyAlgName(this.Algorithm) + " " + Encoding.ASCII.GetString(Codecs.Base64Codec.Encode(this.ToBlob()));
 			if (comment != null && comment.Length > 0)
 			{
 				line += " " + comment;

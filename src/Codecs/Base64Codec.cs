@@ -6,7 +6,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Text;
 
-namespace dfmLDNwwlBtR2fvO4rK
+namespace Codecs
 {
 	internal class Base64Codec
 	{
