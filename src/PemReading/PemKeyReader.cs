@@ -114,7 +114,7 @@ namespace PemReading {
 				}
 
 				byte[] deckey = DeriveKey(passphrase, algo, salt, cipherKeyLength);
-				BlockCipherTransforms.IBlockCipher cipher = CbbjL7GAstTUji7cfo.CipherFactory.CreateCipher(cipherType, deckey, iv);
+				BlockCipherTransforms.IBlockCipher cipher = BlockCipherTransforms.CipherFactory.CreateCipher(cipherType, deckey, iv);
 				byte[] dec = new byte[data.Length];
 				cipher.DecryptBlock(data, 0, data.Length, dec, 0);
 				return dec;

@@ -335,7 +335,7 @@ namespace FtpServer.Sessions
 		{
 			if (cipher == CipherAlgorithm.Blowfish)
 				return new Ssh.CipherAdapters.SshCipherAdapter(key, iv);
-			return CbbjL7GAstTUji7cfo.CipherFactory.CreateCipher(cipher, key, iv);
+			return CipherFactory.CreateCipher(cipher, key, iv);
 		}
 
 		internal static KeyedHashBase CreateMac(MACAlgorithm mac, byte[] key)

@@ -127,7 +127,7 @@ namespace EnterpriseDT.Net.Ftp.Ssh
 				byte[] hash = sha1.ComputeHash(input);
 				System.Buffer.BlockCopy(hash, 0, key, i * 20, i == 0 ? 20 : 12);
 			}
-			BlockCipherTransforms.IBlockCipher cipher = CbbjL7GAstTUji7cfo.CipherFactory.CreateCipher(EnterpriseDT.Net.Ssh.Tallelio.SSHC.CipherAlgorithm.AES256, key, new byte[16]);
+			BlockCipherTransforms.IBlockCipher cipher = BlockCipherTransforms.CipherFactory.CreateCipher(EnterpriseDT.Net.Ssh.Tallelio.SSHC.CipherAlgorithm.AES256, key, new byte[16]);
 			byte[] result = new byte[data.Length - data.Length % 16];
 			cipher.DecryptBlock(data, 0, result.Length, result, 0);
 			return result;

@@ -123,7 +123,7 @@ namespace EnterpriseDT.Net.Ftp.Ssh
 			byte[] key = new byte[24];
 			System.Buffer.BlockCopy(first, 0, key, 0, 16);
 			System.Buffer.BlockCopy(second, 0, key, 16, 8);
-			BlockCipherTransforms.IBlockCipher cipher = CbbjL7GAstTUji7cfo.CipherFactory.CreateCipher(EnterpriseDT.Net.Ssh.Tallelio.SSHC.CipherAlgorithm.TripleDES, key, new byte[8]);
+			BlockCipherTransforms.IBlockCipher cipher = BlockCipherTransforms.CipherFactory.CreateCipher(EnterpriseDT.Net.Ssh.Tallelio.SSHC.CipherAlgorithm.TripleDES, key, new byte[8]);
 			byte[] result = new byte[data.Length - data.Length % 8];
 			cipher.DecryptBlock(data, 0, result.Length, result, 0);
 			return result;

@@ -6,10 +6,9 @@
  */
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using BlockCipherTransforms;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 
-namespace CbbjL7GAstTUji7cfo
+namespace BlockCipherTransforms
 {
 	internal class CipherFactory
 	{
