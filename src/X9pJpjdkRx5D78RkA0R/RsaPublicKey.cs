@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
+using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 
 namespace X9pJpjdkRx5D78RkA0R
 {
@@ -74,7 +75,7 @@ namespace X9pJpjdkRx5D78RkA0R
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal override void WriteTo(h2cqnQeJwtVHsdTKSkZ.SshPacketWriter writer)
+		internal override void WriteTo(SshPacketWriter writer)
 		{
 			writer.WriteString("ssh-rsa");
 			writer.Write(this.exponent);

@@ -6,6 +6,7 @@
 using System.Runtime.CompilerServices;
 using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
+using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 
 namespace jTCjuHwqnN9BrIF1pG1
 {
@@ -66,7 +67,7 @@ namespace jTCjuHwqnN9BrIF1pG1
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal override void WriteTo(h2cqnQeJwtVHsdTKSkZ.SshPacketWriter writer)
+		internal override void WriteTo(SshPacketWriter writer)
 		{
 			writer.WriteString("ssh-dss");
 			writer.Write(this.p);

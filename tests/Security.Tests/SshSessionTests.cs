@@ -13,7 +13,6 @@ using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 using FtpServer.Sessions;
-using HnOoZreRZc9t9SyTbI8;
 using SessionLogging;
 using SshHandling;
 using X9pJpjdkRx5D78RkA0R;

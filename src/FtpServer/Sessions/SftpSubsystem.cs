@@ -5,8 +5,8 @@ using System.Text;
 
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
+using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 using EnterpriseDT.Util.Debug;
-using HnOoZreRZc9t9SyTbI8;
 using UserSessions;
 using VirtualFileSystem;
 

@@ -15,7 +15,6 @@ using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 using EnterpriseDT.Util.Debug;
-using HnOoZreRZc9t9SyTbI8;
 using ProtocolHandling;
 using UserAccounts;
 using UserSessions;

@@ -11,6 +11,7 @@ using System.Text;
 using System.Threading;
 using BlockCipherTransforms;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
+using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 using Ssh.KeyedHashing;
 using SshCompressionCodecs;
 
@@ -380,7 +381,7 @@ namespace FtpServer.Sessions
 		/// </summary>
 		internal static byte[] DeriveKey(bool sha256, EnterpriseDT.Util.BigInteger k, byte[] h, char letter, byte[] sessionId, int length)
 		{
-			HnOoZreRZc9t9SyTbI8.SshPacketBuilder first = new HnOoZreRZc9t9SyTbI8.SshPacketBuilder();
+			SshPacketBuilder first = new SshPacketBuilder();
 			first.Write(k);
 			first.WriteBytes(h);
 			first.WriteByte((byte)letter);
@@ -388,7 +389,7 @@ namespace FtpServer.Sessions
 			byte[] key = Hash(sha256, first.ToByteArray());
 			while (key.Length < length)
 			{
-				HnOoZreRZc9t9SyTbI8.SshPacketBuilder more = new HnOoZreRZc9t9SyTbI8.SshPacketBuilder();
+				SshPacketBuilder more = new SshPacketBuilder();
 				more.Write(k);
 				more.WriteBytes(h);
 				more.WriteBytes(key);

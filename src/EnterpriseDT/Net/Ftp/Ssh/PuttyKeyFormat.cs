@@ -136,7 +136,7 @@ namespace EnterpriseDT.Net.Ftp.Ssh
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void CheckMac(string mac, string algorithm, string encryption, string comment, byte[] publicBlob, byte[] privateBlob, string passphrase)
 		{
-			h2cqnQeJwtVHsdTKSkZ.SshPacketWriter writer = new h2cqnQeJwtVHsdTKSkZ.SshPacketWriter();
+			SshPacketWriter writer = new SshPacketWriter();
 			writer.WriteString(algorithm);
 			writer.WriteString(encryption);
 			writer.WriteString(comment);

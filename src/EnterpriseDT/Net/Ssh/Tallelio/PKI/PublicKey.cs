@@ -6,6 +6,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
+using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 
 namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 {
@@ -16,12 +17,12 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 		/// <summary>
 		/// Writes the SSH wire blob of the key (string algorithm name, then the mpints).
 		/// </summary>
-		internal abstract void WriteTo(h2cqnQeJwtVHsdTKSkZ.SshPacketWriter writer);
+		internal abstract void WriteTo(SshPacketWriter writer);
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal byte[] ToBlob()
 		{
-			h2cqnQeJwtVHsdTKSkZ.SshPacketWriter writer = new h2cqnQeJwtVHsdTKSkZ.SshPacketWriter();
+			SshPacketWriter writer = new SshPacketWriter();
 			this.WriteTo(writer);
 			return writer.ToByteArray();
 		}

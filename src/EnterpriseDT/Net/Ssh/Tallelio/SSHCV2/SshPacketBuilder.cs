@@ -2,13 +2,12 @@
  * Extends SshPacketWriter with writes for big integers and packet-type bytes, and reserves 10
  * extra bytes beyond any capacity requested, so 100 becomes 110.
  */
-namespace HnOoZreRZc9t9SyTbI8
+namespace EnterpriseDT.Net.Ssh.Tallelio.SSHCV2
 {
-    using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
     using EnterpriseDT.Util;
     using System.Runtime.CompilerServices;
 
-    internal class SshPacketBuilder : h2cqnQeJwtVHsdTKSkZ.SshPacketWriter
+    internal class SshPacketBuilder : SshPacketWriter
     {
         private const int ExtraCapacity = 10;
 

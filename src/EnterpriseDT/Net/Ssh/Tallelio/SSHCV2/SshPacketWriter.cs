@@ -5,7 +5,7 @@
 using System.IO;
 using System.Runtime.CompilerServices;
 
-namespace h2cqnQeJwtVHsdTKSkZ
+namespace EnterpriseDT.Net.Ssh.Tallelio.SSHCV2
 {
 	internal class SshPacketWriter
 	{
