@@ -1,8 +1,7 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
-using X9pJpjdkRx5D78RkA0R;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh;
-using jTCjuHwqnN9BrIF1pG1;
 using FileSystemNodes;
 using CIZrlAb7ePa6PJRrpyJ;
 using T4bCrjbu3PHNvBPwwP6;

@@ -5,11 +5,10 @@ using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using FileSystemNodes;
 using FtpUserAccounts;
-using jTCjuHwqnN9BrIF1pG1;
 using Platform;
 using T4bCrjbu3PHNvBPwwP6;
 using UserSessions;
-using X9pJpjdkRx5D78RkA0R;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 
 namespace ScriptAccount
 {

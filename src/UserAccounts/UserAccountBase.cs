@@ -11,6 +11,7 @@ using App.Verification;
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using EnterpriseDT.Net.Ssh;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Util.Debug;
 using CIZrlAb7ePa6PJRrpyJ;
@@ -18,14 +19,12 @@ using FhdYtfQnGktkYYJt3Ih;
 using FileSystemNodes;
 using FtpUserAccounts;
 using Impersonation;
-using jTCjuHwqnN9BrIF1pG1;
 using LoginSessions;
 using Platform;
 using T4bCrjbu3PHNvBPwwP6;
 using UserManagement;
 using UserSessions;
 using WindowsImpersonation;
-using X9pJpjdkRx5D78RkA0R;
 using NameParser = WindowsAccountTools.NameParser;
 
 namespace UserAccounts

@@ -12,9 +12,8 @@ using FtpUserAccounts;
 using FileSystemNodes;
 using SecretCodec;
 using CIZrlAb7ePa6PJRrpyJ;
-using jTCjuHwqnN9BrIF1pG1;
 using T4bCrjbu3PHNvBPwwP6;
-using X9pJpjdkRx5D78RkA0R;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 
 namespace UserAccounts2
 {

@@ -14,7 +14,6 @@ using NativeStructs;
 using PemReading;
 using PemWriting;
 using WinApiMarshalling;
-using X9pJpjdkRx5D78RkA0R;
 using Xunit;
 
 namespace Security.Tests

@@ -15,7 +15,6 @@ using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 using FtpServer.Sessions;
 using SessionLogging;
 using SshHandling;
-using X9pJpjdkRx5D78RkA0R;
 using Xunit;
 using BigInteger = EnterpriseDT.Util.BigInteger;
 

@@ -9,8 +9,6 @@ namespace App.Verification
     using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
     using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
     using EnterpriseDT.Util.Debug;
-    using jTCjuHwqnN9BrIF1pG1;
-    using X9pJpjdkRx5D78RkA0R;
 
     #endregion
 

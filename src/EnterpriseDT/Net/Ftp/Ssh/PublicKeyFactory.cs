@@ -8,8 +8,6 @@ using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 using CryptoTransforms;
-using X9pJpjdkRx5D78RkA0R;
-using jTCjuHwqnN9BrIF1pG1;
 using PublicKey = EnterpriseDT.Net.Ssh.Tallelio.PKI.PublicKey;
 using BigInteger=EnterpriseDT.Util.BigInteger;
 

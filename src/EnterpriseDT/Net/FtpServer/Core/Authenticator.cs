@@ -6,8 +6,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 	using EnterpriseDT.Util.Debug;
 	using App.Verification;
 	using Ssh = EnterpriseDT.Net.Ftp.Ssh;
-	using X9pJpjdkRx5D78RkA0R;
-	using jTCjuHwqnN9BrIF1pG1;
+	using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 
 	/// <summary>
 	/// Authenticator PlugIn. A Site that wants

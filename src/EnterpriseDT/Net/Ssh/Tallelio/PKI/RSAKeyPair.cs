@@ -16,7 +16,6 @@ using Pkcs1;
 using SigningServices;
 using SignatureVerification;
 using PemHelpers;
-using X9pJpjdkRx5D78RkA0R;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 
 namespace EnterpriseDT.Net.Ssh.Tallelio.PKI

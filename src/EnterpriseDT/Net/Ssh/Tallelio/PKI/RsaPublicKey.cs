@@ -5,11 +5,10 @@
  */
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 
-namespace X9pJpjdkRx5D78RkA0R
+namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 {
 	public class RsaPublicKey : PublicKey
 	{

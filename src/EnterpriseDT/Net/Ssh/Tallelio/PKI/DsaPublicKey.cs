@@ -4,11 +4,10 @@
  * fails. The wire blob is "ssh-dss", p, q, g, y.
  */
 using System.Runtime.CompilerServices;
-using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 
-namespace jTCjuHwqnN9BrIF1pG1
+namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 {
 	public class DsaPublicKey : PublicKey
 	{
