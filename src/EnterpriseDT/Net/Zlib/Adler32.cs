@@ -6,7 +6,7 @@
  */
 using System.Runtime.CompilerServices;
 
-namespace H7gpkLahFqU7FJiMWv
+namespace EnterpriseDT.Net.Zlib
 {
     internal sealed class Adler32
     {
