@@ -11,14 +11,14 @@ namespace HmacSha1TruncatedMac
 {
     using MacCore;
 
-    class HmacSha1TruncatedMac2 : MacBase
+    class HmacSha1Truncated : MacBase
     {
         internal const int FullDigestSize = 20;
         internal const int TruncatedSize = 12;
 
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public HmacSha1TruncatedMac2(byte[] key)
+        public HmacSha1Truncated(byte[] key)
         {
             hmac = new HMAC(key);
         }
