@@ -39,8 +39,8 @@ namespace Crypto.CipherTransforms
 		public CipherTransform(byte[] key, byte[] iv)
 		{
 			cipher = new SymmetricCipher();
-			cipher.rUWwV8O3KS(iv);
-			cipher.WeOw06T0Ic(key);
+			cipher.SetIV(iv);
+			cipher.SetKey(key);
 		}
 /// <summary>
 /// Offsets and count are forwarded as they are, so output must have room at outputOffset for
@@ -65,7 +65,7 @@ namespace Crypto.CipherTransforms
 		public int BlockSize
 		{
 [MethodImpl(MethodImplOptions.NoInlining)]
-			get { return cipher.qH0wN6NT7U(); }
+			get { return cipher.GetBlockSize(); }
 		}
 	}
 }
@@ -88,7 +88,7 @@ namespace Crypto.KeyedHashing
 [MethodImpl(MethodImplOptions.NoInlining)]
 		public HmacSha512Hash(byte[] key)
 		{
-			Pa04v2QkXF = new System.Security.Cryptography.HMACSHA512(key);
+			Hasher = new System.Security.Cryptography.HMACSHA512(key);
 		}
 		/// <summary>
 		/// Always returns the constant 64, which is the HMAC-SHA512 output length in bytes.
@@ -285,7 +285,7 @@ namespace ConfigBackups
 				foreach (string oldBackup in oldBackups)
 				{
 					System.IO.FileInfo oldInfo = new System.IO.FileInfo(oldBackup);
-					string baseName = PathFormatter.KkZP4l6ttg(configPath, "{0}{1}{2}");
+					string baseName = PathFormatter.ReadVersionFromFile(configPath, "{0}{1}{2}");
 					string newPath = GetUniqueBackupPath(Update, baseName, oldInfo.CreationTime);
 					System.IO.File.Move(oldBackup, newPath);
 					try
@@ -365,7 +365,7 @@ namespace ConfigBackups
 		private string CreateBackup(string backupType)
 		{
 			string backupDirectory = GetBackupDirectory(true);
-			string baseName = PathFormatter.KkZP4l6ttg(configPath, "{0}{1}{2}");
+			string baseName = PathFormatter.ReadVersionFromFile(configPath, "{0}{1}{2}");
 			string backupPath = GetUniqueBackupPath(backupType, baseName, System.DateTime.Now);
 			System.IO.File.Copy(configPath, backupPath);
 			System.IO.File.SetLastWriteTime(backupPath, System.DateTime.Now);
@@ -563,11 +563,11 @@ namespace EmailNotifications
 					}
 					smtpClient = null;
 				}
-				smtpClient = new System.Net.Mail.SmtpClient(emailSettings.cgIuV5diE6, emailSettings.Hcku0utLvB);
-				smtpClient.EnableSsl = emailSettings.pi5uqvwjNX;
-				if (emailSettings.Wb7umEQ0jR != null)
+				smtpClient = new System.Net.Mail.SmtpClient(emailSettings.SmtpServer, emailSettings.SmtpPort);
+				smtpClient.EnableSsl = emailSettings.SmtpSsl;
+				if (emailSettings.SmtpUserName != null)
 				{
-					smtpClient.Credentials = new System.Net.NetworkCredential(emailSettings.Wb7umEQ0jR, emailSettings.SOEuHJ4fS9);
+					smtpClient.Credentials = new System.Net.NetworkCredential(emailSettings.SmtpUserName, emailSettings.SmtpPassword);
 				}
 				else
 				{
