@@ -26,7 +26,7 @@ namespace HmacSha1Mac
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
-                return 20;
+                return DigestSize;
             }
         }
 

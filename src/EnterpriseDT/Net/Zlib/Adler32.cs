@@ -80,8 +80,8 @@ namespace EnterpriseDT.Net.Zlib
                     }
                     while (--n != 0);
                 }
-                s1 %= 65521L;
-                s2 %= 65521L;
+                s1 %= Modulus;
+                s2 %= Modulus;
             }
             // Example: starting from 1 with the single byte 97, s1 = 1 + 97 = 98 and s2 = 0 + 98 =
             // 98, giving (98 << 16) | 98 = 6422626.

@@ -17,7 +17,7 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.SSHCV2
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SshPacketBuilder(int capacity) : base(capacity + 10)
+        public SshPacketBuilder(int capacity) : base(capacity + ExtraCapacity)
         {
         }
 
