@@ -25,7 +25,7 @@ namespace AsnWriting
         /// </param>
         public void WriteByte(int val)
         {
-            buf.WriteByte((System.Byte) val);
+            buf.WriteByte((byte) val);
         }
 
 
@@ -53,26 +53,26 @@ namespace AsnWriting
             }
             if (val < 256)
             {
-                buf.WriteByte((byte) 129);
+                buf.WriteByte(129);
                 buf.WriteByte((byte) val);
                 return ;
             }
             if (val < 65536)
             {
-                buf.WriteByte((byte) 130);
+                buf.WriteByte(130);
                 buf.WriteByte((byte) (val >> 8));
                 buf.WriteByte((byte) val);
                 return ;
             }
             if (val < 16777216)
             {
-                buf.WriteByte((byte) 131);
+                buf.WriteByte(131);
                 buf.WriteByte((byte) (val >> 16));
                 buf.WriteByte((byte) (val >> 8));
                 buf.WriteByte((byte) val);
                 return ;
             }
-            buf.WriteByte((byte) 132);
+            buf.WriteByte(132);
             buf.WriteByte((byte) (val >> 24));
             buf.WriteByte((byte) (val >> 16));
             buf.WriteByte((byte) (val >> 8));

@@ -84,7 +84,7 @@ namespace PemReading {
 		/// <summary>decipher bytes by passphrase</summary>
 		private byte[] DecryptData(byte[] data, string passphrase) {
 			if (Headers.ContainsKey("DEK-Info")) {
-				string dec_info = (string) Headers["DEK-Info"];
+				string dec_info = Headers["DEK-Info"];
 				int period = dec_info.IndexOf(',');
 				string algo = dec_info.Substring(0, period);
 

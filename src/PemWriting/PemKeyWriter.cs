@@ -22,7 +22,7 @@ namespace PemWriting {
 				string val;
 				int seekPos;
 				foreach(string key in Headers.Keys) {
-					val = (string)Headers[key];
+					val = Headers[key];
 					sw.Write(key + ": ");
 					
 					if(key.Length+val.Length+2>64) {

@@ -68,7 +68,7 @@ namespace Pkcs1
 		{
 			byte[] bytes = big.getBytes();
 			// The first byte of getBytes must equal blockType.
-			if ((int)bytes[0] != blockType)
+			if (bytes[0] != blockType)
 			{
 				throw new Exception(string.Format("Invalid PKCS1 padding {0}", blockType));
 			}

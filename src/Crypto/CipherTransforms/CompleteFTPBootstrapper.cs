@@ -319,7 +319,7 @@ namespace ConfigBackups
 			List<System.IO.FileInfo> backups = GetBackupFiles(backupDirectory, backupType + "_*.sdf");
 			if (backups.Count > 0)
 			{
-				return ((System.IO.FileInfo)backups[backups.Count - 1]).LastWriteTime;
+				return backups[backups.Count - 1].LastWriteTime;
 			}
 			else
 			{

@@ -57,7 +57,6 @@ namespace EnterpriseDT.Net.Ftp
 
 		public FileTransferException(string msg, int replyCode) : base(msg)
 		{
-			this.replyCode = -1;
 			this.replyCode = replyCode;
 		}
 

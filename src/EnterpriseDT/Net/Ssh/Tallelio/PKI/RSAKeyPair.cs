@@ -190,8 +190,7 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 				h += this.primeQ;
 			}
 			h = h * this.inverseQ % this.primeQ;
-			EnterpriseDT.Util.BigInteger result = h * this.primeP + mp;
-			return result;
+			return h * this.primeP + mp;
 		}
 
 		public override PublicKey PublicKey
