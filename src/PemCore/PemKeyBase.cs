@@ -30,8 +30,8 @@ namespace PemCore {
 			return Label;
 		}
 		/// <summary>Type</summary>
-		public void SetLabel(string a) {
-			Label = a;
+		public void SetLabel(string label) {
+			Label = label;
 		}
 		/// <summary>content data</summary>
 		public byte[] GetKeyData() {

@@ -36,15 +36,15 @@ namespace PemReading {
 			//header
 			while((line=br.ReadLine())!=null) {
 				readLine++;
-				int i2 = line.IndexOf(':');
-				if(i2==-1) {
+				int colon = line.IndexOf(':');
+				if(colon==-1) {
 					break;
 				}
-				string s = line.Substring(0, i2).Trim();
-				string s2;
+				string name = line.Substring(0, colon).Trim();
+				string value;
 				if(line.EndsWith("\\")) {
-					s2 = line.Substring(i2+1, line.Length-1-(i2+1)).Trim();
-					StringBuilder sb = new StringBuilder(s2);
+					value = line.Substring(colon+1, line.Length-1-(colon+1)).Trim();
+					StringBuilder sb = new StringBuilder(value);
 					while((line=br.ReadLine())!=null) {
 						readLine++;
 						if(line.EndsWith("\\")) {
@@ -54,10 +54,10 @@ namespace PemReading {
 							break;
 						}
 					}
-					Headers.Add(s, sb.ToString());
+					Headers.Add(name, sb.ToString());
 				} else {
-					s2 = line.Substring(i2+1).Trim();
-					Headers.Add(s, s2);
+					value = line.Substring(colon+1).Trim();
+					Headers.Add(name, value);
 				}
 			}
 
@@ -65,7 +65,7 @@ namespace PemReading {
 				throw new IOException("The key format is invalid! OpenSSH formatted keys must begin with -----BEGIN RSA or -----BEGIN DSA");
 			}
 
-			StringBuilder sb2 = new StringBuilder(line);
+			StringBuilder body = new StringBuilder(line);
 
 			//data
 			while((line=br.ReadLine())!=null) {
@@ -77,16 +77,16 @@ namespace PemReading {
 						throw new IOException("Invalid PEM end boundary at line " + readLine + ": " + line);
 					}
 				}
-				sb2.Append(line);
+				body.Append(line);
 			}
-			return Codecs.Base64Codec.Decode(System.Text.Encoding.ASCII.GetBytes(sb2.ToString()));
+			return Codecs.Base64Codec.Decode(System.Text.Encoding.ASCII.GetBytes(body.ToString()));
 		}
 		/// <summary>decipher bytes by passphrase</summary>
 		private byte[] DecryptData(byte[] data, string passphrase) {
 			if (Headers.ContainsKey("DEK-Info")) {
-				string dec_info = Headers["DEK-Info"];
-				int period = dec_info.IndexOf(',');
-				string algo = dec_info.Substring(0, period);
+				string dekInfo = Headers["DEK-Info"];
+				int comma = dekInfo.IndexOf(',');
+				string algo = dekInfo.Substring(0, comma);
 
 				CipherAlgorithm cipherType = CipherAlgorithm.TripleDES;
 				int cipherKeyLength = 24;
@@ -105,7 +105,7 @@ namespace PemReading {
 					throw new SFTPException("Unsupported passphrase algorithm: " + algo);
 				}
 
-				string hex = dec_info.Substring(period+1);
+				string hex = dekInfo.Substring(comma+1);
 				byte[] iv = Codecs.KeyEncoding.FromHexString(hex);
 				byte[] salt = iv;
 				if(iv.Length>8) {

@@ -13,9 +13,9 @@ namespace Pkcs1
 	internal class Pkcs1Padding
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static EnterpriseDT.Util.BigInteger PadEncryptionBlock(EnterpriseDT.Util.BigInteger M, int length, Random random)
+		internal static EnterpriseDT.Util.BigInteger PadEncryptionBlock(EnterpriseDT.Util.BigInteger message, int length, Random random)
 		{
-			int messageLength = (M.bitCount() + 7) / 8;
+			int messageLength = (message.bitCount() + 7) / 8;
 			// Filler length is length minus the message bytes minus 3 (leading zero, type and
 			// separator); length 128 with a 36-byte message gives 89. A message longer than length
 			// - 3 makes the size negative, and the array allocation throws.
@@ -39,17 +39,17 @@ namespace Pkcs1
 			EnterpriseDT.Util.BigInteger result = new EnterpriseDT.Util.BigInteger(2L);
 			result <<= (length - 2) * 8;
 			result |= paddingValue;
-			result |= M;
+			result |= message;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static EnterpriseDT.Util.BigInteger PadSignatureBlock(EnterpriseDT.Util.BigInteger big, int iLength)
+		internal static EnterpriseDT.Util.BigInteger PadSignatureBlock(EnterpriseDT.Util.BigInteger message, int length)
 		{
-			int messageLength = (big.bitCount() + 7) / 8;
+			int messageLength = (message.bitCount() + 7) / 8;
 			// Same layout with every filler byte set to 255; for length 64 and a 20-byte message,
 			// that is 41 bytes.
-			byte[] padding = new byte[iLength - messageLength - 3];
+			byte[] padding = new byte[length - messageLength - 3];
 			for (int i = 0; i < padding.Length; i++)
 			{
 				padding[i] = 255;
@@ -57,16 +57,16 @@ namespace Pkcs1
 			EnterpriseDT.Util.BigInteger paddingValue = new EnterpriseDT.Util.BigInteger(padding);
 			paddingValue <<= (messageLength + 1) * 8;
 			EnterpriseDT.Util.BigInteger result = new EnterpriseDT.Util.BigInteger(1L);
-			result <<= (iLength - 2) * 8;
+			result <<= (length - 2) * 8;
 			result |= paddingValue;
-			result |= big;
+			result |= message;
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static EnterpriseDT.Util.BigInteger Unpad(EnterpriseDT.Util.BigInteger big, int blockType)
+		internal static EnterpriseDT.Util.BigInteger Unpad(EnterpriseDT.Util.BigInteger block, int blockType)
 		{
-			byte[] bytes = big.getBytes();
+			byte[] bytes = block.getBytes();
 			// The first byte of getBytes must equal blockType.
 			if (bytes[0] != blockType)
 			{

@@ -2,6 +2,6 @@ namespace SignatureVerification
 {
     internal interface ISignatureVerifier
     {
-        void Verify(byte[] data, byte[] signature);
+        void Verify(byte[] signature, byte[] hash);
     }
 }

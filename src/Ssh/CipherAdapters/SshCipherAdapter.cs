@@ -17,13 +17,13 @@ namespace Ssh.CipherAdapters
         private CipherEngine cipher;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public SshCipherAdapter(byte[] code, byte[] iv)
+        public SshCipherAdapter(byte[] key, byte[] iv)
         {
             cipher = new CipherEngine();
             // The IV and the key are each handed to the engine once, here, and nothing later in
             // this class changes them.
             cipher.SetIV(iv);
-            cipher.SetKey(code);
+            cipher.SetKey(key);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -18,11 +18,11 @@ namespace Ssh.TallelioCipherAdapters
         private CipherEngine cipher;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TallelioCipherAdapter(byte[] code, byte[] iv)
+        public TallelioCipherAdapter(byte[] key, byte[] iv)
         {
             cipher = new CipherEngine();
             cipher.SetIV(iv);
-            cipher.SetKey(code);
+            cipher.SetKey(key);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -103,9 +103,9 @@ namespace EnterpriseDT.Net.Ftp.Ssh
             }
             else if (KeyAlgorithmParser.ParsePublicKeyAlg(algorithm) == PublicKeyAlgorithm.RSA)
             {
-                BigInteger n = reader.ReadMPInt();
                 BigInteger e = reader.ReadMPInt();
-                key = new RsaPublicKey(n, e);
+                BigInteger n = reader.ReadMPInt();
+                key = new RsaPublicKey(e, n);
             }
             return key;
         }
@@ -127,11 +127,11 @@ namespace EnterpriseDT.Net.Ftp.Ssh
                 FormattedKeyParser_OpenSSH openssh = new FormattedKeyParser_OpenSSH();
                 StringReader sr = new StringReader(keydata);
                 sr.ReadLine();//discard
-                string l = null;
-                while ((l = sr.ReadLine()) != null)
+                string line = null;
+                while ((line = sr.ReadLine()) != null)
                 {
-                    byte[] d = openssh.ReadKeyFromLine(l);
-                    keyqueue.Add(this.ParsePublicKey(d, null));
+                    byte[] keyBlob = openssh.ReadKeyFromLine(line);
+                    keyqueue.Add(this.ParsePublicKey(keyBlob, null));
                 }
             }
             else
@@ -145,16 +145,16 @@ namespace EnterpriseDT.Net.Ftp.Ssh
 
         //this is for writing into known_hosts file
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal byte[] EncodeMultiKeys(PublicKey[] l)
+        internal byte[] EncodeMultiKeys(PublicKey[] keys)
         {
             using (MemoryStream ms = new MemoryStream())
             {
                 byte[] header = System.Text.Encoding.ASCII.GetBytes("MULTI\n");
                 ms.Write(header, 0, header.Length);
 
-                foreach (PublicKey k in l)
+                foreach (PublicKey key in keys)
                 {
-                    k.WriteOpenSSH(ms, null, false);
+                    key.WriteOpenSSH(ms, null, false);
                 }
 
                 return ms.ToArray();
@@ -162,12 +162,12 @@ namespace EnterpriseDT.Net.Ftp.Ssh
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal List<byte[]> GetOpenSshBlobs(PublicKey[] l)
+        internal List<byte[]> GetOpenSshBlobs(PublicKey[] keys)
         {
             List<byte[]> keyData = new List<byte[]>();
-            foreach (PublicKey k in l)
+            foreach (PublicKey key in keys)
             {
-                keyData.Add(k.ToByteArrayOpenSSH(""));
+                keyData.Add(key.ToByteArrayOpenSSH(""));
             }
             return keyData;
         }

@@ -143,9 +143,9 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void Verify(byte[] data, byte[] expected)
+		public void Verify(byte[] signature, byte[] hash)
 		{
-			this.publicKey.Verify(data, expected);
+			this.publicKey.Verify(signature, hash);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

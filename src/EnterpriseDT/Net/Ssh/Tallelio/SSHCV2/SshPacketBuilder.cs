@@ -25,18 +25,18 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.SSHCV2
         public override void Write(EnterpriseDT.Util.BigInteger value)
         {
             byte[] bytes = value.getBytes();
-            int position = bytes.Length;
+            int length = bytes.Length;
             // When the top bit of the first byte is set, the length given to WriteUInt32 grows by
             // one and a zero byte goes first. Bytes 80 01 become length 3, then 00 80 01; bytes 7F
             // 01 stay length 2. Zero has no bytes and is written as length 0.
             if (bytes.Length > 0 && bytes[0] >= 0x80)
             {
-                this.WriteUInt32(++position);
+                this.WriteUInt32(++length);
                 this.WriteByte(0);
             }
             else
             {
-                this.WriteUInt32(position);
+                this.WriteUInt32(length);
             }
             this.WriteBytes(bytes);
         }
