@@ -5,10 +5,9 @@ using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using FileSystemNodes;
 using FtpUserAccounts;
-using jTCjuHwqnN9BrIF1pG1;
 using Platform;
 using GroupAdapters;
-using X9pJpjdkRx5D78RkA0R;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 
 namespace ScriptAccount
 {

@@ -12,9 +12,8 @@ using FtpUserAccounts;
 using FileSystemNodes;
 using SecretCodec;
 using FtpSessionContracts;
-using jTCjuHwqnN9BrIF1pG1;
 using GroupAdapters;
-using X9pJpjdkRx5D78RkA0R;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 
 namespace UserAccounts
 {

@@ -11,6 +11,7 @@ using App.Verification;
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using EnterpriseDT.Net.Ssh;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Util.Debug;
 using FtpSessionContracts;
@@ -18,14 +19,12 @@ using FhdYtfQnGktkYYJt3Ih;
 using FileSystemNodes;
 using FtpUserAccounts;
 using Impersonation;
-using jTCjuHwqnN9BrIF1pG1;
 using LoginSessions;
 using Platform;
 using GroupAdapters;
 using UserManagement;
 using UserSessions;
 using WindowsImpersonation;
-using X9pJpjdkRx5D78RkA0R;
 using NameParser = WindowsAccountTools.NameParser;
 
 namespace UserAccounts

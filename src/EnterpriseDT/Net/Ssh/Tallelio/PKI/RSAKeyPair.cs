@@ -16,7 +16,6 @@ using Pkcs1;
 using SigningServices;
 using SignatureVerification;
 using PemHelpers;
-using X9pJpjdkRx5D78RkA0R;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 
 namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
@@ -144,9 +143,9 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void Verify(byte[] data, byte[] expected)
+		public void Verify(byte[] signature, byte[] hash)
 		{
-			this.publicKey.Verify(data, expected);
+			this.publicKey.Verify(signature, hash);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -191,8 +190,7 @@ namespace EnterpriseDT.Net.Ssh.Tallelio.PKI
 				h += this.primeQ;
 			}
 			h = h * this.inverseQ % this.primeQ;
-			EnterpriseDT.Util.BigInteger result = h * this.primeP + mp;
-			return result;
+			return h * this.primeP + mp;
 		}
 
 		public override PublicKey PublicKey
