@@ -1,11 +1,10 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
-using X9pJpjdkRx5D78RkA0R;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh;
-using jTCjuHwqnN9BrIF1pG1;
 using FileSystemNodes;
-using CIZrlAb7ePa6PJRrpyJ;
-using T4bCrjbu3PHNvBPwwP6;
+using FtpSessionContracts;
+using GroupAdapters;
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 namespace FtpUserAccounts
@@ -30,17 +29,17 @@ namespace FtpUserAccounts
         bool SSHForwardingEnabled { get; }
         bool JSSEnabled { get; }
         bool SharingEnabled { get; }
-        bool IsLocked();
+        bool IsSystem();
         string AuthenticationMethod { get; }
         Platform.HostPlatform GetHomeDirectory();
         SSHAuthenticationType GetAuthenticationType();
         bool IsAnonymous();
-        Authorization.AuthorizationKind GetSshSettings();
-        bool IsPasswordEnabled();
+        Authorization.AuthorizationKind GetAuthorizationType();
+        bool HasWindowsAuthorization();
         string PasswordHash { get; }
         bool CanLogin();
-        bool IsAdministrator();
-        bool IsFolderLocked();
+        bool HasSSHPublicKeyDSA();
+        bool HasSSHPublicKeyRSA();
         DsaPublicKey[] SSHPublicKeyDSA { get; }
         RsaPublicKey[] SSHPublicKeyRSA { get; }
         bool HasQuota();
@@ -51,10 +50,10 @@ namespace FtpUserAccounts
         long QuotaSpeedDownload { get; }
         bool IsDeleted { get; }
         UserPermissions Permissions { get; }
-        FileSystemNode[] ListFiles(SessionBase session);
-        FileSystemNode GetFile(SessionBase session);
+        FileSystemNode[] GetUserNodes(SessionBase session);
+        FileSystemNode GetHomeNode(SessionBase session);
         bool IsSiteAllowed(Site site);
-        string HashPassword(string password);
+        string DecryptPassword(string key);
         void SetPassword(string password);
         bool CheckAccess(FtpAccessRequest request);
         string[] Groups { get; }

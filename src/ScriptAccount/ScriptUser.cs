@@ -1,15 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
-using CIZrlAb7ePa6PJRrpyJ;
+using FtpSessionContracts;
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using FileSystemNodes;
 using FtpUserAccounts;
-using jTCjuHwqnN9BrIF1pG1;
 using Platform;
-using T4bCrjbu3PHNvBPwwP6;
-using UserSessions;
-using X9pJpjdkRx5D78RkA0R;
+using GroupAdapters;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 
 namespace ScriptAccount
 {
@@ -276,7 +274,7 @@ namespace ScriptAccount
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public bool IsLocked()
+		public bool IsSystem()
 		{
 			return true;
 		}
@@ -297,14 +295,14 @@ namespace ScriptAccount
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public Authorization.AuthorizationKind GetSshSettings()
+		public Authorization.AuthorizationKind GetAuthorizationType()
 		{
 			return Authorization.AuthorizationKind.SERVER;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public bool IsPasswordEnabled()
+		public bool HasWindowsAuthorization()
 		{
 			return false;
 		}
@@ -318,14 +316,14 @@ namespace ScriptAccount
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public bool IsAdministrator()
+		public bool HasSSHPublicKeyDSA()
 		{
 			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public bool IsFolderLocked()
+		public bool HasSSHPublicKeyRSA()
 		{
 			return false;
 		}
@@ -352,16 +350,15 @@ namespace ScriptAccount
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public FileSystemNode[] ListFiles(SessionBase session)
+		public FileSystemNode[] GetUserNodes(SessionBase session)
 		{
 			return new FileSystemNode[0];
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public FileSystemNode GetFile(SessionBase session)
+		public FileSystemNode GetHomeNode(SessionBase session)
 		{
-			BaseFtpSession ftpSession = (BaseFtpSession)session;
-			return ftpSession.Site.GetFileSystemProvider().GetNode(session, Guid.Empty);
+			return session.Site.GetFileSystemProvider().GetNode(session, Guid.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -371,7 +368,7 @@ namespace ScriptAccount
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public string HashPassword(string password)
+		public string DecryptPassword(string key)
 		{
 			return null;
 		}

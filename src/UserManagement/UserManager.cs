@@ -9,12 +9,11 @@ using ConfigUserNode = EnterpriseDT.Net.FtpServer.Config.ConfigDataSet.UserRow;
 using ConfigGroupNode = EnterpriseDT.Net.FtpServer.Config.ConfigDataSet.GroupRow;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using UserAccounts;
-using UserAccounts2;
 using UserSessions;
 using FtpUserAccounts;
 using VirtualFileSystem;
-using FtpAccessRequest = T4bCrjbu3PHNvBPwwP6.FtpAccessRequest;
-using UserNameValidation = M0FOWF8o4v1rQ9IyiH.UserNameValidation;
+using FtpAccessRequest = GroupAdapters.FtpAccessRequest;
+using UserNameValidation = AccountAuthentication.UserNameValidation;
 using NameParser = WindowsAccountTools.NameParser;
 
 using EnterpriseDT.Util.Debug;
@@ -348,7 +347,7 @@ namespace UserManagement
 						    }
 						    logger.Debug(
 							    "Retrieved user from cache: {0}", key);
-						    return (AccountAuthentication.SessionUser) site.GetUserCache()[key];
+						    return site.GetUserCache()[key];
 					    }
                     }
                 }
@@ -386,7 +385,7 @@ namespace UserManagement
 			{
 				return new EffectivePermissions(PermissionBits.All);
 			}
-			else if (user.IsPasswordEnabled() && virtualObject.GetAdapter(session).HandlesPermissions)
+			else if (user.HasWindowsAuthorization() && virtualObject.GetAdapter(session).HandlesPermissions)
             {
                     return new EffectivePermissions(PermissionBits.All)
                         .And(user.Permissions.PermissionBits)
@@ -408,7 +407,7 @@ namespace UserManagement
         {
             lock (site.GetUserCache())
             {
-                site.GetUserCache().Remove(user.HomePath());
+                site.GetUserCache().Remove(user.GetIdentifier());
             }
         }
         #region Groups

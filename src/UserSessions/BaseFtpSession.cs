@@ -4,7 +4,7 @@ using System.IO;
 using System.Net;
 using System.Runtime.CompilerServices;
 using System.Security.Principal;
-using CIZrlAb7ePa6PJRrpyJ;
+using FtpSessionContracts;
 using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using EnterpriseDT.Net.FtpServer.Utility;
@@ -173,13 +173,13 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         get
         {
             return (this.user != null) ? this.site.GetFileSystemProvider().GetChildFile(this,
-                this.user.GetFile(this), ".") : null;
+                this.user.GetHomeNode(this), ".") : null;
         }
     }
 
     public String GetCurrentRelativePath()
     {
-        return this.GetUserRootRelativePath(this.GetCurrentDirectory().GetPath2());
+        return this.GetUserRootRelativePath(this.GetCurrentDirectory().GetPath());
     }
 
     internal VirtualPath GetCurrentDirectory()
@@ -245,7 +245,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
 
     public Guid SiteID { get { return this.site.SiteID; } }
 
-    internal FtpMessageCatalog GetServerConfig() { return this.site.Server.GetMessageStore(); }
+    internal FtpMessageCatalog GetMessageCatalog() { return this.site.Server.GetMessageStore(); }
 
     public Object GetPlugInsDictionary() { return this.plugIns; }
 
@@ -279,10 +279,10 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
                 this.connection.Close();
             }
         }
-        ReleaseResources2();
+        ReleaseResources();
     }
 
-    internal virtual void ReleaseResources2()
+    internal virtual void ReleaseResources()
     {
         this.log.Debug("ReleaseResources()");
         SetLoggedIn(false);
@@ -317,17 +317,17 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         }
     }
 
-    internal void ChangeDirectory(String ExtPath, bool unrestricted)
+    internal void ChangeDirectory(String extPath, bool unrestricted)
     {
-        this.log.Debug("Change directory to '" + ExtPath + "'");
-        VirtualPath newPath = unrestricted ? this.ResolvePath(ExtPath, false) : this.ResolveVirtualDirectory(ExtPath);
+        this.log.Debug("Change directory to '" + extPath + "'");
+        VirtualPath newPath = unrestricted ? this.ResolvePath(extPath, false) : this.ResolveVirtualDirectory(extPath);
         if (!newPath.DirectoryExists(this))
         {
-            throw new VirtualDirectoryNotFoundException(newPath.GetPath2());
+            throw new VirtualDirectoryNotFoundException(newPath.GetPath());
         }
         if (!GetFilePermissions(newPath)[PermissionBits.DirChange])
         {
-            throw new VirtualFilePermissionException(PermissionBits.DirChange, GetUserRootRelativePath(newPath.GetPath2()));
+            throw new VirtualFilePermissionException(PermissionBits.DirChange, GetUserRootRelativePath(newPath.GetPath()));
         }
         SetCurrentDirectory(newPath);
     }
@@ -414,7 +414,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         }
         if (restrictToHome)
         {
-            String resolvedPath = PathUtil.EnsureTrailingSeparator(resolved.GetPath2());
+            String resolvedPath = PathUtil.EnsureTrailingSeparator(resolved.GetPath());
             String homePath = PathUtil.EnsureTrailingSeparator(this.FullHomePath);
             if (!resolvedPath.StartsWith(homePath))
             {
@@ -427,8 +427,8 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     internal VirtualPath CreateDirectory(String path)
     {
         VirtualPath directory = this.ResolveVirtualDirectory(path);
-        directory.CreateDirectory2(this);
-        this.log.Debug("Create directory '{0}'", directory.GetPath2());
+        directory.CreateDirectory(this);
+        this.log.Debug("Create directory '{0}'", directory.GetPath());
         return directory;
     }
 
@@ -441,8 +441,8 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
             if (allowExisting) return directory;
             throw new InvalidVirtualPathException("Directory {0} already exists", path);
         }
-        directory.CreateDirectory2(this);
-        this.log.Debug("Create directory '{0}'", directory.GetPath2());
+        directory.CreateDirectory(this);
+        this.log.Debug("Create directory '{0}'", directory.GetPath());
         return directory;
     }
 
@@ -585,39 +585,39 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
         return "Login-" + this.GetId();
     }
 
-    public void LogTransferFailure(String path, long bytes, Exception ex)
+    public void NotifyDownload(String path, long bytes, Exception ex)
     {
         this.Site.Server.GetTriggerManager().Download(this, path, bytes, ex);
     }
 
-    public void LogTransferComplete(String path, long bytes, Exception ex)
+    public void NotifyUpload(String path, long bytes, Exception ex)
     {
         this.Site.Server.GetTriggerManager().Upload(this, path, bytes, ex);
     }
 
-    public void LogError(String message, Exception ex)
+    public void NotifyFolderCreated(String path, Exception ex)
     {
-        this.Site.Server.GetTriggerManager().CreateFolder(this, message, ex);
+        this.Site.Server.GetTriggerManager().CreateFolder(this, path, ex);
     }
 
-    public void LogWarning(String message, Exception ex)
+    public void NotifyFileDeleted(String path, Exception ex)
     {
-        this.Site.Server.GetTriggerManager().DeleteFile(this, message, ex);
+        this.Site.Server.GetTriggerManager().DeleteFile(this, path, ex);
     }
 
-    public void LogInformation(String message, Exception ex)
+    public void NotifyFolderDeleted(String path, Exception ex)
     {
-        this.Site.Server.GetTriggerManager().DeleteFolder(this, message, ex);
+        this.Site.Server.GetTriggerManager().DeleteFolder(this, path, ex);
     }
 
-    public void LogCommandError(String command, String message, Exception ex)
+    public void NotifyFileRenamed(String path, String oldPath, Exception ex)
     {
-        this.Site.Server.GetTriggerManager().RenameFile(this, command, message, ex);
+        this.Site.Server.GetTriggerManager().RenameFile(this, path, oldPath, ex);
     }
 
-    public void LogCommandWarning(String command, String message, Exception ex)
+    public void NotifyFolderRenamed(String path, String oldPath, Exception ex)
     {
-        this.Site.Server.GetTriggerManager().RenameFolder(this, command, message, ex);
+        this.Site.Server.GetTriggerManager().RenameFolder(this, path, oldPath, ex);
     }
 
     public Object GetObject(String name)
@@ -687,7 +687,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return (this.user == null) ? null : this.HomeDirectory.GetPath2();
+            return (this.user == null) ? null : this.HomeDirectory.GetPath();
         }
     }
 
@@ -727,7 +727,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         if (this.site.Configuration.HomeDirectoryIsRoot())
         {
-            string userRootPath = this.HomeDirectory.GetPath2();
+            string userRootPath = this.HomeDirectory.GetPath();
 
             if (value == userRootPath)
             {
@@ -739,7 +739,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
             }
             else
             {
-                return GetCurrentDirectory().GetPath2();
+                return GetCurrentDirectory().GetPath();
             }
         }
         else
@@ -810,19 +810,19 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return (this.user == null) ? Guid.Empty : this.user.GetFile(this).Identifier;
+            return (this.user == null) ? Guid.Empty : this.user.GetHomeNode(this).Identifier;
         }
     }
 
     public string GetAdapterFilePath(string extPath)
     {
         VirtualPath node = this.ResolvePath(extPath, false);
-        return node.GetAdapterFilePath2(this);
+        return node.GetAdapterFilePath(this);
     }
 
     public bool FileExists(string extPath)
     {
-        return ResolveVirtualDirectory(extPath).FileExists2(this);
+        return ResolveVirtualDirectory(extPath).FileExists(this);
     }
 
     public bool DirectoryExists(string extPath)

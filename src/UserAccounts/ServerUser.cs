@@ -11,12 +11,11 @@ using EnterpriseDT.Net.FtpServer.FileSystem;
 using FtpUserAccounts;
 using FileSystemNodes;
 using SecretCodec;
-using CIZrlAb7ePa6PJRrpyJ;
-using jTCjuHwqnN9BrIF1pG1;
-using T4bCrjbu3PHNvBPwwP6;
-using X9pJpjdkRx5D78RkA0R;
+using FtpSessionContracts;
+using GroupAdapters;
+using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 
-namespace UserAccounts2
+namespace UserAccounts
 {
 	/// <summary>
 	/// Wraps XML config file structure in a user friendly
@@ -202,7 +201,7 @@ namespace UserAccounts2
 		/// <summary>
 		/// Gets if this is a system user.
 		/// </summary>
-		public bool IsLocked ()
+		public bool IsSystem ()
 		{
 			return this.root.System;
 		}
@@ -210,7 +209,7 @@ namespace UserAccounts2
 		/// <summary>
 		/// Checks if DSA public keys are set for this user.
 		/// </summary>
-		public bool IsAdministrator ()
+		public bool HasSSHPublicKeyDSA ()
 		{
 			return !this.root.IsSSHPublicKeyDSANull ();
 		}
@@ -243,7 +242,7 @@ namespace UserAccounts2
 		/// <summary>
 		/// Checks if RSA public keys are set for this user.
 		/// </summary>
-		public bool IsFolderLocked ()
+		public bool HasSSHPublicKeyRSA ()
 		{
 			return !this.root.IsSSHPublicKeyRSANull ();
 		}
@@ -293,7 +292,7 @@ namespace UserAccounts2
 		/// Gets the authorization type of this user. This can be either
 		/// LocalUser ot WindowsUser and controls how we check file permissions.
 		/// </summary>
-		public Authorization.AuthorizationKind GetSshSettings ()
+		public Authorization.AuthorizationKind GetAuthorizationType ()
 		{
 			return Authorization.AuthorizationKind.GetAuthorizationType (this.root.AuthorizationTypeID);
 		}
@@ -301,9 +300,9 @@ namespace UserAccounts2
 		/// <summary>
 		/// Checks if this user has windows authorization on the file system.
 		/// </summary>
-	 	public bool IsPasswordEnabled ()
+	 	public bool HasWindowsAuthorization ()
 		{
-			return GetSshSettings ().GetCode () == Authorization.AuthorizationKind.WINDOWS.GetCode ();
+			return GetAuthorizationType ().GetCode () == Authorization.AuthorizationKind.WINDOWS.GetCode ();
 		}
 
 		/// <summary>
@@ -480,7 +479,7 @@ namespace UserAccounts2
 		/// <returns>
 		/// Password in plain text.
 		/// </returns>
-		public String HashPassword (string key)
+		public String DecryptPassword (string key)
 		{
 			if (this.root.IsPasswordEncryptedNull ())
 				return null;
@@ -491,7 +490,7 @@ namespace UserAccounts2
 		/// <summary>
 		/// Gets an array of the nodes related to this user for the session's site.
 		/// </summary>
-		public FileSystemNode[] ListFiles (SessionBase session)
+		public FileSystemNode[] GetUserNodes (SessionBase session)
 		{
 			List<FileSystemNode> nodes = new List<FileSystemNode>();
 			foreach (ConfigDataSet.NodeRow nodeRow in this.root.GetNodeRows ()) {
@@ -525,7 +524,7 @@ namespace UserAccounts2
 		/// <summary>
 		/// Gets the folder node related to this user on the session's site.
 		/// </summary>
-		public FileSystemNode GetFile (SessionBase session)
+		public FileSystemNode GetHomeNode (SessionBase session)
 		{
 			ConfigDataSet.SiteUserRow siteUserRow = session.Site.Server.GetConfig ().SiteUser.FindBySiteIDUserID (session.Site.SiteID, this.UserID);
 			if (siteUserRow == null)
