@@ -57,10 +57,10 @@ namespace Email {
 
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		public static bool ValidateServerCertificate(Object d, X509Certificate c, X509Chain ch, SslPolicyErrors e) {
-			if (e == SslPolicyErrors.None)
+		public static bool ValidateServerCertificate(Object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors) {
+			if (errors == SslPolicyErrors.None)
 				return true;
-			log.Warn("Remote server certificate validation failed: " + e);
+			log.Warn("Remote server certificate validation failed: " + errors);
 			return false;
 		}
 
@@ -97,13 +97,13 @@ namespace Email {
 			}
 		}
 
-		internal void QueueMessage(MailMessage d) {
+		internal void QueueMessage(MailMessage message) {
 			lock (messageQueue) {
 				if (messageQueue.Count > 1000) {
 					var discardedMsg = messageQueue.Dequeue();
 					log.Warn("Message queue full ({0} messages): discarding oldest message ('{1}'). Check SMTP settings and SMTP server.", null, 1000, discardedMsg.Subject);
 				}
-				messageQueue.Enqueue(d);
+				messageQueue.Enqueue(message);
 				queueEmpty.Reset();
 				messageAvailable.Set();
 				if (!threadStarted) {

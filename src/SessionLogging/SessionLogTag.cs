@@ -27,13 +27,13 @@ namespace SessionLogging {
 
 		public override string Name {
 			get {
-				System.Text.StringBuilder a = new System.Text.StringBuilder( base.Name );
-				a.Append( ':' ).Append( this.site.IsDeleted ? ( "site?" ) : this.site.Name )
+				System.Text.StringBuilder builder = new System.Text.StringBuilder( base.Name );
+				builder.Append( ':' ).Append( this.site.IsDeleted ? ( "site?" ) : this.site.Name )
 					.Append( ':' ).Append( ( ( this.session == null ) || ( this.session.User == null ) || this.session.User.IsDeleted ) ? "user?" : this.session.User.UserName );
 				if ( this.remoteEndPoint != null ) {
-					a.Append( ':' ).Append( this.remoteEndPoint.Address.ToString() );
+					builder.Append( ':' ).Append( this.remoteEndPoint.Address.ToString() );
 				}
-				return a.ToString();
+				return builder.ToString();
 			}
 		}
 
@@ -42,7 +42,7 @@ namespace SessionLogging {
 			return this.remoteEndPoint;
 		}
 
-		public void RemoteEndPoint( IPEndPoint value ) {
+		public void SetRemoteEndPoint( IPEndPoint value ) {
 			this.remoteEndPoint = value;
 		}
 	}

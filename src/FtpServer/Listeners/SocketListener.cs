@@ -120,7 +120,7 @@ namespace FtpServer.Listeners
 				{
 					sock = localSock.EndAccept(ar);
 					sock.NoDelay = true;
-					logTag.RemoteEndPoint((IPEndPoint)sock.RemoteEndPoint);
+					logTag.SetRemoteEndPoint((IPEndPoint)sock.RemoteEndPoint);
 				}
 				catch (ObjectDisposedException)
 				{
