@@ -42,9 +42,9 @@ namespace NodeTypes
             return this.NodeTypeRow.PlugInRow.System;
         }
 
-        public virtual FileSystemAdapter CreateAdapter(ISession FtpSession)
+        public virtual FileSystemAdapter CreateAdapter(ISession session)
         {
-            return Provider.GetFileSystemAdapter(FtpSession, this);
+            return Provider.GetFileSystemAdapter(session, this);
         }
 
         public virtual bool CanHaveChildren

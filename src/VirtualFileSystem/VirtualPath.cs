@@ -494,9 +494,7 @@ namespace VirtualFileSystem
                 FileSystemAdapter fileSystem = GetAdapter(session);
                 node = GetFileSystemNode(session);
                 
-                bool showHiddenFiles = false;
-                
-                showHiddenFiles = ((SessionBase)session).Site.Configuration.ShowHiddenFiles;
+                bool showHiddenFiles = ((SessionBase)session).Site.Configuration.ShowHiddenFiles;
                 
                 foreach (VirtualFileInfo fileInfo in fileSystem.GetFileInfos(session, node, GetRelativePath(), pattern))
                 {
@@ -1125,7 +1123,7 @@ namespace VirtualFileSystem
         /// <summary>
         /// Absolute path concatenation of several path parts.
         /// </summary>
-        static public String PathAfterFollowingSpecialReferences(String pathLeft, String pathRight, params String[] pathN)
+        static public String CombinePaths(String pathLeft, String pathRight, params String[] pathN)
         {
             String absolutePath = CombinePaths(pathLeft, pathRight);
             foreach (String path in pathN)
