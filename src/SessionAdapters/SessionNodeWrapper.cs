@@ -6,46 +6,46 @@ namespace SessionAdapters
 {
 	internal class SessionNodeWrapper : EnterpriseDT.Net.FtpServer.FileSystem.IFileSystemNode
 	{
-		public SessionNodeWrapper (EnterpriseDT.Net.FtpServer.FileSystem.IFileSystemNode n, ISession session)
+		public SessionNodeWrapper (EnterpriseDT.Net.FtpServer.FileSystem.IFileSystemNode inner, ISession session)
 		{
-			this.n = n;
+			this.inner = inner;
 			this.session = session;
 		}
 
 		public override int GetHashCode()
 		{
-			return ((this.n.GetHashCode () << 5) + this.n.GetHashCode ()) ^ this.session.GetHashCode ();
+			return ((this.inner.GetHashCode () << 5) + this.inner.GetHashCode ()) ^ this.session.GetHashCode ();
 		}
 
-		public override bool Equals(object ob)
+		public override bool Equals(object obj)
 		{
-			if(ob == null)
+			if(obj == null)
 			{
 				return false;
 			}
 
-			SessionNodeWrapper vn = ob as SessionNodeWrapper;
+			SessionNodeWrapper other = obj as SessionNodeWrapper;
 
-			if(vn == null)
+			if(other == null)
 			{
 				return false;
 			}
 
-			return object.ReferenceEquals (this.n, vn.n) && object.ReferenceEquals (this.session, vn.session);
+			return object.ReferenceEquals (this.inner, other.inner) && object.ReferenceEquals (this.session, other.session);
 		}
 
 		public string Configuration
 		{
 			get
 			{					
-				if(this.session.UserName != null && this.session.HomeNodeID == this.n.Identifier && this.session.ExtHomePath != null)
+				if(this.session.UserName != null && this.session.HomeNodeID == this.inner.Identifier && this.session.ExtHomePath != null)
 					return this.session.ExtHomePath + "?%AutoCreate%";
 
-				return this.n.Configuration;
+				return this.inner.Configuration;
 			}
 			set
 			{
-				this.n.Configuration = value;
+				this.inner.Configuration = value;
 			}
 		}
 
@@ -53,7 +53,7 @@ namespace SessionAdapters
 		{
 			get
 			{
-				return this.n.Identifier;
+				return this.inner.Identifier;
 			}
 		}
 
@@ -61,7 +61,7 @@ namespace SessionAdapters
 		{
 			get
 			{
-				return this.n.NodeTypeID;
+				return this.inner.NodeTypeID;
 			}
 		}
 
@@ -69,11 +69,11 @@ namespace SessionAdapters
 		{
 			get
 			{
-				return this.n.ModifiedTime;
+				return this.inner.ModifiedTime;
 			}
 			set
 			{
-				this.n.ModifiedTime = value;
+				this.inner.ModifiedTime = value;
 			}
 		}
 
@@ -81,11 +81,11 @@ namespace SessionAdapters
 		{
 			get
 			{
-				return this.n.Name;
+				return this.inner.Name;
 			}
 			set
 			{
-				this.n.Name = value;
+				this.inner.Name = value;
 			}
 		}
 
@@ -93,11 +93,11 @@ namespace SessionAdapters
 		{
 			get
 			{
-				return this.n.CreationTime;
+				return this.inner.CreationTime;
 			}
 			set
 			{
-				this.n.CreationTime = value;
+				this.inner.CreationTime = value;
 			}
 		}
 
@@ -105,7 +105,7 @@ namespace SessionAdapters
 		{
 			get
 			{
-				return this.n.IsDeleted;
+				return this.inner.IsDeleted;
 			}
 		}
 
@@ -113,7 +113,7 @@ namespace SessionAdapters
 		{
 			get
 			{
-				return this.n.IsNew;
+				return this.inner.IsNew;
 			}
 		}
 
@@ -121,7 +121,7 @@ namespace SessionAdapters
 		{
 			get
 			{
-				return this.n.IsHidden;
+				return this.inner.IsHidden;
 			}
 		}
 
@@ -129,67 +129,67 @@ namespace SessionAdapters
 		{
 			add
 			{
-				this.n.Changed += value;
+				this.inner.Changed += value;
 			}
 			remove
 			{
-				this.n.Changed -= value;
+				this.inner.Changed -= value;
 			}
 		}
 
 		public string GetDisplayName(ISession session)
 		{
-			return this.n.GetDisplayName (session);
+			return this.inner.GetDisplayName (session);
 		}
 
 		public string GetPath(ISession session)
 		{
-			return this.n.GetPath (session);
+			return this.inner.GetPath (session);
 		}
 
 		public EnterpriseDT.Net.FtpServer.FileSystem.VirtualFileInfo GetFileInfo(ISession session)
 		{
-			return this.n.GetFileInfo (session);
+			return this.inner.GetFileInfo (session);
 		}
 
 		public EnterpriseDT.Net.FtpServer.FileSystem.NodePermissions Permissions
 		{
 			get
 			{
-				return this.n.Permissions;
+				return this.inner.Permissions;
 			}
 			set
 			{
-				this.n.Permissions = value;
+				this.inner.Permissions = value;
 			}
 		}
 
 		public EnterpriseDT.Net.FtpServer.FileSystem.NodePermissions GetAppliedPermissions(ISession session)
 		{
-			return this.n.GetAppliedPermissions (session);
+			return this.inner.GetAppliedPermissions (session);
 		}
 
 		public List<EnterpriseDT.Net.FtpServer.FileSystem.IFileSystemNode> GetChildNodes(ISession session)
 		{
-			return this.n.GetChildNodes (session);
+			return this.inner.GetChildNodes (session);
 		}
 
 		public EnterpriseDT.Net.FtpServer.FileSystem.IFileSystemNode GetParentNode(ISession session)
 		{
-			return this.n.GetParentNode (session);
+			return this.inner.GetParentNode (session);
 		}
 
 		public bool IsSubNodeOf(ISession session, EnterpriseDT.Net.FtpServer.FileSystem.IFileSystemNode node)
 		{
-			return this.n.IsSubNodeOf (session, node);
+			return this.inner.IsSubNodeOf (session, node);
 		}
 
 		public bool IsAncestorOf(ISession session, EnterpriseDT.Net.FtpServer.FileSystem.IFileSystemNode node)
 		{
-			return this.n.IsAncestorOf (session, node);
+			return this.inner.IsAncestorOf (session, node);
 		}
 
-		private EnterpriseDT.Net.FtpServer.FileSystem.IFileSystemNode n;
+		private EnterpriseDT.Net.FtpServer.FileSystem.IFileSystemNode inner;
 		private ISession session;
 	}
 }
