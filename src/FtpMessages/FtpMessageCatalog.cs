@@ -134,8 +134,7 @@ namespace FtpMessages
  {
  text = defaultMessages[messageId];
  }
- var result = string.Format(text, args ?? new object[0]);
- return result;
+ return string.Format(text, args ?? new object[0]);
  }
  }
  
