@@ -1,6 +1,4 @@
 using ClientSockets;
-using RemoteEndpoints;
-using RemoteEndpoint = Whhk0usQ1YmgcbbKuXZ.RemoteEndpoint;
 using CertificateChains;
 using CertificateEvents;
 using EnterpriseDT.Mentalis.Security.Certificates;

@@ -55,10 +55,7 @@ namespace EnterpriseDT.Mentalis.Security.Certificates
 			return 0;
 		}
 	}
-}
 
-namespace Whhk0usQ1YmgcbbKuXZ
-{
 	/// <summary>A certificate, with the store it was loaded from.</summary>
 	public class RemoteEndpoint
 	{
@@ -154,11 +151,6 @@ namespace ClientSockets
 	internal class ClientSocket
 	{
 	}
-}
-
-namespace RemoteEndpoints
-{
-	// Callers import this namespace; the certificate type itself is Whhk0usQ1YmgcbbKuXZ.RemoteEndpoint.
 }
 
 namespace CertificateChains

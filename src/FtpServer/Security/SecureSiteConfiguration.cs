@@ -5,7 +5,7 @@ using EnterpriseDT.Util.Security;
 using EnterpriseDT.Util.Debug;
 using ProtocolSettings;
 using SecretCodec;
-using Whhk0usQ1YmgcbbKuXZ;
+using EnterpriseDT.Mentalis.Security.Certificates;
 
 namespace FtpServer.Security
 {

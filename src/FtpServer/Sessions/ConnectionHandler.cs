@@ -14,7 +14,7 @@ using Listening;
 using ProtocolHandling;
 using SessionLogging;
 using UserSessions;
-using Whhk0usQ1YmgcbbKuXZ;
+using EnterpriseDT.Mentalis.Security.Certificates;
 using SslProtocols = System.Security.Authentication.SslProtocols;
 
 namespace FtpServer.Sessions
