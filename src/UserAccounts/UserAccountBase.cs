@@ -14,7 +14,7 @@ using EnterpriseDT.Net.Ssh;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Util.Debug;
 using CIZrlAb7ePa6PJRrpyJ;
-using FhdYtfQnGktkYYJt3Ih;
+using UserProfiles;
 using FileSystemNodes;
 using FtpUserAccounts;
 using Impersonation;

@@ -7,7 +7,7 @@ using EnterpriseDT.Net.FtpServer;
 
 using EnterpriseDT.Util.Debug;
 
-namespace FhdYtfQnGktkYYJt3Ih
+namespace UserProfiles
 {
 	internal class TokenHelper
 	{
