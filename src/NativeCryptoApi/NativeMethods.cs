@@ -36,7 +36,7 @@ namespace NativeCryptoApi
         /// </summary>
         [DllImport("crypt32.dll", EntryPoint = "CertFindCertificateInStore")]
         internal static extern IntPtr CertFindCertificateInStoreByBlob(IntPtr p0, int p1, int p2, int p3, 
-            ref NativeTokenStructs.NativeTokenInfo p4, IntPtr p5);
+            ref DataBlob p4, IntPtr p5);
 
         [DllImport("crypt32.dll", EntryPoint = "CertFindCertificateInStore")]
         internal static extern IntPtr CertFindCertificateInStoreByName(IntPtr p0, int p1, int p2, int p3, 
@@ -64,15 +64,15 @@ namespace NativeCryptoApi
         /// result means the import failed.
         /// </summary>
         [DllImport("crypt32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
-        internal static extern IntPtr PFXImportCertStore(ref NativeTokenStructs.NativeTokenInfo p0, 
+        internal static extern IntPtr PFXImportCertStore(ref DataBlob p0, 
             string p1, int p2);
 
         [DllImport("crypt32.dll", CharSet = CharSet.Unicode)]
-        internal static extern int PFXVerifyPassword(ref NativeTokenStructs.NativeTokenInfo p0, 
+        internal static extern int PFXVerifyPassword(ref DataBlob p0, 
             string p1, int p2);
 
         [DllImport("crypt32.dll", SetLastError = true)]
-        internal static extern int PFXIsPFXBlob(ref NativeTokenStructs.NativeTokenInfo p0);
+        internal static extern int PFXIsPFXBlob(ref DataBlob p0);
 
         /// <summary>
         /// The string in the last slot is marshalled as ANSI. The WithParams alias below passes a
@@ -83,7 +83,7 @@ namespace NativeCryptoApi
 
         [DllImport("crypt32.dll", EntryPoint = "CertOpenStore")]
         internal static extern IntPtr CertOpenStoreWithParams(IntPtr p0, int p1, IntPtr p2, int p3, 
-            ref NativeTokenStructs.NativeTokenInfo p4);
+            ref DataBlob p4);
 
         /// <summary>
         /// Both forms follow the two-call pattern. A call with a null buffer writes the needed size
@@ -133,7 +133,7 @@ namespace NativeCryptoApi
 
         [DllImport("crypt32.dll", EntryPoint = "CertFindCertificateInStore")]
         internal static extern IntPtr CertFindCertificateInStoreByRef(IntPtr p0, int p1, int p2, int p3, 
-            ref NativeLengthStructs.NativeLengthInfo p4, IntPtr p5);
+            ref DataBlob p4, IntPtr p5);
 
         /// <summary>
         /// Unlike most of these imports, this one returns a comparison rather than a BOOL: negative
@@ -179,7 +179,7 @@ namespace NativeCryptoApi
         /// </summary>
         [DllImport("crypt32.dll", SetLastError = true)]
         internal static extern int CertGetCertificateChain(IntPtr p0, IntPtr p1, IntPtr p2, 
-            IntPtr p3, ref NativeCallbackStructs.NativeCallbackInfo p4, int p5, IntPtr p6, 
+            IntPtr p3, ref ChainParameters p4, int p5, IntPtr p6, 
             ref IntPtr p7);
 
         [DllImport("crypt32.dll", SetLastError = true)]
@@ -191,8 +191,8 @@ namespace NativeCryptoApi
         /// </summary>
         [DllImport("crypt32.dll", SetLastError = true)]
         internal static extern int CertVerifyCertificateChainPolicy(IntPtr p0, IntPtr p1, 
-            ref NativeIntPairs.NativeHandleTriple p2, 
-            ref NativeFileStructs.NativeFileStatus p3);
+            ref ChainPolicyParameters p2, 
+            ref ChainPolicyStatus p3);
 
         [DllImport("crypt32.dll", SetLastError = true)]
         internal static extern IntPtr CertGetIssuerCertificateFromStore(IntPtr p0, IntPtr p1, 
@@ -235,14 +235,14 @@ namespace NativeCryptoApi
         /// </summary>
         [DllImport("crypt32.dll", CharSet = CharSet.Unicode)]
         internal static extern int PFXExportCertStoreEx(IntPtr p0, 
-            ref NativeTokenStructs.NativeTokenInfo p1, string p2, IntPtr p3, int p4);
+            ref DataBlob p1, string p2, IntPtr p3, int p4);
 
         [DllImport("crypt32.dll", SetLastError = true)]
         internal static extern int CertCompareCertificate(int p0, IntPtr p1, IntPtr p2);
 
         [DllImport("crypt32.dll", SetLastError = true)]
         internal static extern int CertSaveStore(IntPtr p0, int p1, int p2, int p3, 
-            ref NativeTokenStructs.NativeTokenInfo p4, int p5);
+            ref DataBlob p4, int p5);
 
         /// <summary>
         /// Builds a context from the encoded bytes at the pointer. The result is released with
@@ -304,7 +304,7 @@ namespace NativeCryptoApi
 
         [DllImport("advapi32.dll", EntryPoint = "CryptSetKeyParam", SetLastError = true)]
         internal static extern int CryptSetKeyParamByBlob(int p0, int p1, 
-            ref NativeTokenStructs.NativeTokenInfo p2, int p3);
+            ref DataBlob p2, int p3);
 
         /// <summary>
         /// Encryption works in place. The ref length holds the data length on input and the result
@@ -375,18 +375,18 @@ namespace NativeCryptoApi
         /// string is an optional UTF-16 description stored with the data.
         /// </summary>
         [DllImport("crypt32.dll", CharSet = CharSet.Unicode)]
-        internal static extern int CryptProtectData(ref NativeTokenStructs.NativeTokenInfo p0, string p1, 
-            ref NativeTokenStructs.NativeTokenInfo p2, IntPtr p3, IntPtr p4, int p5, 
-            ref NativeTokenStructs.NativeTokenInfo p6);
+        internal static extern int CryptProtectData(ref DataBlob p0, string p1, 
+            ref DataBlob p2, IntPtr p3, IntPtr p4, int p5, 
+            ref DataBlob p6);
 
         /// <summary>
         /// Here the description comes back as a pointer in the second argument rather than as a
         /// string.
         /// </summary>
         [DllImport("crypt32.dll", CharSet = CharSet.Unicode)]
-        internal static extern int CryptUnprotectData(ref NativeTokenStructs.NativeTokenInfo p0, IntPtr p1,
-            ref NativeTokenStructs.NativeTokenInfo p2, IntPtr p3, IntPtr p4, int p5,
-            ref NativeTokenStructs.NativeTokenInfo p6);
+        internal static extern int CryptUnprotectData(ref DataBlob p0, IntPtr p1,
+            ref DataBlob p2, IntPtr p3, IntPtr p4, int p5,
+            ref DataBlob p6);
 
         [DllImport("advapi32.dll", SetLastError = true)]
         internal static extern int CryptSetHashParam(int p0, int p1, byte[] p2, int p3);
@@ -435,7 +435,7 @@ namespace NativeCryptoApi
 
         [DllImport("crypt32.dll")]
         internal static extern int CertSetCertificateContextProperty(IntPtr p0, int p1, 
-            int p2, ref NativeWideStrings.NativeWideStringRecord p3);
+            int p2, ref KeyProviderInfo p3);
 
         /// <summary>
         /// Converts a name string into its encoded form, using the two-call pattern on the ref

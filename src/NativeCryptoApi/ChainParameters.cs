@@ -1,0 +1,11 @@
+using System;
+namespace NativeCryptoApi
+{
+    internal struct ChainParameters
+    {
+        public int Size;
+        public int UsageType;
+        public int UsageIdentifierCount;
+        public IntPtr UsageIdentifiers;
+    }
+}

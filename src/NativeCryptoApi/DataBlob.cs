@@ -1,0 +1,9 @@
+using System;
+namespace NativeCryptoApi
+{
+    internal struct DataBlob
+    {
+        public int Length;
+        public IntPtr Data;
+    }
+}
