@@ -519,13 +519,13 @@ namespace NativeCryptoApi
             int error = Marshal.GetLastWin32Error();
 
             // Process and format the error message
-            string tmp = FormatErrorMessage(error).Replace("\r", "").Replace("\n", " ");
+            string message = FormatErrorMessage(error).Replace("\r", "").Replace("\n", " ");
 
             // Should we include the error code?
             if (includeCode)
-                return string.Format("{0} [0x{1:x}]", tmp, error);
+                return string.Format("{0} [0x{1:x}]", message, error);
             else
-                return tmp;
+                return message;
         }
 
         /// <summary>
@@ -547,11 +547,10 @@ namespace NativeCryptoApi
                 FORMAT_MESSAGE_FROM_SYSTEM;
 
             IntPtr buffer = IntPtr.Zero;
-            IntPtr nullPtr = IntPtr.Zero;
             // The count is the number of characters written. Zero means the code has no system
             // message or the call failed.
             int count = FormatMessage(flags, ref buffer, errorCode, 0, ref ex,
-                FORMAT_MESSAGE_MAX_WIDTH_MASK, nullPtr);
+                FORMAT_MESSAGE_MAX_WIDTH_MASK, IntPtr.Zero);
 
             if (count == 0)
                 throw new Exception("Failed to format message for error code " + errorCode + ". ");

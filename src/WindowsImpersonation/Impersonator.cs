@@ -153,14 +153,14 @@ namespace WindowsImpersonation
 		public static WindowsIdentity LogonWindowsUser(string domain, string userName, string password)
 		{
 			IntPtr token = IntPtr.Zero;
-			IntPtr token2 = IntPtr.Zero;
+			IntPtr duplicatedToken = IntPtr.Zero;
 
 			try
 			{
 				// Call LogonUser to obtain an handle to an access token. 
 
 				token = IntPtr.Zero;
-				token2 = IntPtr.Zero;
+				duplicatedToken = IntPtr.Zero;
 
 				// try interactive
 				bool loginOK = LogonUser(userName,
@@ -180,13 +180,13 @@ namespace WindowsImpersonation
 						throw new ImpersonationException("LogonUser (interactive) returned null user-handle");
 					}
 					log.Info("Windows Interactive logon succeeded for {0}\\{1}", domain, userName);
-					if (!DuplicateToken(token, 2, ref token2))
+					if (!DuplicateToken(token, 2, ref duplicatedToken))
 					{
 						throw new ImpersonationException(
 							"Could not log on user {0}\\{1} (DuplicateToken).  Error was {2}", 
 							domain, userName, GetErrorMessage(Marshal.GetLastWin32Error()));
 					}
-					if (token2 == IntPtr.Zero)
+					if (duplicatedToken == IntPtr.Zero)
 					{
 						throw new ImpersonationException("DuplicateToken returned null user-handle");
 					}
@@ -225,16 +225,16 @@ namespace WindowsImpersonation
 					secAtt.Length = Marshal.SizeOf(secAtt);
 
 					if (!DuplicateTokenEx(token,
-						(uint)0x02000000, //Maximum Allowed,
+						0x02000000, //Maximum Allowed,
 						ref secAtt, 
 						SECURITY_IMPERSONATION_LEVEL.SecurityImpersonation, 
-						TOKEN_TYPE.TokenPrimary, out token2))
+						TOKEN_TYPE.TokenPrimary, out duplicatedToken))
 					{
 						throw new ImpersonationException(
 							"Could not log on user {0}\\{1} (DuplicateTokenEx).  Error was {2}",
 							domain, userName, GetErrorMessage(Marshal.GetLastWin32Error()));
 					}
-					if (token2 == IntPtr.Zero)
+					if (duplicatedToken == IntPtr.Zero)
 					{
 						throw new ImpersonationException("DuplicateTokenEx returned null user-handle");
 					}
@@ -243,7 +243,7 @@ namespace WindowsImpersonation
 				// Use token to create WindowsIdentity. WindowsIdentity will marshal the
 				// handle (in IntPtr) to a safe type (SafeTokenHandle). This way, token can
 				// never be inherited by child processes
-				WindowsIdentity userWI = new WindowsIdentity(token2);
+				WindowsIdentity userWI = new WindowsIdentity(duplicatedToken);
 				if (!userWI.IsAuthenticated)
 				{
 					log.Debug("Log on failed for user {0}\\{1} (LogonUser).  Authentication failed.", domain, userName);
@@ -269,9 +269,9 @@ namespace WindowsImpersonation
 				{
 					CloseHandle(token);
 				}
-				if (token2 != IntPtr.Zero)
+				if (duplicatedToken != IntPtr.Zero)
 				{
-					CloseHandle(token2);
+					CloseHandle(duplicatedToken);
 				}
 			}
 		}
@@ -297,8 +297,7 @@ namespace WindowsImpersonation
 				userName = username;
 			}
 			log.Debug("Searching domain {0} for user {1}", domainName, userName);
-			WindowsIdentity identity = LogonWindowsUser(domainName, userName, password);
-			return identity;
+			return LogonWindowsUser(domainName, userName, password);
 		}
 
 			

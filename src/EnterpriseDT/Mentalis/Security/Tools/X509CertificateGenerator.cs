@@ -66,21 +66,21 @@ namespace EnterpriseDT.Mentalis.Security.Tools
             // new-keyset flag on the next call requires. The same name goes into the key-provider
             // record, which links the certificate to this container.
             var keyContainerName = Guid.NewGuid().ToString();
-            // key receives the provider context handle and cryptovider the generated key handle.
-            // Zero means not acquired, and the finally block checks for it before releasing either
-            // one.
-            int cryptovider = 0;
-            int key = 0;
+            // provider receives the provider context handle and generatedKey the generated key
+            // handle. Zero means not acquired, and the finally block checks for it before releasing
+            // either one.
+            int generatedKey = 0;
+            int provider = 0;
             IntPtr certificate;
             byte[] issuer_name;
             uint issuer_length;
             SystemTime startdate, enddate;
             KeyProviderInfo privateKey;
-            CRYPT_ALGORITHM_IDENTIFIER oUnused;
+            CRYPT_ALGORITHM_IDENTIFIER signatureAlgorithm;
             X509Certificate2 returnValue;
             try
             {
-                if (NativeCryptoApi.NativeMethods.CryptAcquireContextByName(ref key, keyContainerName, null, 1, 8) == 0) // PROV_RSA_FULL, CRYPT_NEWKEYSET
+                if (NativeCryptoApi.NativeMethods.CryptAcquireContextByName(ref provider, keyContainerName, null, 1, 8) == 0) // PROV_RSA_FULL, CRYPT_NEWKEYSET
                 {
                     throw new CryptographicException("Couldn't acquire crypto service provider context.");
                 }
@@ -88,8 +88,8 @@ namespace EnterpriseDT.Mentalis.Security.Tools
                 // exportable bit in bit 0, so keysize 2048 gives 2048 << 16 | 1 = 134217729. The
                 // algorithm argument 1 matches the KeyNumber of 1 set below, so the certificate
                 // refers to the key generated here.
-                if (NativeCryptoApi.NativeMethods.CryptGenKey(key, new IntPtr(1), (Int32)keysize << 16 | (Int32)0x01L, //CRYPT_EXPORTABLE
-                ref cryptovider) == 0)
+                if (NativeCryptoApi.NativeMethods.CryptGenKey(provider, new IntPtr(1), keysize << 16 | 0x01, //CRYPT_EXPORTABLE
+                ref generatedKey) == 0)
                 {
                     throw new CryptographicException("Couldn't generate key.");
                 }
@@ -120,13 +120,13 @@ namespace EnterpriseDT.Mentalis.Security.Tools
                 startdate = DateTimeToSystemTime(settings.StartDate);
                 enddate = DateTimeToSystemTime(settings.EndDate);
 
-                oUnused = new CRYPT_ALGORITHM_IDENTIFIER();
+                signatureAlgorithm = new CRYPT_ALGORITHM_IDENTIFIER();
 
                 // An explicit signature-algorithm OID with empty parameters. If the API rejects
                 // it, the fallback below passes no algorithm at all.
-                oUnused.pszObjId = "1.2.840.113549.1.1.11";
-                oUnused.Parameters.cbData = 0;
-                oUnused.Parameters.pbData = IntPtr.Zero;
+                signatureAlgorithm.pszObjId = "1.2.840.113549.1.1.11";
+                signatureAlgorithm.Parameters.cbData = 0;
+                signatureAlgorithm.Parameters.pbData = IntPtr.Zero;
 
                 // Tells the API which container and key pair to attach to the certificate. A null
                 // ProviderName selects the default provider for the type, matching the null
@@ -146,14 +146,14 @@ namespace EnterpriseDT.Mentalis.Security.Tools
 
                 // Passing the acquired context makes the API sign with the key held through that
                 // handle.
-                certificate = CreateSelfSignCertificate(new IntPtr(key), ref issuerBlob, settings.GetFlags(), ref privateKey,
-                    oUnused,
+                certificate = CreateSelfSignCertificate(new IntPtr(provider), ref issuerBlob, settings.GetFlags(), ref privateKey,
+                    signatureAlgorithm,
                     ref startdate, ref enddate, lpExtensionIntPtrs[0]);
                 if (certificate == IntPtr.Zero)
                 {
                     // Same native entry point, declared with an IntPtr algorithm parameter so
                     // IntPtr.Zero can be passed and the API picks its default signature algorithm.
-                    certificate = CreateSelfSignCertificateDefaultAlgorithm(new IntPtr(key), ref issuerBlob, settings.GetFlags(), ref privateKey, IntPtr.Zero,
+                    certificate = CreateSelfSignCertificateDefaultAlgorithm(new IntPtr(provider), ref issuerBlob, settings.GetFlags(), ref privateKey, IntPtr.Zero,
                             ref startdate, ref enddate, lpExtensionIntPtrs[0]);
                     if (certificate == IntPtr.Zero)
                     {
@@ -181,10 +181,10 @@ namespace EnterpriseDT.Mentalis.Security.Tools
                 }
                 // The handles are released only after the certificate exists. The key pair itself
                 // remains in the named container that the certificate's provider record points to.
-                if (cryptovider != 0)
-                    NativeCryptoApi.NativeMethods.CryptDestroyKey(cryptovider);
-                if (key != 0)
-                    NativeCryptoApi.NativeMethods.CryptReleaseContext(key, 0);
+                if (generatedKey != 0)
+                    NativeCryptoApi.NativeMethods.CryptDestroyKey(generatedKey);
+                if (provider != 0)
+                    NativeCryptoApi.NativeMethods.CryptReleaseContext(provider, 0);
             }
             return returnValue;
         }
@@ -250,17 +250,17 @@ namespace EnterpriseDT.Mentalis.Security.Tools
                 privateKey.KeyNumber = (int)cspInfo.KeyNumber;
                 lpExtensionIntPtrs = MarshalExtensions(settings.Extensions);
 
-                CRYPT_ALGORITHM_IDENTIFIER oUnused = new CRYPT_ALGORITHM_IDENTIFIER();
+                CRYPT_ALGORITHM_IDENTIFIER signatureAlgorithm = new CRYPT_ALGORITHM_IDENTIFIER();
 
-                oUnused.pszObjId = "1.2.840.113549.1.1.11";
-                oUnused.Parameters.cbData = 0;
-                oUnused.Parameters.pbData = IntPtr.Zero;
+                signatureAlgorithm.pszObjId = "1.2.840.113549.1.1.11";
+                signatureAlgorithm.Parameters.cbData = 0;
+                signatureAlgorithm.Parameters.pbData = IntPtr.Zero;
 
                 // With IntPtr.Zero as the provider handle, the API acquires the provider from the
                 // key-provider record, so that record has to describe an existing container
                 // holding the key.
                 cert = CreateSelfSignCertificate(IntPtr.Zero, ref issuerBlob, settings.GetFlags(), ref privateKey,
-                    oUnused,
+                    signatureAlgorithm,
                     ref creationDate, ref expirationDate, lpExtensionIntPtrs[0]);
 
                 if (cert == IntPtr.Zero)
@@ -331,7 +331,7 @@ namespace EnterpriseDT.Mentalis.Security.Tools
             // One managed struct is reused for every entry. StructureToPtr copies its current
             // values into the slot, so reusing it leaves earlier entries unchanged.
             CertExtension myExtension = new CertExtension();
-            byte* context = (byte*)((IntPtr)p.ExtensionArray).ToPointer();
+            byte* context = (byte*)p.ExtensionArray.ToPointer();
             foreach (X509Extension extension in extensions)
             {
                 // Each entry gets its own ANSI copy of the OID and its own copy of the raw value,

@@ -55,7 +55,7 @@ namespace EnterpriseDT.Net.FtpServer.Utility
 
                         // Every row has the same marshalled size, so row n starts at the count's
                         // size plus n times the row size.
-                        for (int i = 0; i < (long)rowsContainment.Length; ++i)
+                        for (int i = 0; i < rowsContainment.Length; ++i)
                         {
                             tcpRows.Add(new TcpRow((IpHelper.TcpRow)Marshal.PtrToStructure(currentRecord, typeof(IpHelper.TcpRow))));
                             currentRecord += Marshal.SizeOf(typeof(IpHelper.TcpRow));
@@ -98,7 +98,7 @@ namespace EnterpriseDT.Net.FtpServer.Utility
                         IpHelper.UdpTable rowsContainment = (IpHelper.UdpTable)Marshal.PtrToStructure(udpTable, typeof(IpHelper.UdpTable));
                         IntPtr currentRecord = udpTable + Marshal.SizeOf(rowsContainment.Length);
 
-                        for (int i = 0; i < (long)rowsContainment.Length; ++i)
+                        for (int i = 0; i < rowsContainment.Length; ++i)
                         {
                             udpRows.Add(new UdpRow((IpHelper.UdpRow)Marshal.PtrToStructure(currentRecord, typeof(IpHelper.UdpRow))));
                             currentRecord += Marshal.SizeOf(typeof(IpHelper.UdpRow));

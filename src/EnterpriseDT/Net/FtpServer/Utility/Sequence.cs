@@ -18,12 +18,12 @@ namespace EnterpriseDT.Net.FtpServer.Utility
 
 		public Sequence OnGuiThread(AsyncAction action)
 		{
-			return doOnGuiThread(true, action);
+			return addStep(true, action);
 		}
 
 		public Sequence OnWorkerThread(AsyncAction action)
 		{
-			return doOnGuiThread(false, action);
+			return addStep(false, action);
 		}
 
         public Sequence WhenError(AsyncRunnerErrorHandler errorHandler)
@@ -57,7 +57,7 @@ namespace EnterpriseDT.Net.FtpServer.Utility
 				});
 		}
 
-		private Sequence doOnGuiThread(bool onGui, AsyncAction action)
+		private Sequence addStep(bool onGui, AsyncAction action)
 		{
             SequenceStep node = new SequenceStep();
 			node.action = action;
@@ -148,7 +148,7 @@ namespace EnterpriseDT.Net.FtpServer.Utility
 			}
 
 			return
-				doOnGuiThread(
+				addStep(
 					runInfo.NextTaskOnGUI,
 					delegate(Sequence seqn)
 					{
@@ -238,9 +238,7 @@ namespace EnterpriseDT.Net.FtpServer.Utility
 					{
 						action.action(this);
 
-						Runner nextAction = null;
-
-						nextAction = delegate()
+						Runner nextAction = delegate()
 						{
 							if(WaitBeforeContinuing)
 							{
@@ -349,7 +347,6 @@ namespace EnterpriseDT.Net.FtpServer.Utility
 
 		private RunInfo(bool nextTaskOnGUI, bool updateGUI, bool waitBeforeContinuing, IEnumerable<RunInfo> tasks, bool finish, WaitHandle waitHandle, int sleepMillis, string message = null, params object[] args)
 		{
-			runOnGUI = true;
 			runOnGUI = nextTaskOnGUI;
 			redrawGUI = updateGUI;
 			this.waitBeforeContinuing = waitBeforeContinuing;

@@ -94,9 +94,8 @@ namespace EnterpriseDT.Net.FtpServer.Utility
 
         public TcpDataType(TcpRow data)
         {
-            // The state becomes text through object.ToString, so its form depends on the state
-            // type's own ToString.
-            State = ((object)data.State).ToString();
+            // The state becomes text through its own ToString, e.g. "Listen".
+            State = data.State.ToString();
             this.LocalAddress = data.LocalEndPoint.ToString();
             RemoteAddress = data.RemoteEndPoint.ToString();
             Pid = data.ProcessId;
