@@ -26,7 +26,7 @@ using UserManagement;
 using UserSessions;
 using WindowsImpersonation;
 using X9pJpjdkRx5D78RkA0R;
-using NameParser = WindowsAccountTools.NameParser;
+using EnterpriseDT.Net.FtpServer.Utility;
 
 namespace UserAccounts
 {
@@ -104,7 +104,7 @@ namespace UserAccounts
 				WindowsIdentity identity;
 				try
 				{
-					identity = Impersonator.LogonWindowsUser(NameParser.GetDomainPart(UserName), NameParser.GetAccountPart(UserName), password);
+					identity = Impersonator.LogonWindowsUser(WindowsUserTools.GetDomainPart(UserName), WindowsUserTools.GetAccountPart(UserName), password);
 				}
 				catch (Exception ex)
 				{

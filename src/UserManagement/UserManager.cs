@@ -15,7 +15,7 @@ using FtpUserAccounts;
 using VirtualFileSystem;
 using FtpAccessRequest = T4bCrjbu3PHNvBPwwP6.FtpAccessRequest;
 using UserNameValidation = M0FOWF8o4v1rQ9IyiH.UserNameValidation;
-using NameParser = WindowsAccountTools.NameParser;
+using EnterpriseDT.Net.FtpServer.Utility;
 
 using EnterpriseDT.Util.Debug;
 
@@ -178,7 +178,7 @@ namespace UserManagement
 			}
 
             // Windows users are referenceable by their unqualified IDs
-            if (cfgUsers.Length == 0 && NameParser.GetDomainPart(user) == null && !string.IsNullOrEmpty(site.Configuration.DefaultDomain))
+            if (cfgUsers.Length == 0 && WindowsUserTools.GetDomainPart(user) == null && !string.IsNullOrEmpty(site.Configuration.DefaultDomain))
             {
                 string unqualifiedUser = user;
                 user = site.Configuration.DefaultDomain + "\\" + user;

@@ -17,7 +17,6 @@ using Platform;
 using Services;
 using UserAccounts;
 using UserManagement;
-using NameParser = WindowsAccountTools.NameParser;
 using VirtualFileSystem;
 
 namespace UserSessions
@@ -757,7 +756,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return (User == null) ? null : NameParser.GetAccountPart(User.UserName);
+            return (User == null) ? null : WindowsUserTools.GetAccountPart(User.UserName);
         }
     }
 
@@ -794,7 +793,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return (User == null) ? null : NameParser.GetDomainPart(User.UserName);
+            return (User == null) ? null : WindowsUserTools.GetDomainPart(User.UserName);
         }
     }
 

@@ -11,7 +11,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using EnterpriseDT.Net.FtpServer.Utility;
 using System.DirectoryServices;
 using EnterpriseDT.Util.Debug;
 using EnterpriseDT.Util;
@@ -31,14 +30,11 @@ namespace EnterpriseDT.Net.FtpServer.Utility
         {
         }
     }
-}
 
-namespace WindowsAccountTools
-{
     /// <summary>
     /// Windows user tools.
     /// </summary>
-    class NameParser
+    class WindowsUserTools
     {
         /// <summary>
         /// Logger
@@ -90,11 +86,11 @@ namespace WindowsAccountTools
                                 "UserFlags", deUser, true);
                             // The comparison below uses string ==, which is ordinal and
                             // case-sensitive. "Bob" does not match an account named "bob".
-                            string name2 = (string)GetWindowsUserProperty(
+                            string accountName = (string)GetWindowsUserProperty(
                                 "Name", deUser, true);
 
                             // is this the one we're looking for?
-                            if (username == name2     // found user name
+                            if (username == accountName     // found user name
                                 // is user account
                                 && ((userFlags & UserFlag.NormalAccount) == UserFlag.NormalAccount)
                                 // and is not disabled
@@ -295,14 +291,14 @@ namespace WindowsAccountTools
         /// <param name="username">the name of the user, to limit the search. This argument can include
         /// wildcards such as a starting and ending '*'.
         /// Null or empty string prevents filtering.</param>
-        /// <param name="SERVER_MAX">Maximum number of users to retrieve. 0 means unlimited</param>
+        /// <param name="maxUsers">Maximum number of users to retrieve. 0 means unlimited</param>
         /// <param name="domainUsername">domain user name for quering with credentials</param>
         /// <param name="domainPassword">domain password for quering with credentials</param>
         /// <returns>an array of all users for the specified <code>domain</code></returns>
         public static WindowsUserInfo[] GetDomainUsers(
             string hostname, 
             string username, 
-            int SERVER_MAX,
+            int maxUsers,
             string domainUsername,
             string domainPassword)
         {
@@ -365,10 +361,10 @@ namespace WindowsAccountTools
                 oSearcher.PageSize = 500;
 
                 // set size limit
-                if (SERVER_MAX > 0)
+                if (maxUsers > 0)
                 {
                     // A value of 0 or less leaves the searcher's default size limit in place.
-                    oSearcher.SizeLimit = SERVER_MAX;
+                    oSearcher.SizeLimit = maxUsers;
                 }
 
                 // follow referrals
