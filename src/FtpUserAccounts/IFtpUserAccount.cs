@@ -32,7 +32,7 @@ namespace FtpUserAccounts
         bool SharingEnabled { get; }
         bool IsLocked();
         string AuthenticationMethod { get; }
-        Platform.HostPlatform GetHomeDirectory();
+        UserAuthentication.AuthenticationType GetHomeDirectory();
         SSHAuthenticationType GetAuthenticationType();
         bool IsAnonymous();
         Authorization.AuthorizationKind GetSshSettings();

@@ -6,7 +6,7 @@ using EnterpriseDT.Net.FtpServer.FileSystem;
 using FileSystemNodes;
 using FtpUserAccounts;
 using jTCjuHwqnN9BrIF1pG1;
-using Platform;
+using UserAuthentication;
 using T4bCrjbu3PHNvBPwwP6;
 using UserSessions;
 using X9pJpjdkRx5D78RkA0R;
@@ -283,9 +283,9 @@ namespace ScriptAccount
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public HostPlatform GetHomeDirectory()
+		public AuthenticationType GetHomeDirectory()
 		{
-			return HostPlatform.NONE;
+			return AuthenticationType.NONE;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

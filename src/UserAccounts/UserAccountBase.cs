@@ -20,7 +20,7 @@ using FtpUserAccounts;
 using Impersonation;
 using jTCjuHwqnN9BrIF1pG1;
 using LoginSessions;
-using Platform;
+using UserAuthentication;
 using T4bCrjbu3PHNvBPwwP6;
 using UserManagement;
 using UserSessions;
@@ -99,7 +99,7 @@ namespace UserAccounts
 		public virtual LoginResult AuthenticatePassword(BaseFtpSession session, string password)
 		{
 			CheckCanLogin(session);
-			if (GetHomeDirectory() == HostPlatform.WINDOWS)
+			if (GetHomeDirectory() == AuthenticationType.WINDOWS)
 			{
 				WindowsIdentity identity;
 				try
@@ -219,7 +219,7 @@ namespace UserAccounts
 		public bool SharingEnabled { get { return wrappedUser.SharingEnabled; } }
 		public bool IsLocked() { return wrappedUser.IsLocked(); }
 		public string AuthenticationMethod { get { return wrappedUser.AuthenticationMethod; } }
-		public HostPlatform GetHomeDirectory() { return wrappedUser.GetHomeDirectory(); }
+		public AuthenticationType GetHomeDirectory() { return wrappedUser.GetHomeDirectory(); }
 		public SSHAuthenticationType GetAuthenticationType() { return wrappedUser.GetAuthenticationType(); }
 		public bool IsAnonymous() { return wrappedUser.IsAnonymous(); }
 		public Authorization.AuthorizationKind GetSshSettings() { return wrappedUser.GetSshSettings(); }

@@ -311,9 +311,9 @@ namespace UserAccounts2
 		/// Local or Windows and controls how we authenticate this user's
 		/// credentials.
 		/// </summary>
-		public Platform.HostPlatform GetHomeDirectory ()
+		public UserAuthentication.AuthenticationType GetHomeDirectory ()
 		{
-			return Platform.HostPlatform.FromCode (this.root.AuthenticationTypeID);
+			return UserAuthentication.AuthenticationType.FromCode (this.root.AuthenticationTypeID);
 		}
 
 		/// <summary>
@@ -321,7 +321,7 @@ namespace UserAccounts2
 		/// </summary>
 		public bool IsAnonymous ()
 		{
-			return GetHomeDirectory ().GetCode () == Platform.HostPlatform.WINDOWS.GetCode ();
+			return GetHomeDirectory ().GetCode () == UserAuthentication.AuthenticationType.WINDOWS.GetCode ();
 		}
 
 		/// <summary>
@@ -329,7 +329,7 @@ namespace UserAccounts2
 		/// </summary>
 		public bool CanLogin ()
 		{
-			return GetHomeDirectory () != Platform.HostPlatform.NONE;
+			return GetHomeDirectory () != UserAuthentication.AuthenticationType.NONE;
 		}
 
 		/// <summary>

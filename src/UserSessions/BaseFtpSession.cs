@@ -13,7 +13,7 @@ using EnterpriseDT.Util;
 using EnterpriseDT.Util.Debug;
 using FtpMessages;
 using FtpServer.Sessions;
-using Platform;
+using UserAuthentication;
 using Services;
 using UserAccounts;
 using UserManagement;
@@ -702,7 +702,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return User != null && User.GetHomeDirectory() == HostPlatform.WINDOWS;
+            return User != null && User.GetHomeDirectory() == AuthenticationType.WINDOWS;
         }
     }
 

@@ -780,7 +780,7 @@ namespace EnterpriseDT.Net.FtpServer.Config
                 get
                 {
                     return this.AuthenticationTypeID ==
-                        global::Platform.HostPlatform.WINDOWS.GetCode();
+                        global::UserAuthentication.AuthenticationType.WINDOWS.GetCode();
                 }
             }
 

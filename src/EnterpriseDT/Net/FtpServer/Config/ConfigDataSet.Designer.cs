@@ -521,7 +521,7 @@ namespace EnterpriseDT.Net.FtpServer.Config {
             userRow.HTTPSEnabled = true;
             userRow.JSSEnabled = true;
             userRow.SharingEnabled = true;
-             userRow.AuthenticationTypeID = global::Platform.HostPlatform.GetDefault().GetCode();
+             userRow.AuthenticationTypeID = global::UserAuthentication.AuthenticationType.GetDefault().GetCode();
              userRow.AuthorizationTypeID = global::Authorization.AuthorizationKind.GetDefault().GetCode();
         }
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
