@@ -1,6 +1,7 @@
 /*
- * Holds three pointer-and-length pairs copied from a certificate record, so they can be passed by
- * reference to the public-key import calls.
+ * Holds the subject public key fields copied from a certificate record, in the native
+ * CERT_PUBLIC_KEY_INFO layout (algorithm object identifier, parameters blob, key bit string), so
+ * they can be passed by reference to the public-key import calls.
  */
 using System;
 using System.Runtime.CompilerServices;
@@ -15,19 +16,19 @@ namespace NativeTypes
 
             // Only the pointers are copied, so the native memory they point to must stay valid for
             // as long as this struct is in use.
-            ObjectIdPtr = info.Issuer;
-            ObjectIdLength = info.Revocation;
-            ParametersPtr = info.Thumbprint;
-            ParametersLength = info.ThumbprintSize;
-            KeyDataPtr = info.Store;
-            KeyDataLength = info.StoreFlags;
+            AlgorithmId = info.PublicKeyAlgorithmId;
+            ParametersLength = info.PublicKeyParametersLength;
+            Parameters = info.PublicKeyParameters;
+            KeyLength = info.PublicKeyLength;
+            KeyData = info.PublicKey;
+            KeyUnusedBits = info.PublicKeyUnusedBits;
         }
 
-        public IntPtr ObjectIdPtr;
-        public int ObjectIdLength;
-        public IntPtr ParametersPtr;
+        public IntPtr AlgorithmId;
         public int ParametersLength;
-        public IntPtr KeyDataPtr;
-        public int KeyDataLength;
+        public IntPtr Parameters;
+        public int KeyLength;
+        public IntPtr KeyData;
+        public int KeyUnusedBits;
     }
 }

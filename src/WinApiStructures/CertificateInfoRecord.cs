@@ -1,8 +1,8 @@
 /*
  * Describes a certificate record whose fields are each tagged through WinApiField with the Windows
- * data type they stand for, so attribute-reading code can lay the record out natively. Pointer
- * fields pair with DWORD sizes for the key, signature and thumbprint, and the validity bounds are
- * FILETIME values.
+ * data type they stand for, so attribute-reading code can lay the record out natively. The fields
+ * follow the native CERT_INFO: each blob is a DWORD size followed by its pointer, each algorithm
+ * identifier starts with an object-identifier string, and the validity bounds are FILETIME values.
  */
 using System;
 using System.Security;
@@ -23,25 +23,25 @@ namespace WinApiStructures
         public int Version;
 
         [WinApiField(WinAPIDataType.DWORD)]
-        public int Size;
+        public int SerialNumberLength;
 
         [WinApiField(WinAPIDataType.LPBYTE)]
-        public IntPtr Certificate;
+        public IntPtr SerialNumber;
 
         [WinApiField(WinAPIDataType.LPSTR)]
-        public IntPtr Subject;
+        public IntPtr SignatureAlgorithmId;
 
         [WinApiField(WinAPIDataType.DWORD)]
-        public int KeySize;
+        public int SignatureAlgorithmParametersLength;
 
         [WinApiField(WinAPIDataType.LPBYTE)]
-        public IntPtr KeyData;
+        public IntPtr SignatureAlgorithmParameters;
 
         [WinApiField(WinAPIDataType.DWORD)]
-        public int SignatureSize;
+        public int IssuerLength;
 
         [WinApiField(WinAPIDataType.LPBYTE)]
-        public IntPtr SignatureData;
+        public IntPtr Issuer;
 
         /// <summary>
         /// Held in a long because a FILETIME is a 64-bit count; NotAfter below uses the same
@@ -54,58 +54,55 @@ namespace WinApiStructures
         public long NotAfter;
 
         [WinApiField(WinAPIDataType.DWORD)]
-        public int Usage;
+        public int SubjectLength;
 
         [WinApiField(WinAPIDataType.LPBYTE)]
-        public IntPtr UsageData;
+        public IntPtr Subject;
 
         [WinApiField(WinAPIDataType.LPSTR)]
-        public IntPtr Issuer;
+        public IntPtr PublicKeyAlgorithmId;
 
         [WinApiField(WinAPIDataType.DWORD)]
-        public int Revocation;
-
-        /// <summary>
-        /// Unlike the key and signature pairs, the pointer here comes before its size field.
-        /// </summary>
-        [WinApiField(WinAPIDataType.LPBYTE)]
-        public IntPtr Thumbprint;
-
-        [WinApiField(WinAPIDataType.DWORD)]
-        public int ThumbprintSize;
+        public int PublicKeyParametersLength;
 
         [WinApiField(WinAPIDataType.LPBYTE)]
-        public IntPtr Store;
+        public IntPtr PublicKeyParameters;
 
         [WinApiField(WinAPIDataType.DWORD)]
-        public int StoreFlags;
-
-        [WinApiField(WinAPIDataType.DWORD)]
-        public int Provider;
+        public int PublicKeyLength;
 
         [WinApiField(WinAPIDataType.LPBYTE)]
-        public IntPtr ProviderData;
+        public IntPtr PublicKey;
 
         [WinApiField(WinAPIDataType.DWORD)]
-        public int Purpose;
+        public int PublicKeyUnusedBits;
 
         [WinApiField(WinAPIDataType.DWORD)]
-        public int Algorithm;
+        public int IssuerUniqueIdLength;
 
         [WinApiField(WinAPIDataType.LPBYTE)]
-        public IntPtr AlgorithmParameters;
+        public IntPtr IssuerUniqueId;
 
         [WinApiField(WinAPIDataType.DWORD)]
-        public int Status;
+        public int IssuerUniqueIdUnusedBits;
 
         [WinApiField(WinAPIDataType.DWORD)]
-        public int ReservedFlags;
+        public int SubjectUniqueIdLength;
+
+        [WinApiField(WinAPIDataType.LPBYTE)]
+        public IntPtr SubjectUniqueId;
+
+        [WinApiField(WinAPIDataType.DWORD)]
+        public int SubjectUniqueIdUnusedBits;
+
+        [WinApiField(WinAPIDataType.DWORD)]
+        public int ExtensionCount;
 
         /// <summary>
         /// The only field tagged LPVOID; every other pointer field is tagged as a byte or string
         /// pointer.
         /// </summary>
         [WinApiField(WinAPIDataType.LPVOID)]
-        public IntPtr Context;
+        public IntPtr Extensions;
     }
 }
