@@ -4,5 +4,5 @@ using CertificateEvents;
 using EnterpriseDT.Mentalis.Security.Certificates;
 namespace CertificateValidationCallbacks
 {
-    internal delegate void CertificateValidationCallback(ClientSocket socket, RemoteEndpoint remote, CertificateChain chain, CertificateEventInfo e, CertificateStatus certStat);
+    internal delegate void CertificateValidationCallback(ClientSocket socket, StoredCertificate remote, CertificateChain chain, CertificateEventInfo e, CertificateStatus certStat);
 }

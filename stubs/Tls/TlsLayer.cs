@@ -2,7 +2,7 @@
  * Stand-in for the embedded third-party TLS/certificate library, which is not part of this source.
  * It holds only the types the site code names: the SecureProtocol versions (values equal to
  * System.Security.Authentication.SslProtocols, so they can be handed to SslStream), a server
- * certificate (RemoteEndpoint) over X509Certificate2, a PFX certificate store loaded with
+ * certificate (StoredCertificate) over X509Certificate2, a PFX certificate store loaded with
  * X509Certificate2Collection.Import, a SHA-1 fingerprint of the stored certificate bytes, and the
  * settings the self-signed certificate generator reads (CertificateSettings), and the
  * parameter types of the accept and certificate-validation callbacks (no members: no caller
@@ -57,12 +57,12 @@ namespace EnterpriseDT.Mentalis.Security.Certificates
 	}
 
 	/// <summary>A certificate, with the store it was loaded from.</summary>
-	public class RemoteEndpoint
+	public class StoredCertificate
 	{
 		private readonly X509Certificate2 certificate;
 		private readonly List<BasicCertificateStore> stores = new List<BasicCertificateStore>();
 
-		public RemoteEndpoint(X509Certificate2 certificate)
+		public StoredCertificate(X509Certificate2 certificate)
 		{
 			this.certificate = certificate;
 		}
@@ -104,11 +104,11 @@ namespace EnterpriseDT.Mentalis.Security.Certificates
 			return new BasicCertificateStore(certificates);
 		}
 
-		public RemoteEndpoint[] GetAllCertificates()
+		public StoredCertificate[] GetAllCertificates()
 		{
-			RemoteEndpoint[] all = new RemoteEndpoint[certificates.Count];
+			StoredCertificate[] all = new StoredCertificate[certificates.Count];
 			for (int i = 0; i < all.Length; i++)
-				all[i] = new RemoteEndpoint(certificates[i]);
+				all[i] = new StoredCertificate(certificates[i]);
 			return all;
 		}
 	}

@@ -15,7 +15,7 @@ namespace FtpServer.Security
 	internal class SecureSiteConfiguration : ProtocolConfiguration
 	{
 		private Logger log = Logger.GetLogger("SecureConfiguration");
-		protected RemoteEndpoint serverCertificate;
+		protected StoredCertificate serverCertificate;
 		protected Fingerprint loadedCertificateId;
 
 		/// <summary>
@@ -31,7 +31,7 @@ namespace FtpServer.Security
 		/// Gets the server certificate, reloading it if it has changed.
 		/// </summary>
 		/// <returns></returns>
-		internal RemoteEndpoint GetServerCertificate()
+		internal StoredCertificate GetServerCertificate()
 		{
 			lock (siteRow)
 			{
@@ -54,7 +54,7 @@ namespace FtpServer.Security
 			serverCertificate = null;
 			loadedCertificateId = null;
 
-			RemoteEndpoint cert = null;
+			StoredCertificate cert = null;
 
 			try
 			{
@@ -74,7 +74,7 @@ namespace FtpServer.Security
 					store = BasicCertificateStore.Load(siteRow.SSLCertificate, siteRow.SSLCertificatePassword, true);
 				}
 
-				RemoteEndpoint[] allCerts = store.GetAllCertificates();
+				StoredCertificate[] allCerts = store.GetAllCertificates();
 
 				log.Debug("{0} certificates", allCerts.Length);
 

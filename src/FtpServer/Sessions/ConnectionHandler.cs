@@ -145,7 +145,7 @@ namespace FtpServer.Sessions
 		/// protocols; verifyClient requires a client certificate.</summary>
 		protected SslStream AuthenticateTls(Stream inner, SecureSiteConfiguration settings, bool verifyClient)
 		{
-			RemoteEndpoint certificate = settings.GetServerCertificate();
+			StoredCertificate certificate = settings.GetServerCertificate();
 			if (certificate == null)
 				throw new IOException("No server certificate");
 			SslStream ssl = new SslStream(inner, false, delegate(object sender, X509Certificate client, X509Chain chain, SslPolicyErrors errors)
