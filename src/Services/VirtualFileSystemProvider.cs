@@ -13,8 +13,7 @@ namespace Services
     using PlugInManagement;
     using ServerConfig;
     using VirtualFileSystem;
-    using VirtualFileSystem2;
-    using CIZrlAb7ePa6PJRrpyJ;
+    using FtpSessionContracts;
 
     /// <summary>
     /// A virtual file system that offers virtual folders and mount points. Commands are 
@@ -42,13 +41,13 @@ namespace Services
         /// <summary>
         /// Creates a new virtual file system instance with the given default implementations.
         /// </summary>
-        /// <param name="defaultProvider"></param>
+        /// <param name="plugInManager"></param>
         /// <param name="configStore"></param>
-        internal VirtualFileSystemProvider(PlugInManager defaultProvider, ConfigStore configStore)
+        internal VirtualFileSystemProvider(PlugInManager plugInManager, ConfigStore configStore)
             : this()
         {
             this.configStore = configStore;
-            this.plugInManager = defaultProvider;
+            this.plugInManager = plugInManager;
         }
 
         /// <summary>
@@ -120,12 +119,12 @@ namespace Services
         public FieldFormatRules CreateFileListFormat()
         {
             FieldFormatRules format = new FieldFormatRules();
-            format.SetHostName("%EntryBegin%");
-            format.SetUserName("%EntryEnd%");
-            format.ApplySetting("%FileName%", "Name");
-            format.ApplySetting("%FileModified%", "LastWriteTime");
-            format.ApplySetting("%FileCreated%", "CreationTime");
-            format.ApplySetting("%FileLength%", "Length");
+            format.SetEntryBegin("%EntryBegin%");
+            format.SetEntryEnd("%EntryEnd%");
+            format.MapProperty("%FileName%", "Name");
+            format.MapProperty("%FileModified%", "LastWriteTime");
+            format.MapProperty("%FileCreated%", "CreationTime");
+            format.MapProperty("%FileLength%", "Length");
             format.RegisterCalculator("%FileType%", delegate(string formatString, object data)
                 {
                     if (!(data is VirtualFileInfo)) { return null; }
@@ -403,7 +402,7 @@ namespace Services
                 VirtualPath node = this.GetFile(session, rowNode.NodeID);
                 if (!node.DirectoryExists(session))
                 {
-                    node.CreateDirectory2(session);
+                    node.CreateDirectory(session);
                 }
 
                 // done

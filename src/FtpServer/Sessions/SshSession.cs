@@ -15,7 +15,6 @@ using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHCV2;
 using EnterpriseDT.Util.Debug;
-using HnOoZreRZc9t9SyTbI8;
 using ProtocolHandling;
 using UserAccounts;
 using UserSessions;
@@ -101,7 +100,7 @@ namespace FtpServer.Sessions
 			BaseFtpSession session = Session;
 			if (session != null)
 			{
-				session.ReleaseResources2();
+				session.ReleaseResources();
 				if (authentication != null)
 					authentication.Dispose();
 			}
