@@ -31,7 +31,7 @@ namespace FtpUserAccounts
         bool SharingEnabled { get; }
         bool IsSystem();
         string AuthenticationMethod { get; }
-        Platform.HostPlatform GetHomeDirectory();
+        UserAuthentication.AuthenticationType GetHomeDirectory();
         SSHAuthenticationType GetAuthenticationType();
         bool IsAnonymous();
         Authorization.AuthorizationKind GetAuthorizationType();

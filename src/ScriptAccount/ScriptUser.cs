@@ -5,7 +5,7 @@ using EnterpriseDT.Net.FtpServer.Core;
 using EnterpriseDT.Net.FtpServer.FileSystem;
 using FileSystemNodes;
 using FtpUserAccounts;
-using Platform;
+using UserAuthentication;
 using GroupAdapters;
 using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 
@@ -281,9 +281,9 @@ namespace ScriptAccount
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public HostPlatform GetHomeDirectory()
+		public AuthenticationType GetHomeDirectory()
 		{
-			return HostPlatform.NONE;
+			return AuthenticationType.NONE;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -310,9 +310,9 @@ namespace UserAccounts
 		/// Local or Windows and controls how we authenticate this user's
 		/// credentials.
 		/// </summary>
-		public Platform.HostPlatform GetHomeDirectory ()
+		public UserAuthentication.AuthenticationType GetHomeDirectory ()
 		{
-			return Platform.HostPlatform.FromCode (this.root.AuthenticationTypeID);
+			return UserAuthentication.AuthenticationType.FromCode (this.root.AuthenticationTypeID);
 		}
 
 		/// <summary>
@@ -320,7 +320,7 @@ namespace UserAccounts
 		/// </summary>
 		public bool IsAnonymous ()
 		{
-			return GetHomeDirectory ().GetCode () == Platform.HostPlatform.WINDOWS.GetCode ();
+			return GetHomeDirectory ().GetCode () == UserAuthentication.AuthenticationType.WINDOWS.GetCode ();
 		}
 
 		/// <summary>
@@ -328,7 +328,7 @@ namespace UserAccounts
 		/// </summary>
 		public bool CanLogin ()
 		{
-			return GetHomeDirectory () != Platform.HostPlatform.NONE;
+			return GetHomeDirectory () != UserAuthentication.AuthenticationType.NONE;
 		}
 
 		/// <summary>
