@@ -1,10 +1,8 @@
 using ClientSockets;
-using RemoteEndpoints;
-using RemoteEndpoint = Whhk0usQ1YmgcbbKuXZ.RemoteEndpoint;
 using CertificateChains;
 using CertificateEvents;
 using EnterpriseDT.Mentalis.Security.Certificates;
 namespace CertificateValidationCallbacks
 {
-    internal delegate void CertificateValidationCallback(ClientSocket socket, RemoteEndpoint remote, CertificateChain chain, CertificateEventInfo e, CertificateStatus certStat);
+    internal delegate void CertificateValidationCallback(ClientSocket socket, StoredCertificate remote, CertificateChain chain, CertificateEventInfo e, CertificateStatus certStat);
 }

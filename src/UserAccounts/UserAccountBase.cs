@@ -15,17 +15,17 @@ using EnterpriseDT.Net.Ssh.Tallelio.PKI;
 using EnterpriseDT.Net.Ssh.Tallelio.SSHC;
 using EnterpriseDT.Util.Debug;
 using FtpSessionContracts;
-using FhdYtfQnGktkYYJt3Ih;
+using UserProfiles;
 using FileSystemNodes;
 using FtpUserAccounts;
 using Impersonation;
 using LoginSessions;
-using Platform;
+using UserAuthentication;
 using GroupAdapters;
 using UserManagement;
 using UserSessions;
 using WindowsImpersonation;
-using NameParser = WindowsAccountTools.NameParser;
+using EnterpriseDT.Net.FtpServer.Utility;
 
 namespace UserAccounts
 {
@@ -98,12 +98,12 @@ namespace UserAccounts
 		public virtual LoginResult AuthenticatePassword(BaseFtpSession session, string password)
 		{
 			CheckCanLogin(session);
-			if (GetHomeDirectory() == HostPlatform.WINDOWS)
+			if (GetHomeDirectory() == AuthenticationType.WINDOWS)
 			{
 				WindowsIdentity identity;
 				try
 				{
-					identity = Impersonator.LogonWindowsUser(NameParser.GetDomainPart(UserName), NameParser.GetAccountPart(UserName), password);
+					identity = Impersonator.LogonWindowsUser(WindowsUserTools.GetDomainPart(UserName), WindowsUserTools.GetAccountPart(UserName), password);
 				}
 				catch (Exception ex)
 				{
@@ -218,7 +218,7 @@ namespace UserAccounts
 		public bool SharingEnabled { get { return wrappedUser.SharingEnabled; } }
 		public bool IsSystem() { return wrappedUser.IsSystem(); }
 		public string AuthenticationMethod { get { return wrappedUser.AuthenticationMethod; } }
-		public HostPlatform GetHomeDirectory() { return wrappedUser.GetHomeDirectory(); }
+		public AuthenticationType GetHomeDirectory() { return wrappedUser.GetHomeDirectory(); }
 		public SSHAuthenticationType GetAuthenticationType() { return wrappedUser.GetAuthenticationType(); }
 		public bool IsAnonymous() { return wrappedUser.IsAnonymous(); }
 		public Authorization.AuthorizationKind GetAuthorizationType() { return wrappedUser.GetAuthorizationType(); }

@@ -14,7 +14,7 @@ using FtpUserAccounts;
 using VirtualFileSystem;
 using FtpAccessRequest = GroupAdapters.FtpAccessRequest;
 using UserNameValidation = AccountAuthentication.UserNameValidation;
-using NameParser = WindowsAccountTools.NameParser;
+using EnterpriseDT.Net.FtpServer.Utility;
 
 using EnterpriseDT.Util.Debug;
 
@@ -177,7 +177,7 @@ namespace UserManagement
 			}
 
             // Windows users are referenceable by their unqualified IDs
-            if (cfgUsers.Length == 0 && NameParser.GetDomainPart(user) == null && !string.IsNullOrEmpty(site.Configuration.DefaultDomain))
+            if (cfgUsers.Length == 0 && WindowsUserTools.GetDomainPart(user) == null && !string.IsNullOrEmpty(site.Configuration.DefaultDomain))
             {
                 string unqualifiedUser = user;
                 user = site.Configuration.DefaultDomain + "\\" + user;

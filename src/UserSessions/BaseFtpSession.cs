@@ -13,11 +13,10 @@ using EnterpriseDT.Util;
 using EnterpriseDT.Util.Debug;
 using FtpMessages;
 using FtpServer.Sessions;
-using Platform;
+using UserAuthentication;
 using Services;
 using UserAccounts;
 using UserManagement;
-using NameParser = WindowsAccountTools.NameParser;
 using VirtualFileSystem;
 
 namespace UserSessions
@@ -703,7 +702,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return User != null && User.GetHomeDirectory() == HostPlatform.WINDOWS;
+            return User != null && User.GetHomeDirectory() == AuthenticationType.WINDOWS;
         }
     }
 
@@ -757,7 +756,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return (User == null) ? null : NameParser.GetAccountPart(User.UserName);
+            return (User == null) ? null : WindowsUserTools.GetAccountPart(User.UserName);
         }
     }
 
@@ -794,7 +793,7 @@ internal abstract class BaseFtpSession : SessionBase, ISession, IObjectProvider,
     {
         get
         {
-            return (User == null) ? null : NameParser.GetDomainPart(User.UserName);
+            return (User == null) ? null : WindowsUserTools.GetDomainPart(User.UserName);
         }
     }
 
