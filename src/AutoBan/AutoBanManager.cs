@@ -24,7 +24,7 @@ namespace AutoBan
 
     class AutoBanManager
     {
-        private AutoBanEventHandler autobannedAddress;
+        private AutoBanEventHandler banHandlers;
         private Logger log;
         private ConfigDataSet config;
         private ConfigDataSet.SiteRow siteRow;
@@ -82,9 +82,9 @@ namespace AutoBan
         /// <summary>
         /// Registers a handler called each time an address is banned.
         /// </summary>
-        public void onAutobannedAddress(AutoBanEventHandler handler)
+        public void AddBanHandler(AutoBanEventHandler handler)
         {
-            autobannedAddress += handler;
+            banHandlers += handler;
         }
 
         public AutoBanManager(ConfigDataSet config, ConfigDataSet.SiteRow siteRow)
@@ -220,9 +220,9 @@ namespace AutoBan
                     // Attempts are not cleared, so each further failure within the period replaces
                     // the ban with a new start time, extending it.
                     bans[address] = new TemporaryBan(address.ToString(), now);
-                    if (autobannedAddress != null)
+                    if (banHandlers != null)
                     {
-                        autobannedAddress(address);
+                        banHandlers(address);
                     }
                     return true;
                 }

@@ -103,7 +103,7 @@ namespace EnterpriseDT.Net.FtpServer.Core
 
 			this.autoBanner =
 				new AutoBanManager(server.GetConfig(), siteRow);
-			this.autoBanner.onAutobannedAddress(new AutoBanEventHandler(HandleAutoBan));
+			this.autoBanner.AddBanHandler(new AutoBanEventHandler(HandleAutoBan));
 
 			this.siteMonitor =
 				new SiteMonitor(siteRow.SiteID);
