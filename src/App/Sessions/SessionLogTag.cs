@@ -9,14 +9,14 @@ namespace App.Sessions
     using EnterpriseDT.Net.FtpServer.Core;
     using EnterpriseDT.Util.Debug;
     using System.Net;
-    using wLiSOTCtroXIO36NQax;
+    using UserSessions;
     using System.Runtime.CompilerServices;
     using System.Text;
 
     internal class SessionLogTag : EnterpriseDT.Util.Debug.LogTag
     {
         private EnterpriseDT.Net.FtpServer.Core.Site site;
-        private wLiSOTCtroXIO36NQax.FtpSession session;
+        private BaseFtpSession session;
         private IPEndPoint remoteEndPoint;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -25,7 +25,7 @@ namespace App.Sessions
             this.site = sessionSite;
         }
 
-        public wLiSOTCtroXIO36NQax.FtpSession Session
+        public BaseFtpSession Session
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
