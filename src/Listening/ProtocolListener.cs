@@ -341,11 +341,11 @@ namespace Listening
         /// </summary>
         /// <param name="socket"></param>
         /// <param name="alwaysAllowed"></param>
-        /// <param name="ftpLogTag"></param>
+        /// <param name="logTag"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void HandleConnection(Socket socket, bool alwaysAllowed, ILogTag ftpLogTag)
+        protected override void HandleConnection(Socket socket, bool alwaysAllowed, ILogTag logTag)
         {
-            ConnectionHandler conn = handler.CreateSession(this.site, socket, alwaysAllowed, ftpLogTag);
+            ConnectionHandler conn = handler.CreateSession(this.site, socket, alwaysAllowed, logTag);
             conn.SetListener(this);
             conn.Initialize();
             conn.Open();
