@@ -681,17 +681,17 @@ namespace EnterpriseDT.Net.FtpServer.Core
 		}
 
 		private IPAddress[] EnsureAtLeastOneLocalAddress(
-			IPAddress[] systemIFs,
+			IPAddress[] addresses,
 			List<string> systemInterfaces,
 			string protocolDescription)
 		{
 			bool found = false;
-			List<IPAddress> myIPs = new List<IPAddress>();
-			foreach (IPAddress ifadd in systemIFs)
+			List<IPAddress> checkedAddresses = new List<IPAddress>();
+			foreach (IPAddress address in addresses)
 			{
-				myIPs.Add(ifadd);
-				if (systemInterfaces.Contains(ifadd.ToString()) ||
-					ifadd.Equals(IPAddress.Any))
+				checkedAddresses.Add(address);
+				if (systemInterfaces.Contains(address.ToString()) ||
+					address.Equals(IPAddress.Any))
 				{
 					found = true;
 					break;
@@ -699,11 +699,11 @@ namespace EnterpriseDT.Net.FtpServer.Core
 			}
 			if (!found)
 			{
-				myIPs.Add(IPAddress.Loopback);
-				systemIFs = myIPs.ToArray();
+				checkedAddresses.Add(IPAddress.Loopback);
+				addresses = checkedAddresses.ToArray();
 				logger.Info("Adding loopback address to system site's interfaces for {0}", protocolDescription);
 			}
-			return systemIFs;
+			return addresses;
 		}
 
 		private ProtocolListener GetProtocolListener(Type handlerType)
